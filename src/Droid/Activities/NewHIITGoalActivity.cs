@@ -1,0 +1,97 @@
+using System;
+using Android.App;
+using Android.Content;
+using Android.Content.PM;
+using Android.OS;
+using Android.Runtime;
+using Android.Views;
+using Android.Widget;
+using BelveDex.Droid.AndroidServices;
+using BelveDex.Models.JalreLinModels;
+using BelveDex.Services;
+
+namespace BelveDex.Droid.Activities
+{
+    /// <summary>
+    /// Screen for an interval-training goal. Every input is a spinner, so there is no validation
+    /// step and Create is always available.
+    /// </summary>
+    [Activity(Label = "NewHIITGoalActivity", ScreenOrientation = ScreenOrientation.Portrait)]
+    public class NewHIITGoalActivity : ProfileMenuActivityBase
+    {
+        Spinner spinnerHMW;
+        Spinner spinnerTAW;
+        Spinner spinnerHMM;
+        Button btnCreate;
+
+        protected override void OnCreate(Bundle savedInstanceState)
+        {
+            base.OnCreate(savedInstanceState);
+            SetContentView(Resource.Layout.activity_NewHIITGoal);
+
+            SetUpToolbar();
+
+            btnCreate = FindViewById<Button>(Resource.Id.btnCreate);
+
+            var items = new[] { "1", "2", "3", "4", "5", "6", "7" };
+            var adapter = new ArrayAdapter<string>(this, Resource.Layout.blockgoals_spinner_item, items);
+            adapter.SetDropDownViewResource(Resource.Layout.blockgoals_spinner_item);
+            spinnerTAW = FindViewById<Spinner>(Resource.Id.spinnerTAW);
+            spinnerTAW.Adapter = adapter;
+
+            // Minutes per session in steps of ten; the chosen value becomes TargetValue.
+            var items2 = new[] { "10", "20", "30", "40", "50", "60" };
+            var adapter2 = new ArrayAdapter<string>(this, Resource.Layout.blockgoals_spinner_item, items2);
+            adapter2.SetDropDownViewResource(Resource.Layout.blockgoals_spinner_item);
+            spinnerHMM = FindViewById<Spinner>(Resource.Id.spinnerHMM);
+            spinnerHMM.Adapter = adapter2;
+
+
+            var items1 = new[] { "1", "2", "3", "4", "5", "6", "7", "8", "9", "10", "11", "12", "13", "14", "15" };
+            var adapter3 = new ArrayAdapter<string>(this, Resource.Layout.blockgoals_spinner_item, items1);
+            adapter3.SetDropDownViewResource(Resource.Layout.blockgoals_spinner_item);
+            spinnerHMW = FindViewById<Spinner>(Resource.Id.spinnerHMW);
+            spinnerHMW.Adapter = adapter3;
+        }
+
+        protected override void OnResume()
+        {
+            base.OnResume();
+            // Undoes the disable done in CreateGoal, so the button works again when the screen
+            // returns to the foreground.
+            btnCreate.Enabled = true;
+        }
+
+        [Java.Interop.Export]
+        public void CreateGoal(View v)
+        {
+            // Blocks repeat taps so one press stores one goal.
+            btnCreate.Enabled = false;
+
+            string noW = spinnerHMW.SelectedItem.ToString();
+            string taw = spinnerTAW.SelectedItem.ToString();
+            string nom = spinnerHMM.SelectedItem.ToString();
+
+            GoalLite goal = new GoalLite
+            {
+                UserProfileId = new Guid(App.CurrentUserId),
+                CreatedUserProfileID = new Guid(App.CurrentUserId),
+                Metric = "HIIT",
+                StartingValue = default(decimal),
+                TargetValue = Convert.ToDecimal(nom),
+                StartDateTime = DateTime.Now,
+                TargetDateTime = DateTime.Now.AddDays(Convert.ToInt16(noW) * 7),
+                PerDayGoal = false,
+                NoTimesAWeek = Convert.ToInt16(taw),
+                NoOfWeeks = Convert.ToInt16(noW)
+            };
+
+            Guid newId = UserProfileService.StoreGoal(goal);
+
+            Intent intent = new Intent();
+            intent.PutExtra("goalid", newId.ToString());
+            SetResult(Result.Ok, intent);
+            Finish();
+        }
+    }
+}

@@ -965,7 +965,7 @@ namespace BelveDex
             /// </summary>
             public static CloudBlobContainer GetImagesContainer()
             {
-                CloudStorageAccount storageAccount = CloudStorageAccount.Parse("DefaultEndpointsProtocol=https;AccountName=<storage-account-name>;AccountKey=<storage-account-key>;EndpointSuffix=core.windows.net");
+                CloudStorageAccount storageAccount = CloudStorageAccount.Parse(App.StorageConnectionString ?? "DefaultEndpointsProtocol=https;AccountName=<storage-account-name>;AccountKey=<storage-account-key>;EndpointSuffix=core.windows.net");
 
                 // Create the CloudBlobClient that represents the Blob storage endpoint for the storage account.
                 CloudBlobClient cloudBlobClient = storageAccount.CreateCloudBlobClient();

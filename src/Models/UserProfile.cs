@@ -1,5 +1,3 @@
-using WP.EP;
-using WP.Utilities;
 using System;
 
 namespace BelveDex.Models

@@ -15,6 +15,13 @@ namespace BelveDex.UtilityClasses
 		Misfit
 	}
 
+	public enum ChallengeCategories
+	{
+		Active,
+		Invited,
+		Ended
+	}
+
 	public enum ChallengeDetailCategories
 	{
 		Leaders,

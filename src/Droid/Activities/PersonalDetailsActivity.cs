@@ -402,7 +402,7 @@ namespace BelveDex.Droid.Activities
         /// </summary>
         public static async Task<bool> UploadFileToStorage(Stream fileStream, string strImageName)
         {
-            var account = CloudStorageAccount.Parse("DefaultEndpointsProtocol=https;AccountName=YOUR_STORAGE_ACCOUNT;AccountKey=YOUR_STORAGE_ACCOUNT_KEY;EndpointSuffix=core.windows.net");
+            var account = CloudStorageAccount.Parse(App.StorageConnectionString ?? "DefaultEndpointsProtocol=https;AccountName=YOUR_STORAGE_ACCOUNT;AccountKey=YOUR_STORAGE_ACCOUNT_KEY;EndpointSuffix=core.windows.net");
             var client = account.CreateCloudBlobClient();
             var container = client.GetContainerReference("appimages");
             var blob = container.GetBlockBlobReference(strImageName);

@@ -1,5 +1,4 @@
 using Newtonsoft.Json;
-using Plugin.Settings;
 using System;
 
 namespace BelveDex.Models.JalreLinModels

@@ -14,12 +14,12 @@ namespace BelveDex
     {
         static readonly string m_strServer = Environment.GetEnvironmentVariable("BELVEDEX_SERVER")?.TrimEnd('/');
 
-        public static string BaseBeMe = m_strServer ?? "https://be-me.wellbeing.example";
+        public static string BaseBeMe = (m_strServer ?? "https://be-me.wellbeing.example") + "/";
         public static string TalmeZoBeMeBase = m_strServer ?? "https://be-me.wellbeing.example";
         public static string AccountAPIBase = m_strServer ?? "https://account.wellbeing.example";
         public static string AppAPIBase = (m_strServer ?? "https://be-me.wellbeing.example") + "/api";
         public static string FitbitAPIBase = m_strServer ?? "https://api.fitbit.com";
-        public static string BravavelTouchAppSettingsURL = BaseBeMe + "/Bravavel/AppSettings";
+        public static string BravavelTouchAppSettingsURL = BaseBeMe + "Bravavel/AppSettings";
         /// <summary>Null when unset: each caller then keeps its own placeholder.</summary>
         public static string StorageConnectionString = Environment.GetEnvironmentVariable("BELVEDEX_STORAGE");
         public static string AndroidUserAgent = "BelveDexAndroidApp";

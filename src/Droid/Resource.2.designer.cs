@@ -310,6 +310,9 @@ namespace BelveDex.Droid {
 			
 			public const int btnEAPCallUs = 2131362477;
 			
+			// aapt resource value: 0x7f0a0a00
+			public const int btnEditChallenge = 2131364352;
+			
 			public const int btnGCCreateNewChallenge = 2131362478;
 			
 			public const int btnGCCreateNewGoal = 2131362479;
@@ -1179,6 +1182,12 @@ namespace BelveDex.Droid {
 			public const int listMode = 2131362652;
 			
 			public const int list_item = 2131362653;
+			
+			// aapt resource value: 0x7f0a0a01
+			public const int llActiveChallenges = 2131364353;
+			
+			// aapt resource value: 0x7f0a0900
+			public const int llActiveGoals = 2131364096;
 			
 			public const int LL1 = 2131362025;
 			
@@ -2173,6 +2182,9 @@ namespace BelveDex.Droid {
 			public const int viewpager_onboarder = 2131362924;
 			
 			public const int viewpager_page = 2131362925;
+			
+			// aapt resource value: 0x7f0a0800
+			public const int viewpager = 2131363840;
 			
 			public const int view_offset_helper = 2131362922;
 			

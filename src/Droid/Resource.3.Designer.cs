@@ -2,12 +2,615 @@
 
 namespace BelveDex.Droid
 {
-	[global::System.CodeDom.Compiler.GeneratedCodeAttribute("Xamarin.Android.Build.Tasks", "13.2.2.120")]
 	public partial class Resource
 	{
 		
+		public partial class Drawable
+		{
+			
+			// aapt resource value: 0x7f080000
+			public const int BlankTile = 2131230720;
+			
+			// aapt resource value: 0x7f080001
+			public const int BodyFatTile = 2131230721;
+			
+			// aapt resource value: 0x7f080002
+			public const int BPTile = 2131230722;
+			
+			// aapt resource value: 0x7f080003
+			public const int CaloriesTile = 2131230723;
+			
+			// aapt resource value: 0x7f080004
+			public const int edittext_line = 2131230724;
+			
+			// aapt resource value: 0x7f080005
+			public const int ExerciseTile = 2131230725;
+			
+			// aapt resource value: 0x7f080006
+			public const int gauge_glgor_0 = 2131230726;
+			
+			// aapt resource value: 0x7f080007
+			public const int gauge_glgor_10 = 2131230727;
+			
+			// aapt resource value: 0x7f080008
+			public const int gauge_glgor_100 = 2131230728;
+			
+			// aapt resource value: 0x7f080009
+			public const int gauge_glgor_20 = 2131230729;
+			
+			// aapt resource value: 0x7f08000a
+			public const int gauge_glgor_30 = 2131230730;
+			
+			// aapt resource value: 0x7f08000b
+			public const int gauge_glgor_40 = 2131230731;
+			
+			// aapt resource value: 0x7f08000c
+			public const int gauge_glgor_50 = 2131230732;
+			
+			// aapt resource value: 0x7f08000d
+			public const int gauge_glgor_60 = 2131230733;
+			
+			// aapt resource value: 0x7f08000e
+			public const int gauge_glgor_70 = 2131230734;
+			
+			// aapt resource value: 0x7f08000f
+			public const int gauge_glgor_80 = 2131230735;
+			
+			// aapt resource value: 0x7f080010
+			public const int gauge_glgor_90 = 2131230736;
+			
+			// aapt resource value: 0x7f080011
+			public const int gauge_og_0 = 2131230737;
+			
+			// aapt resource value: 0x7f080012
+			public const int gauge_og_10 = 2131230738;
+			
+			// aapt resource value: 0x7f080013
+			public const int gauge_og_100 = 2131230739;
+			
+			// aapt resource value: 0x7f080014
+			public const int gauge_og_20 = 2131230740;
+			
+			// aapt resource value: 0x7f080015
+			public const int gauge_og_30 = 2131230741;
+			
+			// aapt resource value: 0x7f080016
+			public const int gauge_og_40 = 2131230742;
+			
+			// aapt resource value: 0x7f080017
+			public const int gauge_og_50 = 2131230743;
+			
+			// aapt resource value: 0x7f080018
+			public const int gauge_og_60 = 2131230744;
+			
+			// aapt resource value: 0x7f080019
+			public const int gauge_og_70 = 2131230745;
+			
+			// aapt resource value: 0x7f08001a
+			public const int gauge_og_80 = 2131230746;
+			
+			// aapt resource value: 0x7f08001b
+			public const int gauge_og_90 = 2131230747;
+			
+			// aapt resource value: 0x7f08001c
+			public const int gauge_or_0 = 2131230748;
+			
+			// aapt resource value: 0x7f08001d
+			public const int gauge_or_10 = 2131230749;
+			
+			// aapt resource value: 0x7f08001e
+			public const int gauge_or_100 = 2131230750;
+			
+			// aapt resource value: 0x7f08001f
+			public const int gauge_or_20 = 2131230751;
+			
+			// aapt resource value: 0x7f080020
+			public const int gauge_or_30 = 2131230752;
+			
+			// aapt resource value: 0x7f080021
+			public const int gauge_or_40 = 2131230753;
+			
+			// aapt resource value: 0x7f080022
+			public const int gauge_or_50 = 2131230754;
+			
+			// aapt resource value: 0x7f080023
+			public const int gauge_or_60 = 2131230755;
+			
+			// aapt resource value: 0x7f080024
+			public const int gauge_or_70 = 2131230756;
+			
+			// aapt resource value: 0x7f080025
+			public const int gauge_or_80 = 2131230757;
+			
+			// aapt resource value: 0x7f080026
+			public const int gauge_or_90 = 2131230758;
+			
+			// aapt resource value: 0x7f080027
+			public const int gauge_r_0 = 2131230759;
+			
+			// aapt resource value: 0x7f080028
+			public const int gauge_r_10 = 2131230760;
+			
+			// aapt resource value: 0x7f080029
+			public const int gauge_r_100 = 2131230761;
+			
+			// aapt resource value: 0x7f08002a
+			public const int gauge_r_20 = 2131230762;
+			
+			// aapt resource value: 0x7f08002b
+			public const int gauge_r_30 = 2131230763;
+			
+			// aapt resource value: 0x7f08002c
+			public const int gauge_r_40 = 2131230764;
+			
+			// aapt resource value: 0x7f08002d
+			public const int gauge_r_50 = 2131230765;
+			
+			// aapt resource value: 0x7f08002e
+			public const int gauge_r_60 = 2131230766;
+			
+			// aapt resource value: 0x7f08002f
+			public const int gauge_r_70 = 2131230767;
+			
+			// aapt resource value: 0x7f080030
+			public const int gauge_r_80 = 2131230768;
+			
+			// aapt resource value: 0x7f080031
+			public const int gauge_r_90 = 2131230769;
+			
+			// aapt resource value: 0x7f080032
+			public const int gauge_unknown = 2131230770;
+			
+			// aapt resource value: 0x7f080033
+			public const int HydrationTile = 2131230771;
+			
+			// aapt resource value: 0x7f080034
+			public const int MindfulTile = 2131230772;
+			
+			// aapt resource value: 0x7f080035
+			public const int StandTile = 2131230773;
+			
+			// aapt resource value: 0x7f080036
+			public const int StepsTile = 2131230774;
+			
+			// aapt resource value: 0x7f080037
+			public const int WeightTile = 2131230775;
+			
+			static Drawable()
+			{
+				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
+			}
+			
+			private Drawable()
+			{
+			}
+		}
+		
 		public partial class Id
 		{
+			
+			// aapt resource value: 0x7f0a047b
+			public const int action_logalcohol = 2131362939;
+			
+			// aapt resource value: 0x7f0a047c
+			public const int action_logcycle = 2131362940;
+			
+			// aapt resource value: 0x7f0a047d
+			public const int action_loghiit = 2131362941;
+			
+			// aapt resource value: 0x7f0a047e
+			public const int action_logrun = 2131362942;
+			
+			// aapt resource value: 0x7f0a047f
+			public const int action_logsmoking = 2131362943;
+			
+			// aapt resource value: 0x7f0a0480
+			public const int action_logswim = 2131362944;
+			
+			// aapt resource value: 0x7f0a0481
+			public const int action_logyoga = 2131362945;
+			
+			// aapt resource value: 0x7f0a0482
+			public const int action_recordweight = 2131362946;
+			
+			// aapt resource value: 0x7f0a0483
+			public const int AllowMM = 2131362947;
+			
+			// aapt resource value: 0x7f0a0484
+			public const int apploadspinner = 2131362948;
+			
+			// aapt resource value: 0x7f0a0485
+			public const int btn1mth = 2131362949;
+			
+			// aapt resource value: 0x7f0a0486
+			public const int btn3mths = 2131362950;
+			
+			// aapt resource value: 0x7f0a0487
+			public const int btn6mths = 2131362951;
+			
+			// aapt resource value: 0x7f0a0488
+			public const int btn_imagesetting = 2131362952;
+			
+			// aapt resource value: 0x7f0a0489
+			public const int btn_OpenBravavelPortal = 2131362953;
+			
+			// aapt resource value: 0x7f0a048a
+			public const int btn_savesetting = 2131362954;
+			
+			// aapt resource value: 0x7f0a048b
+			public const int btn_yourservices_anytimehelpline = 2131362955;
+			
+			// aapt resource value: 0x7f0a048c
+			public const int btn_yourservices_bupatouch = 2131362956;
+			
+			// aapt resource value: 0x7f0a048d
+			public const int btn_yourservices_EAP = 2131362957;
+			
+			// aapt resource value: 0x7f0a048e
+			public const int btn_yourservices_EAPCallUs = 2131362958;
+			
+			// aapt resource value: 0x7f0a048f
+			public const int btn_yourservices_GPAdvice = 2131362959;
+			
+			// aapt resource value: 0x7f0a0490
+			public const int btn_yourservices_silvercloud = 2131362960;
+			
+			// aapt resource value: 0x7f0a0491
+			public const int btnAddMore = 2131362961;
+			
+			// aapt resource value: 0x7f0a0492
+			public const int btnAll = 2131362962;
+			
+			// aapt resource value: 0x7f0a0493
+			public const int btnC = 2131362963;
+			
+			// aapt resource value: 0x7f0a0494
+			public const int ButtonCancel = 2131362964;
+			
+			// aapt resource value: 0x7f0a0495
+			public const int ButtonSave = 2131362965;
+			
+			// aapt resource value: 0x7f0a0496
+			public const int cancelButton = 2131362966;
+			
+			// aapt resource value: 0x7f0a0497
+			public const int cb_allowmm = 2131362967;
+			
+			// aapt resource value: 0x7f0a0498
+			public const int ChallengeDate = 2131362968;
+			
+			// aapt resource value: 0x7f0a0499
+			public const int challengeDescription = 2131362969;
+			
+			// aapt resource value: 0x7f0a049a
+			public const int challengeEndDate = 2131362970;
+			
+			// aapt resource value: 0x7f0a049b
+			public const int ChallengeName = 2131362971;
+			
+			// aapt resource value: 0x7f0a049c
+			public const int challengeName = 2131362972;
+			
+			// aapt resource value: 0x7f0a049d
+			public const int challengePageTitle = 2131362973;
+			
+			// aapt resource value: 0x7f0a049e
+			public const int challengeTargetMinsADay = 2131362974;
+			
+			// aapt resource value: 0x7f0a049f
+			public const int ChallengeTargetSteps = 2131362975;
+			
+			// aapt resource value: 0x7f0a04a0
+			public const int createBtn = 2131362976;
+			
+			// aapt resource value: 0x7f0a04a1
+			public const int CreateChallenge = 2131362977;
+			
+			// aapt resource value: 0x7f0a04a2
+			public const int CurrentWeightText = 2131362978;
+			
+			// aapt resource value: 0x7f0a04a3
+			public const int CycleEdit = 2131362979;
+			
+			// aapt resource value: 0x7f0a04a4
+			public const int EditAlcohol = 2131362980;
+			
+			// aapt resource value: 0x7f0a04a5
+			public const int EditRun = 2131362981;
+			
+			// aapt resource value: 0x7f0a04a6
+			public const int EditSmoking = 2131362982;
+			
+			// aapt resource value: 0x7f0a04a7
+			public const int full_data_heading_sub_title = 2131362983;
+			
+			// aapt resource value: 0x7f0a04a8
+			public const int goalMeButton = 2131362984;
+			
+			// aapt resource value: 0x7f0a04a9
+			public const int HIITEdit = 2131362985;
+			
+			// aapt resource value: 0x7f0a04aa
+			public const int img_user_profile = 2131362986;
+			
+			// aapt resource value: 0x7f0a04ab
+			public const int imgBloodPressureConnectImage = 2131362987;
+			
+			// aapt resource value: 0x7f0a04ac
+			public const int imgCalorieConnectImage = 2131362988;
+			
+			// aapt resource value: 0x7f0a04ad
+			public const int imgcChartActivity = 2131362989;
+			
+			// aapt resource value: 0x7f0a04ae
+			public const int imgcChartAlcohol = 2131362990;
+			
+			// aapt resource value: 0x7f0a04af
+			public const int imgcChartBMI = 2131362991;
+			
+			// aapt resource value: 0x7f0a04b0
+			public const int imgcChartCardio = 2131362992;
+			
+			// aapt resource value: 0x7f0a04b1
+			public const int imgcChartDiabetes = 2131362993;
+			
+			// aapt resource value: 0x7f0a04b2
+			public const int imgcChartMental = 2131362994;
+			
+			// aapt resource value: 0x7f0a04b3
+			public const int imgcChartSleep = 2131362995;
+			
+			// aapt resource value: 0x7f0a04b4
+			public const int imgcChartSmoking = 2131362996;
+			
+			// aapt resource value: 0x7f0a04b5
+			public const int imgExerciseConnectImage = 2131362997;
+			
+			// aapt resource value: 0x7f0a04b6
+			public const int imgFatConnectImage = 2131362998;
+			
+			// aapt resource value: 0x7f0a04b7
+			public const int imgHydrationConnectImage = 2131362999;
+			
+			// aapt resource value: 0x7f0a04b8
+			public const int imgMindfulnessConnectImage = 2131363000;
+			
+			// aapt resource value: 0x7f0a04b9
+			public const int imgStandConnectImage = 2131363001;
+			
+			// aapt resource value: 0x7f0a04ba
+			public const int imgStepsConnectImage = 2131363002;
+			
+			// aapt resource value: 0x7f0a04bb
+			public const int imgWeightConnectImage = 2131363003;
+			
+			// aapt resource value: 0x7f0a04bc
+			public const int KilosTextEdit = 2131363004;
+			
+			// aapt resource value: 0x7f0a04bd
+			public const int lblWeight = 2131363005;
+			
+			// aapt resource value: 0x7f0a04be
+			public const int llAlcohol = 2131363006;
+			
+			// aapt resource value: 0x7f0a04bf
+			public const int llCardio = 2131363007;
+			
+			// aapt resource value: 0x7f0a04c0
+			public const int llcardiobodyfat = 2131363008;
+			
+			// aapt resource value: 0x7f0a04c1
+			public const int llcardiobp = 2131363009;
+			
+			// aapt resource value: 0x7f0a04c2
+			public const int llcardiostep = 2131363010;
+			
+			// aapt resource value: 0x7f0a04c3
+			public const int llDiabetes = 2131363011;
+			
+			// aapt resource value: 0x7f0a04c4
+			public const int llFitbitIndicator = 2131363012;
+			
+			// aapt resource value: 0x7f0a04c5
+			public const int llFitbitTapBtn = 2131363013;
+			
+			// aapt resource value: 0x7f0a04c6
+			public const int llGoogleIndicator = 2131363014;
+			
+			// aapt resource value: 0x7f0a04c7
+			public const int llGoogleTapBtn = 2131363015;
+			
+			// aapt resource value: 0x7f0a04c8
+			public const int llMental = 2131363016;
+			
+			// aapt resource value: 0x7f0a04c9
+			public const int llMetric1 = 2131363017;
+			
+			// aapt resource value: 0x7f0a04ca
+			public const int llSleep = 2131363018;
+			
+			// aapt resource value: 0x7f0a04cb
+			public const int llSmoking = 2131363019;
+			
+			// aapt resource value: 0x7f0a04cc
+			public const int mainRelativeLayout = 2131363020;
+			
+			// aapt resource value: 0x7f0a04cd
+			public const int newOtherChallenge_AllowManualMeasurements_CheckBox = 2131363021;
+			
+			// aapt resource value: 0x7f0a04ce
+			public const int newOtherChallenge_ChallengeDescription_TextView = 2131363022;
+			
+			// aapt resource value: 0x7f0a04cf
+			public const int newOtherChallenge_ChallengeName_TextView = 2131363023;
+			
+			// aapt resource value: 0x7f0a04d0
+			public const int newOtherChallenge_Create_Button = 2131363024;
+			
+			// aapt resource value: 0x7f0a04d1
+			public const int newOtherChallenge_Invite_Button = 2131363025;
+			
+			// aapt resource value: 0x7f0a04d2
+			public const int newOtherChallenge_Target_EditText = 2131363026;
+			
+			// aapt resource value: 0x7f0a04d3
+			public const int newOtherChallenge_Target_TextView = 2131363027;
+			
+			// aapt resource value: 0x7f0a04d4
+			public const int newOtherChallenge_Title_TextView = 2131363028;
+			
+			// aapt resource value: 0x7f0a04d5
+			public const int newRunChallenge_AllowManualMeasurements_CheckBox = 2131363029;
+			
+			// aapt resource value: 0x7f0a04d6
+			public const int newRunChallenge_ChallengeDescription_TextView = 2131363030;
+			
+			// aapt resource value: 0x7f0a04d7
+			public const int newRunChallenge_ChallengeName_TextView = 2131363031;
+			
+			// aapt resource value: 0x7f0a04d8
+			public const int newRunChallenge_Create_Button = 2131363032;
+			
+			// aapt resource value: 0x7f0a04d9
+			public const int newRunChallenge_Invite_Button = 2131363033;
+			
+			// aapt resource value: 0x7f0a04da
+			public const int newRunChallenge_Target_EditText = 2131363034;
+			
+			// aapt resource value: 0x7f0a04db
+			public const int newRunChallenge_Target_TextView = 2131363035;
+			
+			// aapt resource value: 0x7f0a04dc
+			public const int newRunChallenge_Title_TextView = 2131363036;
+			
+			// aapt resource value: 0x7f0a04dd
+			public const int PoundsTextEdit = 2131363037;
+			
+			// aapt resource value: 0x7f0a04de
+			public const int relativelayout_progresstracker = 2131363038;
+			
+			// aapt resource value: 0x7f0a04df
+			public const int relativelayout_progresstracker_holder = 2131363039;
+			
+			// aapt resource value: 0x7f0a04e0
+			public const int rlChart = 2131363040;
+			
+			// aapt resource value: 0x7f0a04e1
+			public const int saveButton = 2131363041;
+			
+			// aapt resource value: 0x7f0a04e2
+			public const int sc_human_avatar = 2131363042;
+			
+			// aapt resource value: 0x7f0a04e3
+			public const int spinner_hmm = 2131363043;
+			
+			// aapt resource value: 0x7f0a04e4
+			public const int spinner_hmw = 2131363044;
+			
+			// aapt resource value: 0x7f0a04e5
+			public const int spinner_taw = 2131363045;
+			
+			// aapt resource value: 0x7f0a04e6
+			public const int spinnerHMM = 2131363046;
+			
+			// aapt resource value: 0x7f0a04e7
+			public const int spinnerHMW = 2131363047;
+			
+			// aapt resource value: 0x7f0a04e8
+			public const int spinnerTAW = 2131363048;
+			
+			// aapt resource value: 0x7f0a04e9
+			public const int spinnerTimePeriod = 2131363049;
+			
+			// aapt resource value: 0x7f0a04ea
+			public const int StonesTextEdit = 2131363050;
+			
+			// aapt resource value: 0x7f0a04eb
+			public const int SwimEdit = 2131363051;
+			
+			// aapt resource value: 0x7f0a04ec
+			public const int togglebtnData1 = 2131363052;
+			
+			// aapt resource value: 0x7f0a04ed
+			public const int tvName = 2131363053;
+			
+			// aapt resource value: 0x7f0a04ee
+			public const int tvRecommendationsApplied = 2131363054;
+			
+			// aapt resource value: 0x7f0a04ef
+			public const int txt_currentKilos = 2131363055;
+			
+			// aapt resource value: 0x7f0a04f0
+			public const int txt_displayname = 2131363056;
+			
+			// aapt resource value: 0x7f0a04f1
+			public const int txt_dob = 2131363057;
+			
+			// aapt resource value: 0x7f0a04f2
+			public const int txt_firstname = 2131363058;
+			
+			// aapt resource value: 0x7f0a04f3
+			public const int txt_gender = 2131363059;
+			
+			// aapt resource value: 0x7f0a04f4
+			public const int txt_heightft = 2131363060;
+			
+			// aapt resource value: 0x7f0a04f5
+			public const int txt_heightin = 2131363061;
+			
+			// aapt resource value: 0x7f0a04f6
+			public const int txt_surname = 2131363062;
+			
+			// aapt resource value: 0x7f0a04f7
+			public const int txt_targetKilos = 2131363063;
+			
+			// aapt resource value: 0x7f0a04f8
+			public const int txtBloodPressureConnectText = 2131363064;
+			
+			// aapt resource value: 0x7f0a04f9
+			public const int txtCalorieConnectText = 2131363065;
+			
+			// aapt resource value: 0x7f0a04fa
+			public const int txtCurGoal = 2131363066;
+			
+			// aapt resource value: 0x7f0a04fb
+			public const int txtDate = 2131363067;
+			
+			// aapt resource value: 0x7f0a04fc
+			public const int txtExerciseConnectText = 2131363068;
+			
+			// aapt resource value: 0x7f0a04fd
+			public const int txtFatConnectText = 2131363069;
+			
+			// aapt resource value: 0x7f0a04fe
+			public const int txtHydrationConnectText = 2131363070;
+			
+			// aapt resource value: 0x7f0a04ff
+			public const int txtLoaderText = 2131363071;
+			
+			// aapt resource value: 0x7f0a0500
+			public const int txtMindfulnessConnectText = 2131363072;
+			
+			// aapt resource value: 0x7f0a0501
+			public const int txtStandConnectText = 2131363073;
+			
+			// aapt resource value: 0x7f0a0502
+			public const int txtStepsConnectText = 2131363074;
+			
+			// aapt resource value: 0x7f0a0503
+			public const int txtTargetGoal = 2131363075;
+			
+			// aapt resource value: 0x7f0a0504
+			public const int txtWeightConnectText = 2131363076;
+			
+			// aapt resource value: 0x7f0a0505
+			public const int webhealthadvice = 2131363077;
+			
+			// aapt resource value: 0x7f0a0506
+			public const int webview_bupatouch = 2131363078;
+			
+			// aapt resource value: 0x7f0a0507
+			public const int YogaEdit = 2131363079;
 			
 			static Id()
 			{
@@ -19,7 +622,7 @@ namespace BelveDex.Droid
 			}
 		}
 		
-		public class Integer
+		public partial class Integer
 		{
 			
 			// aapt resource value: 0x7f0b0000
@@ -101,7 +704,7 @@ namespace BelveDex.Droid
 			}
 		}
 		
-		public class Interpolator
+		public partial class Interpolator
 		{
 			
 			// aapt resource value: 0x7f0c0000
@@ -147,7 +750,7 @@ namespace BelveDex.Droid
 			}
 		}
 		
-		public class Layout
+		public partial class Layout
 		{
 			
 			// aapt resource value: 0x7f0d0000
@@ -777,6 +1380,141 @@ namespace BelveDex.Droid
 			// aapt resource value: 0x7f0d00d0
 			public const int toolbar = 2131558608;
 			
+			// aapt resource value: 0x7f0d00d1
+			public const int activity_AlcoholGoalSetup = 2131558609;
+			
+			// aapt resource value: 0x7f0d00d2
+			public const int activity_NewCalorieGoal = 2131558610;
+			
+			// aapt resource value: 0x7f0d00d3
+			public const int activity_NewCycleGoal = 2131558611;
+			
+			// aapt resource value: 0x7f0d00d4
+			public const int activity_NewHIITGoal = 2131558612;
+			
+			// aapt resource value: 0x7f0d00d5
+			public const int activity_NewHydrationGoal = 2131558613;
+			
+			// aapt resource value: 0x7f0d00d6
+			public const int activity_NewMeditationGoal = 2131558614;
+			
+			// aapt resource value: 0x7f0d00d7
+			public const int ActivityLevelTracker = 2131558615;
+			
+			// aapt resource value: 0x7f0d00d8
+			public const int addweightgoal = 2131558616;
+			
+			// aapt resource value: 0x7f0d00d9
+			public const int addweightgoalkilos = 2131558617;
+			
+			// aapt resource value: 0x7f0d00da
+			public const int addyogagoal = 2131558618;
+			
+			// aapt resource value: 0x7f0d00db
+			public const int alcohol_unit_explanation = 2131558619;
+			
+			// aapt resource value: 0x7f0d00dc
+			public const int blockgoals_spinner_item = 2131558620;
+			
+			// aapt resource value: 0x7f0d00dd
+			public const int BravavelTouchApp_Settings = 2131558621;
+			
+			// aapt resource value: 0x7f0d00de
+			public const int challenges_goals_fragment = 2131558622;
+			
+			// aapt resource value: 0x7f0d00df
+			public const int CoreAddWeightLayout = 2131558623;
+			
+			// aapt resource value: 0x7f0d00e0
+			public const int CoreAddWeightLayoutKilos = 2131558624;
+			
+			// aapt resource value: 0x7f0d00e1
+			public const int dropdown_row = 2131558625;
+			
+			// aapt resource value: 0x7f0d00e2
+			public const int fragment_yourservices = 2131558626;
+			
+			// aapt resource value: 0x7f0d00e3
+			public const int fragment_yourservices_eap = 2131558627;
+			
+			// aapt resource value: 0x7f0d00e4
+			public const int GenericWearableTracker = 2131558628;
+			
+			// aapt resource value: 0x7f0d00e5
+			public const int health_advice_fragment = 2131558629;
+			
+			// aapt resource value: 0x7f0d00e6
+			public const int invite_challengers = 2131558630;
+			
+			// aapt resource value: 0x7f0d00e7
+			public const int LifestyleAddAlcohol = 2131558631;
+			
+			// aapt resource value: 0x7f0d00e8
+			public const int LifestyleAddCycle = 2131558632;
+			
+			// aapt resource value: 0x7f0d00e9
+			public const int LifestyleAddHIIT = 2131558633;
+			
+			// aapt resource value: 0x7f0d00ea
+			public const int LifestyleAddRun = 2131558634;
+			
+			// aapt resource value: 0x7f0d00eb
+			public const int LifestyleAddSmoking = 2131558635;
+			
+			// aapt resource value: 0x7f0d00ec
+			public const int LifestyleAddSwim = 2131558636;
+			
+			// aapt resource value: 0x7f0d00ed
+			public const int LifestyleAddYoga = 2131558637;
+			
+			// aapt resource value: 0x7f0d00ee
+			public const int my_health_fragment = 2131558638;
+			
+			// aapt resource value: 0x7f0d00ef
+			public const int my_health_no_questionnaire_fragment = 2131558639;
+			
+			// aapt resource value: 0x7f0d00f0
+			public const int my_spinner_item = 2131558640;
+			
+			// aapt resource value: 0x7f0d00f1
+			public const int new_other_challenge = 2131558641;
+			
+			// aapt resource value: 0x7f0d00f2
+			public const int new_run_challenge = 2131558642;
+			
+			// aapt resource value: 0x7f0d00f3
+			public const int newHIITChallenge = 2131558643;
+			
+			// aapt resource value: 0x7f0d00f4
+			public const int newMeditationChallenge = 2131558644;
+			
+			// aapt resource value: 0x7f0d00f5
+			public const int NewOtherGoal = 2131558645;
+			
+			// aapt resource value: 0x7f0d00f6
+			public const int NewSmokingGoal = 2131558646;
+			
+			// aapt resource value: 0x7f0d00f7
+			public const int NewStepsChallenge = 2131558647;
+			
+			// aapt resource value: 0x7f0d00f8
+			public const int NewSwimChallenge = 2131558648;
+			
+			// aapt resource value: 0x7f0d00f9
+			public const int row_personaldetails = 2131558649;
+			
+			// aapt resource value: 0x7f0d00fa
+			public const int row_privacynotice = 2131558650;
+			
+			// aapt resource value: 0x7f0d00fb
+			public const int row_signout = 2131558651;
+			
+			// aapt resource value: 0x7f0d00fc
+			public const int spinner_dropdown = 2131558652;
+			
+			// aapt resource value: 0x7f0d00fd
+			public const int wearables_fragment = 2131558653;
+			
 			static Layout()
 			{
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
@@ -787,7 +1525,7 @@ namespace BelveDex.Droid
 			}
 		}
 		
-		public class Menu
+		public partial class Menu
 		{
 			
 			// aapt resource value: 0x7f0e0000
@@ -806,7 +1544,7 @@ namespace BelveDex.Droid
 			}
 		}
 		
-		public class Mipmap
+		public partial class Mipmap
 		{
 			
 			// aapt resource value: 0x7f0f0000
@@ -828,7 +1566,7 @@ namespace BelveDex.Droid
 			}
 		}
 		
-		public class Plurals
+		public partial class Plurals
 		{
 			
 			// aapt resource value: 0x7f100000
@@ -844,7 +1582,7 @@ namespace BelveDex.Droid
 			}
 		}
 		
-		public class String
+		public partial class String
 		{
 			
 			// aapt resource value: 0x7f110000

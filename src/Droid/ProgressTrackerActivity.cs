@@ -9,7 +9,6 @@ using Android.Runtime;
 using Android.Views;
 using Android.Widget;
 using BelveDex.Droid.AndroidServices;
-using BelveDex.Droid.Services;
 using BelveDex.Models.ResponseObjects;
 using BelveDex.Models.JalreLinModels;
 using BelveDex.Services;
@@ -158,7 +157,7 @@ namespace BelveDex.Droid
             s1.MarkerFill = OxyColor.Parse("#0079C8");
             s1.MarkerStrokeThickness = 1;
             s1.TextColor = OxyColor.Parse("#0079C8");
-            s1.Smooth = true;
+            s1.InterpolationAlgorithm = InterpolationAlgorithms.CanonicalSpline;
 
             fs = s1;
         }

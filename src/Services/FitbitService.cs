@@ -290,7 +290,7 @@ namespace BelveDex.Services
                 currentMetricYoga = new WearablesMetricsForDay();
                 string strResponse = "";
                 dtDay = dtLastSync.AddDays(recsCount);
-                fbRequest = (HttpWebRequest)WebRequest.Create("https://api.fitbit.com/1/user/" + App.FitbitUserId + "/activities/date/" + dtDay.ToString("yyyy-MM-dd") + ".json");
+                fbRequest = (HttpWebRequest)WebRequest.Create(App.FitbitAPIBase + "/1/user/" + App.FitbitUserId + "/activities/date/" + dtDay.ToString("yyyy-MM-dd") + ".json");
                 fbRequest.Method = "GET";
                 fbRequest.Headers["Authorization"] = "Bearer " + App.FitbitToken;
                 fbRequest.Accept = "application/json";
@@ -313,11 +313,10 @@ namespace BelveDex.Services
                         if (strFitbitError == "expired_token")
                         {
                             // After a refresh the whole sync starts again from the stored sync
-                            // date, and that nested call clears and refills the shared lists. This
-                            // pass then goes on with fbResponse still null, so it records zeros
-                            // for the activity metrics of this day.
+                            // date, and that nested call clears and refills the shared lists, so
+                            // its result is this sync's result.
                             RefreshToken();
-                            GetFitbitData();
+                            return GetFitbitData();
                         }
                         else
                         {
@@ -535,6 +534,7 @@ namespace BelveDex.Services
                 bReturn = true;
             }
 
+            LaunchUpdateEvent();
             return bReturn;
         }
 
@@ -643,7 +643,7 @@ namespace BelveDex.Services
         {
             decimal dCalories = 0;
 
-            HttpWebRequest fbRequest = (HttpWebRequest)WebRequest.Create("https://api.fitbit.com/1/user/" + App.FitbitUserId + "/foods/log/date/" + dtDay.ToString("yyyy-MM-dd") + ".json");
+            HttpWebRequest fbRequest = (HttpWebRequest)WebRequest.Create(App.FitbitAPIBase + "/1/user/" + App.FitbitUserId + "/foods/log/date/" + dtDay.ToString("yyyy-MM-dd") + ".json");
             fbRequest.Method = "GET";
             fbRequest.Headers["Authorization"] = "Bearer " + App.FitbitToken;
             fbRequest.Accept = "application/json";
@@ -667,9 +667,8 @@ namespace BelveDex.Services
                     if (strFitbitError == "expired_token")
                     {
                         RefreshToken();
-                        // The retried call's result is thrown away, and fbResponse is still null
-                        // here, so after a refresh this call returns 0 calories for the day.
-                        GetFoodLogs(dtDay);
+                        // The retried call gives the day's calories.
+                        return GetFoodLogs(dtDay);
                     }
                 }
             }
@@ -693,7 +692,7 @@ namespace BelveDex.Services
         {
             decimal dWater = 0;
 
-            HttpWebRequest fbRequest = (HttpWebRequest)WebRequest.Create("https://api.fitbit.com/1/user/" + App.FitbitUserId + "/foods/log/water/date/" + dtDay.ToString("yyyy-MM-dd") + ".json");
+            HttpWebRequest fbRequest = (HttpWebRequest)WebRequest.Create(App.FitbitAPIBase + "/1/user/" + App.FitbitUserId + "/foods/log/water/date/" + dtDay.ToString("yyyy-MM-dd") + ".json");
             fbRequest.Method = "GET";
             fbRequest.Headers["Authorization"] = "Bearer " + App.FitbitToken;
             fbRequest.Accept = "application/json";
@@ -715,9 +714,8 @@ namespace BelveDex.Services
                     if (strFitbitError == "expired_token")
                     {
                         RefreshToken();
-                        // As with the food logs, the retry's result is dropped, so this call
-                        // returns 0 after a refresh.
-                        GetWater(dtDay);
+                        // As with the food logs, the retried call gives the day's water.
+                        return GetWater(dtDay);
                     }
                 }
             }
@@ -774,7 +772,7 @@ namespace BelveDex.Services
 
                 try
                 {
-                    returnedBytes = client.UploadValues("https://api.fitbit.com/oauth2/token", "POST", values);
+                    returnedBytes = client.UploadValues(App.FitbitAPIBase + "/oauth2/token", "POST", values);
                 }
                 catch(WebException e)
                 {
@@ -837,7 +835,7 @@ namespace BelveDex.Services
 
                 try
                 {
-                    returnedBytes = client.UploadValues("https://api.fitbit.com/oauth2/token", "POST", values);
+                    returnedBytes = client.UploadValues(App.FitbitAPIBase + "/oauth2/token", "POST", values);
                 }
                 catch (WebException e)
                 {
@@ -900,7 +898,7 @@ namespace BelveDex.Services
                     {
                         // The revoke request sends the access token. The local tokens are cleared
                         // only if a response body came back.
-                        returnedBytes = client.UploadValues("https://api.fitbit.com/oauth2/revoke", "POST", values);
+                        returnedBytes = client.UploadValues(App.FitbitAPIBase + "/oauth2/revoke", "POST", values);
                     }
                     catch (WebException e)
                     {
@@ -912,10 +910,9 @@ namespace BelveDex.Services
                             if (strFitbitError == "expired_token")
                             {
                                 RefreshToken();
-                                // After a refresh the unlink runs again, but this call's
-                                // returnedBytes stays null, so it returns false whatever the
-                                // nested call did.
-                                UnlinkAccount();
+                                // After a refresh the unlink runs again, and its result is this
+                                // call's result.
+                                return UnlinkAccount();
                             }
                             else
                             {

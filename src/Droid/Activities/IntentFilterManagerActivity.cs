@@ -74,7 +74,7 @@ namespace BelveDex.Droid.Activities
         }
 
         // Keeps the URL from "/bravavel?article" onwards and inserts "/AppArticle" after its first
-        // five characters.
+        // nine characters, the "/bravavel" part.
         void DealWithAppLinks(string strUrl)
         {
             int iPos = strUrl.ToLower().IndexOf("/bravavel?article");
@@ -83,9 +83,8 @@ namespace BelveDex.Droid.Activities
             {
                 string strNewUrl = strUrl.Substring(iPos);
 
-                // Example: "/Bravavel?article=7" becomes "/Belr/AppArticle" followed by
-                // "ilia?article=7".
-                strNewUrl = strNewUrl.Substring(0, 5) + "/AppArticle" + strNewUrl.Substring(5);
+                // Example: "/Bravavel?article=7" becomes "/Bravavel/AppArticle?article=7".
+                strNewUrl = strNewUrl.Substring(0, 9) + "/AppArticle" + strNewUrl.Substring(9);
 
                 App.RequiredHealthArticleURL = strNewUrl;
 

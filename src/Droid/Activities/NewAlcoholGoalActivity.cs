@@ -9,14 +9,12 @@ using Android.Graphics.Drawables;
 using Android.OS;
 using Android.Runtime;
 using Android.Views;
-using Android.Views.InputMethods;
 using Android.Widget;
 using BelveDex.Models;
 using BelveDex.Models.JalreLinModels;
 using BelveDex.Services;
 using Java.Interop;
 using OxyPlot.Xamarin.Android;
-using ActivityCompat = AndroidX.Core.App.ActivityCompat;
 using Color = Android.Graphics.Color;
 
 namespace BelveDex.Droid.Activities

@@ -10,26 +10,16 @@ using Android.Util;
 using Android.Webkit;
 using AndroidX.AppCompat.App;
 using Android.Content.PM;
-using AndroidX.Core.Content;
 using Android.Content.Res;
-using Android.Text.Style;
 using Android.Text;
-using Android.Views.InputMethods;
 
-using BelveDex.Core;
 using BelveDex.Models.JalreLinModels;
 using BelveDex.Services;
-using BelveDex.Services.JalreLinServices.Clients;
-using BelveDex.Droid.Models;
-using BelveDex.Models.Activities;
 using BelveDex.Droid.Helpers;
 using BelveDex.Models;
-using BelveDex.Models.Settings.Models;
 using BelveDex.Droid.AndroidServices;
 using Android.Provider;
 using Xamarin.Essentials;
-using BelveDex.Helpers;
-using Google.Android.Material.FloatingActionButton;
 
 namespace BelveDex.Droid.Activities
 {

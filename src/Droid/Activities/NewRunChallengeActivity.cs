@@ -3,7 +3,6 @@ using Android.OS;
 using Android.Util;
 using Android.Widget;
 using Android.Views;
-using Java.Util;
 using Android.Graphics.Drawables;
 using Java.Lang;
 using Android.App;
@@ -16,7 +15,6 @@ using Android.Media;
 using Android;
 using Java.Interop;
 using Android.Runtime;
-using AndroidX.Browser.Customtabs;
 
 namespace BelveDex.Droid.Activities
 {

@@ -454,7 +454,7 @@ namespace BelveDex.Droid.Activities
             // The empty-field check only covers the fields of the current mass mode. The fields of
             // the other mode are never looked up and stay null.
             if ((App.UserMassMode == MassMode.Stones_And_Pounds) && (txtCurrentStones.Text == "" || txtCurrentPounds.Text == "" || txtTargetStones.Text == "" || txtTargetPounds.Text == "" || m_editText.Text == "")
-                || App.UserMassMode == MassMode.Kilos && (txtCurrentKilos.Text == "" || txtTargetKilos.Text == "" || m_editText.Text == "") )
+                || App.UserMassMode == MassMode.Kilograms && (txtCurrentKilos.Text == "" || txtTargetKilos.Text == "" || m_editText.Text == "") )
             {
                 Android.App.AlertDialog.Builder alert = new Android.App.AlertDialog.Builder(this);
                 alert.SetCancelable(false);

@@ -10,12 +10,10 @@ using AndroidX.AppCompat.App;
 using AndroidX.AppCompat.Widget;
 using BelveDex.Models;
 using BelveDex.Services;
-using Xamarin.Auth;
 using Xamarin.Essentials;
 using Uri = Android.Net.Uri;
 
 using AlertDialog = Android.App.AlertDialog;
-using File = Java.IO.File;
 
 using System;
 using System.IO;
@@ -42,7 +40,7 @@ namespace BelveDex.Droid.Activities
             // Closes any activity this one started with request code 9000 before the details
             // screen is shown.
             FinishActivity(9000);
-            SetContentView(Models.Resource.Layout.row_personaldetails);
+            SetContentView(Resource.Layout.row_personaldetails);
 
             SetUpToolbar();
 
@@ -58,10 +56,10 @@ namespace BelveDex.Droid.Activities
 
             UpdateTextEdits(layout);
 
-            btnImage = (Button)this.FindViewById(Models.Resource.Id.btn_imagesetting);
-            btnSave = (Button)this.FindViewById(Models.Resource.Id.btn_savesetting);
-            btnBravavel = (Button)this.FindViewById(Models.Resource.Id.btn_OpenBravavelPortal);
-            switchHA = (SwitchCompat)this.FindViewById(Models.Resource.Id.sc_human_avatar);
+            btnImage = (Button)this.FindViewById(Resource.Id.btn_imagesetting);
+            btnSave = (Button)this.FindViewById(Resource.Id.btn_savesetting);
+            btnBravavel = (Button)this.FindViewById(Resource.Id.btn_OpenBravavelPortal);
+            switchHA = (SwitchCompat)this.FindViewById(Resource.Id.sc_human_avatar);
             // The switch mirrors AllowClinician. SaveProfile writes the switch state back to the
             // profile.
             switchHA.Checked = App.GetCurrentUserProfile().AllowClinician;
@@ -80,13 +78,13 @@ namespace BelveDex.Droid.Activities
             string dateOfBirth = App.GetCurrentUserProfile()?.DateOfBirth.Value.ToShortDateString();
             string gender = App.GetCurrentUserProfile()?.Gender;
 
-            EditText _txtDisplayName = v.FindViewById<EditText>(Models.Resource.Id.txt_displayname);
-            EditText _txtHeightft = v.FindViewById<EditText>(Models.Resource.Id.txt_heightft);
-            EditText _txtHeightIn = v.FindViewById<EditText>(Models.Resource.Id.txt_heightin);
-            EditText _txtFirstName = v.FindViewById<EditText>(Models.Resource.Id.txt_firstname);
-            EditText _txtSurname = v.FindViewById<EditText>(Models.Resource.Id.txt_surname);
-            EditText _txtDOB = v.FindViewById<EditText>(Models.Resource.Id.txt_dob);
-            EditText _txtGender = v.FindViewById<EditText>(Models.Resource.Id.txt_gender);
+            EditText _txtDisplayName = v.FindViewById<EditText>(Resource.Id.txt_displayname);
+            EditText _txtHeightft = v.FindViewById<EditText>(Resource.Id.txt_heightft);
+            EditText _txtHeightIn = v.FindViewById<EditText>(Resource.Id.txt_heightin);
+            EditText _txtFirstName = v.FindViewById<EditText>(Resource.Id.txt_firstname);
+            EditText _txtSurname = v.FindViewById<EditText>(Resource.Id.txt_surname);
+            EditText _txtDOB = v.FindViewById<EditText>(Resource.Id.txt_dob);
+            EditText _txtGender = v.FindViewById<EditText>(Resource.Id.txt_gender);
             if (_txtFirstName != null && _txtSurname != null && _txtDOB != null && _txtGender != null && _txtHeightft != null && _txtHeightIn != null)
             {
                 _txtFirstName.Text = firstName;
@@ -117,7 +115,7 @@ namespace BelveDex.Droid.Activities
                     _txtHeightIn.Text = height_in2.ToString();
                 }
 
-                var imgUsrProfile = v.FindViewById<ImageView>(Models.Resource.Id.img_user_profile);
+                var imgUsrProfile = v.FindViewById<ImageView>(Resource.Id.img_user_profile);
                 if (imgUsrProfile != null)
                 {
                     // The cropped image is rebuilt only when the profile image URL differs from
@@ -367,7 +365,7 @@ namespace BelveDex.Droid.Activities
                 //confirm and update the new image url
                 if (UserProfileService.UpdateUserImage(strImageName))
                 {
-                    var imgUsrProfile = this.Window.DecorView.FindViewById<ImageView>(Models.Resource.Id.img_user_profile);
+                    var imgUsrProfile = this.Window.DecorView.FindViewById<ImageView>(Resource.Id.img_user_profile);
                     if (imgUsrProfile != null)
                     {
                         Bitmap croppedBitMap = BelveDex.Droid.AndroidServices.
@@ -434,9 +432,9 @@ namespace BelveDex.Droid.Activities
             {
                 if (App.GetCurrentUserProfile() != null && App.GetCurrentUserProfile() != null)
                 {
-                    EditText _txtDisplayName = this.Window.DecorView.FindViewById<EditText>(Models.Resource.Id.txt_displayname);
-                    EditText _txtHeightft = this.Window.DecorView.FindViewById<EditText>(Models.Resource.Id.txt_heightft);
-                    EditText _txtHeightIn = this.Window.DecorView.FindViewById<EditText>(Models.Resource.Id.txt_heightin);
+                    EditText _txtDisplayName = this.Window.DecorView.FindViewById<EditText>(Resource.Id.txt_displayname);
+                    EditText _txtHeightft = this.Window.DecorView.FindViewById<EditText>(Resource.Id.txt_heightft);
+                    EditText _txtHeightIn = this.Window.DecorView.FindViewById<EditText>(Resource.Id.txt_heightin);
                     var strDisplayName = _txtDisplayName.Text;
                     var strHeightFt = _txtHeightft.Text;
                     var strHeightins = _txtHeightIn.Text;

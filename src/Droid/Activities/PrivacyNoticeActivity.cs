@@ -16,7 +16,7 @@ namespace BelveDex.Droid.Activities
         protected override void OnCreate(Android.OS.Bundle savedInstanceState)
         {
             base.OnCreate(savedInstanceState);
-            SetContentView(Models.Resource.Layout.row_privacynotice);
+            SetContentView(Resource.Layout.row_privacynotice);
 
             SetUpToolbar();
         }

@@ -40,7 +40,7 @@ namespace BelveDex.Droid.Activities
         /// </summary>
         public void SetUpToolbar()
         {
-            var toolbar = FindViewById<Toolbar>(Models.Resource.Id.toolbar);
+            var toolbar = FindViewById<Toolbar>(Resource.Id.toolbar);
 
             if (toolbar != null)
             {

@@ -18,7 +18,7 @@ namespace BelveDex.Droid.Activities
         protected override void OnCreate(Android.OS.Bundle savedInstanceState)
         {
             base.OnCreate(savedInstanceState);
-            SetContentView(Models.Resource.Layout.row_signout);
+            SetContentView(Resource.Layout.row_signout);
 
             SetUpToolbar();
         }

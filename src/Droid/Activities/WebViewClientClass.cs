@@ -3,7 +3,6 @@ using Android.Webkit;
 using Android.App;
 using BelveDex.Droid.AndroidServices;
 using BelveDex.UtilityClasses;
-using BelveDex.ScreenNavigation;
 using BelveDex.Services;
 using Android.Graphics;
 

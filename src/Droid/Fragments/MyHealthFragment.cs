@@ -9,7 +9,6 @@ using Fragment = AndroidX.Fragment.App.Fragment;
 using Android.Views;
 using Android.Widget;
 using Android.OS;
-using Plugin.Settings;
 using Android.Content.PM;
 using BelveDex.Models;
 

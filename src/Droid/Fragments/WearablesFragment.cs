@@ -4,7 +4,6 @@ using Android.Content;
 using Android.OS;
 using Android.Webkit;
 using Android.Widget;
-using Plugin.Settings;
 using Android.Views;
 using Android.Net;
 using AndroidX.Fragment.App;

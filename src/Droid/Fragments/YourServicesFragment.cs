@@ -8,14 +8,8 @@ using Android.Widget;
 using Android.Content.PM;
 using Android.Provider;
 using BelveDex.Droid.Fragments;
-using static AndroidX.Core.Content.ContextCompat;
-using AndroidX.Core.Content;
 using Android;
 using BelveDex.UtilityClasses;
-using AndroidX.Core.App;
-using AndroidX.Core.Widget;
-using Plugin.Settings;
-using Plugin.Settings.Abstractions;
 using Xamarin.Essentials;
 
 namespace BelveDex.Droid.Fragments

@@ -13,20 +13,12 @@ using Java.Interop;
 using Android.Graphics;
 
 using Android.Graphics.Drawables;
-using ChromeCustomTabs;
 using static Android.Widget.AdapterView;
 using OxyPlot.Xamarin.Android;
 using System.Net.Http;
-using BelveDex.Entities;
 using BelveDex.Services;
 using BelveDex.Droid.AndroidServices;
-using Android.Text.Style;
-using BelveDex.Json;
-using Xamarin.Auth;
 using Newtonsoft.Json;
-using static Xamarin.Essentials.Platform;
-using static Xamarin.Essentials.Permissions;
-using Google.Android.Material.Snackbar;
 using Xamarin.Essentials;
 
 namespace BelveDex.Droid.Activities.Challenges

@@ -3,10 +3,8 @@ using Android.App;
 using Android.Content.PM;
 using Android.OS;
 using BelveDex.Droid.Adapters;
-using BelveDex.Helpers;
 using BelveDex.Models;
 using BelveDex.Services;
-using Entry = Microcharts.Entry;
 using Android.Widget;
 
 namespace BelveDex.Droid.Activities.Dashboard

@@ -4,18 +4,12 @@ using Android.App;
 using Android.Widget;
 using Android.Content.PM;
 using Android.OS;
-using AndroidX.Core.Content;
 using Android.Graphics;
 using BelveDex.Models;
 using BelveDex.Services;
-using Microcharts;
-using Microcharts.Droid;
-using Entry = Microcharts.Entry;
 using System.Diagnostics;
 using static BelveDex.App;
 using Xamarin.Essentials;
-using BelveDex.Helpers;
-using AndroidX.RecyclerView.Widget;
 
 namespace BelveDex.Droid.Activities.LifestyleMetrics
 {

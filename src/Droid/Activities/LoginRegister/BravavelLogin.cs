@@ -1,4 +1,3 @@
-using Android.Views.InputMethods;
 
 using Android.App;
 using Android.Content;
@@ -12,20 +11,11 @@ using Android.Net;
 using Xamarin.Essentials;
 
 using static Android.Views.View;
-using Plugin.Settings;
 
-using static Xamarin.Essentials.Platform;
 
-using BelveDex.Utilities;
 
 using BelveDex.Services;
-using static BelveDex.Services.Customer;
-using BelveDex.Entities;
-using BelveDex.Google;
-using Android.Gms.Extensions;
 using BelveDex.Droid.AndroidServices;
-using static BelveDex.Entities.UserProfile;
-using static BelveDex.Services.GoogleServices;
 
 namespace BelveDex.Droid.Activities.LoginRegister
 {

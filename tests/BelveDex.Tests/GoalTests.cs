@@ -1,0 +1,126 @@
+using System;
+using Android.Host;
+using Android.Widget;
+using BelveDex.Droid;
+using Xunit;
+
+namespace BelveDex.Tests
+{
+    /// <summary>
+    /// Goals from the Goals &amp; Challenges tab, as Ann (a kilograms user) uses them on the phone:
+    /// each goal screen is reached through "Create new goal", stores its goal on the stand-in
+    /// server, and the goal shows under "View active goals"; the input rules of each kind.
+    /// </summary>
+    public class GoalTests
+    {
+        /// <summary>Signs Ann in through the launcher and opens the Goals &amp; Challenges tab.</summary>
+        static PhoneHost OpenGoalsTab()
+        {
+            TestSetup.Server.SignIn("ann@example.com");
+            var phone = PhoneHost.Start(typeof(MainActivity).Assembly);
+            phone.WaitIdle(5000);
+            Assert.True(phone.Menu("menu_challenges"), phone.Screen());
+            return phone;
+        }
+
+        /// <summary>Opens the goal screen behind the given button of "Create new goal".</summary>
+        static PhoneHost OpenGoalScreen(string strKindButton)
+        {
+            var phone = OpenGoalsTab();
+            Assert.True(phone.Tap("btnGCCreateNewGoal"), phone.Screen());
+            Assert.True(phone.Tap(strKindButton), phone.Screen());
+            return phone;
+        }
+
+        static string TextOf(PhoneHost phone, string strId) => ((TextView)phone.Find(strId)).Text;
+
+        static void AssertAlert(PhoneHost phone, string strMessage)
+        {
+            Assert.Equal("Create goal", phone.Dialog?.Title);
+            Assert.Equal(strMessage, phone.Dialog.Message);
+            Assert.True(phone.AnswerDialog("OK"));
+        }
+
+        [Fact]
+        public void HydrationAndWeightGoalsAreCreatedThenListedAsActive()
+        {
+            var phone = OpenGoalScreen("NewHydrationGoalIcon");
+            Assert.True(phone.Type("txtTarget", "2500"));
+            Assert.True(phone.Pick("spinnerHMW", "4"));
+            Assert.True(phone.Tap("btnCreate"));
+            // The goal menu passed the result on and closed: back on the tab.
+            Assert.IsType<MainActivity>(phone.Current);
+
+            Assert.True(phone.Tap("btnGCCreateNewGoal"), phone.Screen());
+            Assert.True(phone.Tap("NewWeightGoalIcon"));
+            Assert.NotNull(phone.Find("txt_currentKilos"));
+            Assert.True(phone.Type("txt_currentKilos", "82.5"));
+            Assert.True(phone.Type("txt_targetKilos", "75"));
+            Assert.True(phone.Tap("txtDate"));
+            DateTime dtTarget = DateTime.Today.AddDays(60);
+            Assert.True(phone.SetDate(dtTarget.Year, dtTarget.Month, dtTarget.Day));
+            Assert.True(phone.Tap("btnC"));
+            Assert.IsType<MainActivity>(phone.Current);
+
+            Assert.True(phone.Tap("btnGCViewActiveGoals"), phone.Screen());
+            Assert.DoesNotContain("Target:", phone.Screen());
+            Assert.True(phone.Tap("Hydration"));
+            Assert.True(phone.Tap("Weight"));
+            string strScreen = phone.Screen();
+            Assert.Contains("\"Target: 2500 a day by " + DateTime.Today.AddDays(28).ToString("dd/MM/yyyy") + "\"", strScreen);
+            Assert.Contains("\"Current: 82.5\"", strScreen);
+            Assert.Contains("\"Target: 75 by " + dtTarget.ToString("dd/MM/yyyy") + "\"", strScreen);
+        }
+
+        [Theory]
+        [InlineData("NewHydrationGoalIcon", "btnCreate")]
+        [InlineData("NewCalorieGoalIcon", "btnCreate")]
+        [InlineData("NewCycleGoalIcon", "btnCreate")]
+        [InlineData("NewWeightGoalIcon", "btnC")]
+        [InlineData("NewSmokingGoalIcon", "goalMeButton")]
+        public void EmptyFieldsAreRefused(string strKindButton, string strCreate)
+        {
+            var phone = OpenGoalScreen(strKindButton);
+            Assert.True(phone.Tap(strCreate));
+            AssertAlert(phone, "Please ensure all fields are filled in, and try again.");
+            Assert.False(phone.Current is MainActivity);
+        }
+
+        [Theory]
+        [InlineData("NewHydrationGoalIcon", "999", "The minimum ml must be at least 1000.")]
+        [InlineData("NewCalorieGoalIcon", "999", "The minimum kCal must be at least 1000.")]
+        [InlineData("NewCycleGoalIcon", "0.5", "The minimum miles must be at least 1.")]
+        public void TargetsBelowTheMinimumAreRefused(string strKindButton, string strTarget, string strMessage)
+        {
+            var phone = OpenGoalScreen(strKindButton);
+            Assert.True(phone.Type("txtTarget", strTarget));
+            Assert.True(phone.Tap("btnCreate"));
+            AssertAlert(phone, strMessage);
+        }
+
+        [Theory]
+        [InlineData("NewHydrationGoalIcon", "txtTarget", "12000", "10000")]
+        [InlineData("NewCalorieGoalIcon", "txtTarget", "40000", "35000")]
+        [InlineData("NewCycleGoalIcon", "txtTarget", "650", "500")]
+        [InlineData("NewAlcoholGoalIcon", "txtCurGoal", "65", "50")]
+        [InlineData("NewWeightGoalIcon", "txt_targetKilos", "600", "508.0")]
+        public void EntriesAboveTheCapAreCut(string strKindButton, string strField, string strTyped, string strShown)
+        {
+            var phone = OpenGoalScreen(strKindButton);
+            Assert.True(phone.Type(strField, strTyped));
+            Assert.Equal(strShown, TextOf(phone, strField));
+        }
+
+        [Theory]
+        [InlineData("10")]
+        [InlineData("12")]
+        public void AlcoholTargetNotBelowCurrentIsRefused(string strTarget)
+        {
+            var phone = OpenGoalScreen("NewAlcoholGoalIcon");
+            Assert.True(phone.Type("txtCurGoal", "10"));
+            Assert.True(phone.Type("txtTargetGoal", strTarget));
+            Assert.True(phone.Tap("btnCreate"));
+            AssertAlert(phone, "Please ensure that your desired units are less than your current units.");
+        }
+    }
+}

@@ -1,0 +1,41 @@
+using System;
+using System.Globalization;
+using System.IO;
+using System.Runtime.CompilerServices;
+using BelveDex.StandIn;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+namespace BelveDex.Tests
+{
+    /// <summary>
+    /// Runs once before any test: en-GB culture, a fresh HOME (the app's data folder), and the
+    /// stand-in server on a free loopback port with BELVEDEX_SERVER pointing at it, all set before
+    /// anything touches BelveDex.App (its settings are read when the type is first used).
+    /// </summary>
+    public static class TestSetup
+    {
+        public static StandInServer Server { get; private set; }
+        public static string Home { get; private set; }
+
+        [ModuleInitializer]
+        public static void Init()
+        {
+            var culture = new CultureInfo("en-GB");
+            CultureInfo.DefaultThreadCurrentCulture = culture;
+            CultureInfo.DefaultThreadCurrentUICulture = culture;
+            CultureInfo.CurrentCulture = culture;
+            CultureInfo.CurrentUICulture = culture;
+
+            Home = Path.Combine(Path.GetTempPath(), "belvedex-tests-" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(Home);
+            Environment.SetEnvironmentVariable("HOME", Home);
+
+            Server = StandInServer.Start(Path.Combine(AppContext.BaseDirectory, "seed.json"));
+            Environment.SetEnvironmentVariable("BELVEDEX_SERVER", Server.BaseUrl);
+            Environment.SetEnvironmentVariable("BELVEDEX_STORAGE", "UseDevelopmentStorage=true");
+            AppDomain.CurrentDomain.ProcessExit += (s, e) => Server.Dispose();
+        }
+    }
+}

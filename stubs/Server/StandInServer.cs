@@ -16,6 +16,7 @@ namespace BelveDex.StandIn
         /// <summary>The bound base URL, e.g. http://127.0.0.1:5080 (no trailing slash).</summary>
         public string BaseUrl { get; private set; }
         WebApplication m_App;
+        string m_strSeedPath;
 
         static readonly JsonSerializerOptions m_Json = new JsonSerializerOptions { PropertyNamingPolicy = null, PropertyNameCaseInsensitive = true, IncludeFields = true };
 
@@ -26,7 +27,7 @@ namespace BelveDex.StandIn
         /// </summary>
         public static StandInServer Start(string strSeedPath, int intPort = 0, string strSignedInEmail = null, bool blnProgram = false)
         {
-            var server = new StandInServer { State = State.Load(strSeedPath) };
+            var server = new StandInServer { State = State.Load(strSeedPath), m_strSeedPath = strSeedPath };
             if (strSignedInEmail != null)
             {
                 server.State.SignedInEmail = strSignedInEmail;
@@ -63,6 +64,9 @@ namespace BelveDex.StandIn
                 State.SignInWithScope = blnWithScope;
             }
         }
+
+        /// <summary>Back to the seeded state, as when the program starts.</summary>
+        public void Reset() => State = State.Load(m_strSeedPath);
 
         /// <summary>Expires the user's current access tokens of one kind: account, app or fitbit.</summary>
         public int ExpireTokens(string strEmail, string strKind = "account") => State.ExpireTokens(strEmail, strKind);

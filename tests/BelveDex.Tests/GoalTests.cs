@@ -13,6 +13,8 @@ namespace BelveDex.Tests
     /// </summary>
     public class GoalTests
     {
+        public GoalTests() => TestSetup.FreshStart();
+
         /// <summary>Signs Ann in through the launcher and opens the Goals &amp; Challenges tab.</summary>
         static PhoneHost OpenGoalsTab()
         {

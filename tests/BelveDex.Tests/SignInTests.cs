@@ -13,6 +13,8 @@ namespace BelveDex.Tests
     /// </summary>
     public class SignInTests
     {
+        public SignInTests() => TestSetup.FreshStart();
+
         static StandInServer Server => TestSetup.Server;
         static readonly HttpClient m_Http = new HttpClient(new HttpClientHandler { AllowAutoRedirect = false });
 

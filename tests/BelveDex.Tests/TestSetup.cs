@@ -1,4 +1,7 @@
 using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Reflection;
 using System.Globalization;
 using System.IO;
 using System.Runtime.CompilerServices;
@@ -36,6 +39,28 @@ namespace BelveDex.Tests
             Environment.SetEnvironmentVariable("BELVEDEX_SERVER", Server.BaseUrl);
             Environment.SetEnvironmentVariable("BELVEDEX_STORAGE", "UseDevelopmentStorage=true");
             AppDomain.CurrentDomain.ProcessExit += (s, e) => Server.Dispose();
+            m_AppAtLaunch = typeof(App).GetFields(BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic)
+                .Where(f => !f.IsInitOnly).ToDictionary(f => f, f => f.GetValue(null));
+        }
+
+        static Dictionary<FieldInfo, object> m_AppAtLaunch;
+
+        /// <summary>
+        /// A fresh start for a test: the server's seeded state, no app data file, and App's static
+        /// state as at launch.
+        /// </summary>
+        public static void FreshStart()
+        {
+            Server.Reset();
+            string strData = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.Personal, Environment.SpecialFolderOption.DoNotVerify), ".belvedex");
+            if (Directory.Exists(strData))
+            {
+                Directory.Delete(strData, true);
+            }
+            foreach (var field in m_AppAtLaunch)
+            {
+                field.Key.SetValue(null, field.Value);
+            }
         }
     }
 }

@@ -366,7 +366,7 @@ namespace BelveDex.Droid.Activities
 				newChallenge.Scope = "Private";
 				// Throws on an empty target or on non-integer text such as "1.5", which the
 				// TextChanged handler lets through.
-				newChallenge.TargetNumber1 = Convert.ToInt32(txtTarget.Text);
+				newChallenge.TargetNumber1 = txtTarget.Text.Length > 0 ? Convert.ToInt32(txtTarget.Text) : (double?)null;
 				newChallenge.UserPartOfChallenge = true;
 				newChallenge.AllowManualMeasurements = cbAllowMM.Checked;
 
@@ -398,7 +398,7 @@ namespace BelveDex.Droid.Activities
 					m_ExistingChallenge.EndDateTime = Convert.ToDateTime(m_editText.Text);
 				else
 					m_ExistingChallenge.EndDateTime = null;
-				m_ExistingChallenge.TargetNumber1 = Convert.ToInt32(txtTarget.Text);
+				m_ExistingChallenge.TargetNumber1 = txtTarget.Text.Length > 0 ? Convert.ToInt32(txtTarget.Text) : (double?)null;
 				m_ExistingChallenge.AllowManualMeasurements = cbAllowMM.Checked;
 
 				ChallengeUpdate update = new ChallengeUpdate

@@ -353,7 +353,7 @@ namespace BelveDex.Droid.Activities
 				newChallenge.Type = "Meditation";
 				newChallenge.Scope = "Private";
 				// Throws on empty or non-integer text, which the TextChanged handler allows.
-				newChallenge.TargetNumber1 = Convert.ToInt32(txtTarget.Text);
+				newChallenge.TargetNumber1 = txtTarget.Text.Length > 0 ? Convert.ToInt32(txtTarget.Text) : (double?)null;
 				newChallenge.UserPartOfChallenge = true;
 				newChallenge.AllowManualMeasurements = cbAllowMM.Checked;
 
@@ -385,7 +385,7 @@ namespace BelveDex.Droid.Activities
 					m_ExistingChallenge.EndDateTime = Convert.ToDateTime(m_editText.Text);
 				else
 					m_ExistingChallenge.EndDateTime = null;
-				m_ExistingChallenge.TargetNumber1 = Convert.ToInt32(txtTarget.Text);
+				m_ExistingChallenge.TargetNumber1 = txtTarget.Text.Length > 0 ? Convert.ToInt32(txtTarget.Text) : (double?)null;
 				m_ExistingChallenge.AllowManualMeasurements = cbAllowMM.Checked;
 
 				ChallengeUpdate update = new ChallengeUpdate

@@ -295,8 +295,7 @@ namespace BelveDex.Droid.Activities
         }
         private Guid CreateNewChallenge(bool bInvite)
         {
-            // Saving accepts an empty target when an end date is set. Convert.ToInt32 below would
-            // then throw on the empty target.
+            // Saving accepts an empty target when an end date is set; the target is then left unset.
             if (txtName.Text == "" || txtDescription.Text == "" || (txtTarget.Text == "" && m_editText.Text == ""))
             {
                 AlertDialog.Builder alert = new AlertDialog.Builder(this);
@@ -333,7 +332,7 @@ namespace BelveDex.Droid.Activities
                         IsChallengeGroups = false,
                         Type = "Steps",
                         Scope = "Private",
-                        TargetNumber1 = Convert.ToInt32(txtTarget.Text),
+                        TargetNumber1 = txtTarget.Text.Length > 0 ? Convert.ToInt32(txtTarget.Text) : (double?)null,
                         UserPartOfChallenge = true,
                         AllowManualMeasurements = cbAllowMM.Checked,
                     };
@@ -361,7 +360,7 @@ namespace BelveDex.Droid.Activities
                     // The local copy is changed first, so that a later invite from this screen
                     // carries the edited values.
                     m_ExistingChallenge.EndDateTime = m_editText.Text.Length > 0 ? Convert.ToDateTime(m_editText.Text) : new DateTime?();
-                    m_ExistingChallenge.TargetNumber1 = Convert.ToInt32(txtTarget.Text);
+                    m_ExistingChallenge.TargetNumber1 = txtTarget.Text.Length > 0 ? Convert.ToInt32(txtTarget.Text) : (double?)null;
                     m_ExistingChallenge.AllowManualMeasurements = cbAllowMM.Checked;
                     // TargetNumber2 is cleared on every update. Only the first target is used by
                     // this screen.

@@ -329,7 +329,7 @@ namespace BelveDex.Droid.Activities
                         IsChallengeGroups = false,
                         Type = "Swim",
                         Scope = "Private",
-                        TargetNumber1 = Convert.ToInt32(txtTarget.Text),
+                        TargetNumber1 = txtTarget.Text.Length > 0 ? Convert.ToInt32(txtTarget.Text) : (double?)null,
                         UserPartOfChallenge = true,
                         AllowManualMeasurements = cbAllowMM.Checked,
                     };
@@ -355,7 +355,7 @@ namespace BelveDex.Droid.Activities
                     m_ExistingChallenge.LongDescription = txtDescription.Text;
                     // The local copy is updated first, so a later invite uses the edited values.
                     m_ExistingChallenge.EndDateTime = m_editText.Text.Length > 0 ? Convert.ToDateTime(m_editText.Text) : new DateTime?();
-                    m_ExistingChallenge.TargetNumber1 = Convert.ToInt32(txtTarget.Text);
+                    m_ExistingChallenge.TargetNumber1 = txtTarget.Text.Length > 0 ? Convert.ToInt32(txtTarget.Text) : (double?)null;
                     m_ExistingChallenge.AllowManualMeasurements = cbAllowMM.Checked;
                     // TargetNumber2 is always cleared. Only the first target is edited here.
                     BelveDex.Models.JalreLinModels.ChallengeUpdate chalUp = new BelveDex.Models.JalreLinModels.ChallengeUpdate

@@ -1,0 +1,95 @@
+using Android.Host;
+using Android.Webkit;
+using Android.Widget;
+using BelveDex.Droid;
+using BelveDex.Droid.Activities;
+using Xunit;
+
+namespace BelveDex.Tests
+{
+    /// <summary>
+    /// The app started from its launcher on the phone's host against the stand-in server: the
+    /// sign-in routes, the tabs and the app links.
+    /// </summary>
+    public class MainActivityTests
+    {
+        public MainActivityTests() => TestSetup.FreshStart();
+
+        static PhoneHost SignIn(string strEmail)
+        {
+            TestSetup.Server.SignIn(strEmail);
+            var phone = PhoneHost.Start(typeof(MainActivity).Assembly);
+            Assert.True(phone.WaitIdle(), phone.Screen());
+            return phone;
+        }
+
+        static void AssertOnMyHealth(PhoneHost phone, string strGreeting)
+        {
+            Assert.True(((TextView)phone.Find("tvName"))?.Text?.StartsWith(strGreeting) == true, phone.Screen());
+        }
+
+        [Fact]
+        public void MemberSignsInAndLandsOnMyHealth()
+        {
+            AssertOnMyHealth(SignIn("ann@example.com"), "Hi Ann A");
+        }
+
+        [Fact]
+        public void NewMemberEntersPinAcceptsTermsAndPrivacyRegistersAndLandsOnMyHealth()
+        {
+            var phone = SignIn("pin@example.com");
+            Assert.True(phone.Type("txtPin1", "WRONG1"));
+            Assert.True(phone.Tap("btnContinueCompanyPin"));
+            Assert.Equal("That company PIN was not recognised, please check it and try again.", phone.Dialog?.Message);
+            Assert.True(phone.AnswerDialog("OK"));
+            Assert.NotNull(phone.Find("btnContinueCompanyPin"));
+
+            Assert.True(phone.Type("txtPin1", "ACME2024"));
+            Assert.True(phone.Tap("btnContinueCompanyPin"));
+            Assert.True(phone.Find("btnAcceptTermsAndConditions") != null, phone.Screen());
+            Assert.True(phone.Tap("btnAcceptTermsAndConditions"));
+            Assert.True(phone.WaitIdle());
+            Assert.True(phone.Tap("btnContinuePrivacyPolicy"));
+            Assert.True(phone.WaitIdle());
+            Assert.True(phone.Type("txtDisplayName", "Pat N"));
+            Assert.True(phone.Type("txtHeightFeet", "5"));
+            Assert.True(phone.Type("txtHeightInches", "10"));
+            Assert.True(phone.Tap("btnRegister"));
+            Assert.True(phone.WaitIdle(), phone.Screen());
+
+            var profile = TestSetup.Server.State.Profiles["pin@example.com"];
+            Assert.NotNull(profile.AcceptedTermsAndConditions);
+            Assert.NotNull(profile.AcceptedPrivacyPolicy);
+            Assert.Equal(1.78m, profile.Height);
+            AssertOnMyHealth(phone, "Hi Pat N");
+        }
+
+        [Fact]
+        public void MemberWithOpenQuestionnaireReachesTheQuestionnairePage()
+        {
+            var phone = SignIn("resume@example.com");
+            Assert.True(phone.Tap("btnResumeQuestionnaire"));
+            Assert.True(phone.WaitIdle());
+            Assert.IsType<ShowQuestionnaireActivity>(phone.Current);
+            Assert.EndsWith("/Bravavel/Questionnaire?code=BUPAWOW", ((WebView)phone.Find("webViewQuestionnaire")).Url);
+        }
+
+        [Fact]
+        public void ArticleLinkOpensHealthAdviceOnThatArticle()
+        {
+            var phone = SignIn("ann@example.com");
+            Assert.True(phone.OpenLink("https://be-me.wellbeing.example/Bravavel?article=7"));
+            Assert.True(phone.WaitIdle());
+            Assert.EndsWith("/Bravavel/AppArticle?article=7", ((WebView)phone.Find("webhealthadvice")).Url);
+        }
+
+        [Fact]
+        public void YourServicesEapCallDialsTheClientNumber()
+        {
+            var phone = SignIn("ann@example.com");
+            Assert.True(phone.Menu("menu_your_services"));
+            Assert.True(phone.Tap("btn_yourservices_EAPCallUs"));
+            Assert.Equal(new[] { "0800 000 1111" }, phone.DialedNumbers);
+        }
+    }
+}

@@ -19,6 +19,7 @@ namespace BelveDex
         public static string AccountAPIBase = m_strServer ?? "https://account.wellbeing.example";
         public static string AppAPIBase = (m_strServer ?? "https://be-me.wellbeing.example") + "/api";
         public static string FitbitAPIBase = m_strServer ?? "https://api.fitbit.com";
+        public static string FitbitSignInBase = m_strServer ?? "https://www.fitbit.com";
         public static string BravavelTouchAppSettingsURL = BaseBeMe + "Bravavel/AppSettings";
         /// <summary>Null when unset: each caller then keeps its own placeholder.</summary>
         public static string StorageConnectionString = Environment.GetEnvironmentVariable("BELVEDEX_STORAGE");

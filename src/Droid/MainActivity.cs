@@ -306,7 +306,7 @@ namespace BelveDex.Droid
             }
             else
             {
-                string strUrl = App.FitbitAPIBase + "/oauth2/authorize?response_type=code&client_id=" + FitbitService.CLIENT_ID_ANDROID
+                string strUrl = App.FitbitSignInBase + "/oauth2/authorize?response_type=code&client_id=" + FitbitService.CLIENT_ID_ANDROID
                     + "&redirect_uri=" + Uri.EscapeDataString("androidfitbitauth://com.example.healthapp")
                     + "&scope=" + Uri.EscapeDataString("activity nutrition");
                 StartActivity(new Intent(Intent.ActionView, Android.Net.Uri.Parse(strUrl)));

@@ -71,7 +71,7 @@ namespace Android.Content
 		{
 			if (uri?.Scheme != "file")
 				throw new FileNotFoundException("No content provider: " + uri);
-			return uri.Path;
+			return System.Uri.UnescapeDataString(uri.Path);
 		}
 
 		public AssetFileDescriptor OpenAssetFileDescriptor(Android.Net.Uri uri, string mode)

@@ -6,7 +6,7 @@ using Android.Host;
 
 class Program
 {
-	const string Help = "commands: tap ID | type ID TEXT | pick ID ITEM | check ID on|off | date YYYY-MM-DD | answer BUTTON | menu ID | back | link URL | wait | quit";
+	const string Help = "commands: tap ID | type ID TEXT | pick ID ITEM | check ID on|off | date YYYY-MM-DD | answer BUTTON | menu ID | back | link URL | file PATH (choose it in an open picker) | wait | quit";
 
 	static int Main(string[] args)
 	{
@@ -61,6 +61,7 @@ class Program
 					case "menu": done = phone.Menu(rest); break;
 					case "back": phone.Back(); break;
 					case "link": done = phone.OpenLink(rest); break;
+					case "file": done = phone.PickFile(rest); break;
 					case "wait": break;
 					default: Console.WriteLine(Help); continue;
 				}
@@ -92,5 +93,7 @@ class Program
 			Console.WriteLine("! the app stopped: " + e);
 		}
 		Console.WriteLine(phone.Screen());
+		if (Plugin.StoreReview.CrossStoreReview.Current.RequestCount > 0)
+			Console.WriteLine("store reviews asked for: " + Plugin.StoreReview.CrossStoreReview.Current.RequestCount);
 	}
 }

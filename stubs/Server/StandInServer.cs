@@ -7,6 +7,8 @@ using Microsoft.AspNetCore.Http;
 using Microsoft.Extensions.DependencyInjection;
 using Microsoft.Extensions.Hosting;
 using Microsoft.Extensions.Logging;
+using Microsoft.WindowsAzure.Storage.Blob;
+using Microsoft.WindowsAzure.Storage.RetryPolicies;
 
 namespace BelveDex.StandIn
 {
@@ -52,7 +54,31 @@ namespace BelveDex.StandIn
             server.MapControl(app);
             app.StartAsync().GetAwaiter().GetResult();
             server.BaseUrl = app.Urls.First().TrimEnd('/');
+            CreateImagesContainer();
             return server;
+        }
+
+        /// <summary>
+        /// The back end's blob storage (BELVEDEX_STORAGE; Azurite here) keeps the members' pictures in
+        /// its "appimages" container, which the app uploads into: it is made when missing. With the
+        /// storage not running there is none, and uploads fail.
+        /// </summary>
+        static void CreateImagesContainer()
+        {
+            string strStorage = Environment.GetEnvironmentVariable("BELVEDEX_STORAGE");
+            if (strStorage == null)
+            {
+                return;
+            }
+            try
+            {
+                Microsoft.WindowsAzure.Storage.CloudStorageAccount.Parse(strStorage).CreateCloudBlobClient().GetContainerReference("appimages")
+                    .CreateIfNotExistsAsync(BlobContainerPublicAccessType.Off, new BlobRequestOptions { RetryPolicy = new NoRetry() }, null).GetAwaiter().GetResult();
+            }
+            catch (Exception e)
+            {
+                Console.Error.WriteLine("Stand-in server: no blob storage at BELVEDEX_STORAGE: " + e.Message);
+            }
         }
 
         /// <summary>Sets who the sign-in page signs in.</summary>

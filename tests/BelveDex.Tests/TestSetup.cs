@@ -35,9 +35,9 @@ namespace BelveDex.Tests
             Directory.CreateDirectory(Home);
             Environment.SetEnvironmentVariable("HOME", Home);
 
+            Environment.SetEnvironmentVariable("BELVEDEX_STORAGE", "UseDevelopmentStorage=true");
             Server = StandInServer.Start(Path.Combine(AppContext.BaseDirectory, "seed.json"));
             Environment.SetEnvironmentVariable("BELVEDEX_SERVER", Server.BaseUrl);
-            Environment.SetEnvironmentVariable("BELVEDEX_STORAGE", "UseDevelopmentStorage=true");
             AppDomain.CurrentDomain.ProcessExit += (s, e) => Server.Dispose();
             m_AppAtLaunch = typeof(App).GetFields(BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic)
                 .Where(f => !f.IsInitOnly).ToDictionary(f => f, f => f.GetValue(null));

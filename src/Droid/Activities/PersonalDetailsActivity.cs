@@ -175,7 +175,7 @@ namespace BelveDex.Droid.Activities
             {
                 // The security token and source app type are appended as query parameters to the
                 // destination URI.
-                string urlOne = redirectURIBiiLData.Item1.dest_app_redirect_uri + "?code=" + redirectURIBiiLData.Item1.securityToken + "&amp;source_app_type=" + redirectURIBiiLData.Item1.source_app_type;
+                string urlOne = redirectURIBiiLData.Item1.dest_app_redirect_uri + "?code=" + redirectURIBiiLData.Item1.securityToken + "&source_app_type=" + redirectURIBiiLData.Item1.source_app_type;
 
 
                 var uri = Android.Net.Uri.Parse(urlOne);
@@ -378,6 +378,7 @@ namespace BelveDex.Droid.Activities
                         }
 
                         App.LastKnownLargeProfileImage = App.GetCurrentUserProfile()?.CurrentImageUrl;
+                        Constants.ProfileImage = croppedBitMap;
                     }
                 }
             }

@@ -1,7 +1,7 @@
 // The host's part (no Android counterpart): the phone that runs the app. It keeps the activity stack and
 // drives lifecycles, keeps dialogs, opened pages and dialled numbers, runs all UI work on one thread
 // (the caller's, through a SynchronizationContext it pumps) and gives the commands a person would:
-// tap, type, pick, check, set a date, answer a dialog, choose a menu item, back, open a link.
+// tap, type, pick, check, set a date, answer a dialog, choose a menu item, back, open a link, choose a file in a picker.
 using System;
 using System.Collections.Concurrent;
 using System.Collections.Generic;
@@ -51,6 +51,8 @@ namespace Android.Host
 		readonly List<Activity> m_stack = new List<Activity>();
 		readonly List<Dialog> m_dialogs = new List<Dialog>();
 		int m_background;
+		/// <summary>The activity waiting on an open picker (ACTION_PICK), and its request code.</summary>
+		(Activity from, int code)? m_picking;
 		/// <summary>Thread-pool threads busy when the app is not (e.g. a test runner waiting on its own work).</summary>
 		int m_idleBusy = int.MaxValue;
 		internal Inflater Inflater;
@@ -219,6 +221,21 @@ namespace Android.Host
 			return 0;
 		});
 
+		/// <summary>Chooses this file in the open picker (the gallery the app opened with ACTION_PICK), as a person would:
+		/// the app gets OnActivityResult(Ok, file:// URI), then OnResume; null backs out (Canceled). False when no picker is open.</summary>
+		public bool PickFile(string path) => Do(() =>
+		{
+			if (m_picking == null || !m_stack.Contains(m_picking.Value.from))
+				return false;
+			var (a, code) = m_picking.Value;
+			m_picking = null;
+			var data = path == null ? null : new Intent { Data = Android.Net.Uri.Parse(new System.Uri(System.IO.Path.GetFullPath(path)).AbsoluteUri) };
+			a.PendingResults.Add((code, path == null ? Result.Canceled : Result.Ok, data));
+			if (Current == a)
+				Resume(a);
+			return true;
+		});
+
 		/// <summary>Opens a link as the phone would (ACTION_VIEW): into the activity whose [IntentFilter] matches. False when none does.</summary>
 		public bool OpenLink(string url) => Do(() =>
 		{
@@ -241,7 +258,7 @@ namespace Android.Host
 		});
 
 		/// <summary>Runs queued UI work until nothing is left: no queued callbacks, no async void handler still running,
-		/// no page loading and no busy thread-pool thread, for a short quiet spell. False on timeout.</summary>
+		/// no page loading and no busy or queued thread-pool work, for a short quiet spell. False on timeout.</summary>
 		public bool WaitIdle(int timeoutMs = 30000) => Do(() =>
 		{
 			var sw = Stopwatch.StartNew();
@@ -255,7 +272,7 @@ namespace Android.Host
 				}
 				int busy = BusyPoolThreads();
 				m_idleBusy = Math.Min(m_idleBusy, busy);
-				if (m_ui.Operations == 0 && m_background == 0 && busy <= m_idleBusy)
+				if (m_ui.Operations == 0 && m_background == 0 && busy <= m_idleBusy && ThreadPool.PendingWorkItemCount == 0)
 				{
 					if (++quiet >= 4)
 						return true;
@@ -291,6 +308,8 @@ namespace Android.Host
 					+ " " + string.Join(" ", d.Buttons.Select(b => $"[{b.text}]")));
 			if (OpenedUrls.Count > 0)
 				sb.AppendLine("opened: " + OpenedUrls.Last());
+			if (m_picking != null)
+				sb.AppendLine("picker open: choose a file");
 			if (DialedNumbers.Count > 0)
 				sb.AppendLine("dialled: " + DialedNumbers.Last());
 			return sb.ToString();
@@ -337,6 +356,13 @@ namespace Android.Host
 			if (type == null)
 			{
 				OpenedUrls.Add(intent.Data?.ToString() ?? intent.Action);
+				if (intent.Action == Intent.ActionPick && from != null && requestCode >= 0)
+				{
+					// The gallery opens over the app until PickFile answers it.
+					m_picking = (from, requestCode);
+					if (from.Resumed)
+						from.PerformPause();
+				}
 				return;
 			}
 			var attr = type.GetCustomAttribute<ActivityAttribute>();

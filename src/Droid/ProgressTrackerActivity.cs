@@ -343,8 +343,8 @@ namespace BelveDex.Droid
 
                 }
                 // Axis index 0 is the date axis and index 1 is the value axis, following the order
-                // they are added in LoadGraph.
-                if (m_Graph != null)
+                // they are added in LoadGraph, which may still be building the model.
+                if (m_Graph?.Model != null)
                 {
                     m_Graph.Model.Series.Clear();
                     m_Graph.Model.Series.Add(fs);
@@ -512,7 +512,9 @@ namespace BelveDex.Droid
             if (dtMax != null)
                 myModel.Axes[0].Maximum = Axis.ToDouble(dtMax);
 
-            // At this point fs may still be null if CreateLineSeries has not run.
+            // The first fetch may not have made its series yet: start an empty one.
+            if (fs == null)
+                CreateLineSeries();
             myModel.Series.Add(fs);
 
 

@@ -56,8 +56,6 @@ namespace BelveDex.Droid.Activities.LifestyleMetrics
 
                     await UserProfileService.StoreWearablesData(dataForSmoke, null, sample.MeasureDateTime, true);
 
-                    App.TodaysCaloriesKCal = result;
-
                     this.Finish();
                 }
 

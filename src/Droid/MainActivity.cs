@@ -122,21 +122,12 @@ namespace BelveDex.Droid
         }
 
         /// <summary>
-        /// Saves a change to the profile, then lets the sign-in logic decide the next screen. A user
-        /// created at sign-in has no profile in App yet, so one pass of the logic loads it first.
+        /// Saves a change to the member's profile, then lets the sign-in logic decide the next
+        /// screen.
         /// </summary>
         async void SaveProfileAndContinue(Action<UserProfileLite> change)
         {
-            if (App.GetCurrentUserProfile() == null)
-            {
-                await Common.ContinueLogin();
-            }
             UserProfileLite profile = App.GetCurrentUserProfile();
-            if (profile == null)
-            {
-                ShowError();
-                return;
-            }
             change(profile);
             UserProfileService.UpdateUserProfile(profile);
             Route(await Common.ContinueLogin());

@@ -21,9 +21,7 @@ namespace BelveDex.Tests
         /// <summary>Signs Ann in through the launcher and opens a kind's screen from "Create new challenge".</summary>
         static PhoneHost OpenChallengeScreen(string strKindButton)
         {
-            TestSetup.Server.SignIn("ann@example.com");
-            var phone = PhoneHost.Start(typeof(MainActivity).Assembly);
-            phone.WaitIdle(5000);
+            var phone = TestSetup.SignIn();
             Assert.True(phone.Menu("menu_challenges"), phone.Screen());
             Assert.True(phone.Tap("btnGCCreateNewChallenge"), phone.Screen());
             Assert.True(phone.Tap(strKindButton), phone.Screen());

@@ -25,22 +25,10 @@ namespace BelveDex.Tests
         static StandInServer Server => TestSetup.Server;
         static readonly HttpClient m_Http = new HttpClient(new HttpClientHandler { AllowAutoRedirect = false });
 
-        static PhoneHost SignIn()
-        {
-            // A fresh app start: nothing of an earlier member is left in App.
-            App.CurrentUserId = "";
-            App.SetCurrentUserProfile(null);
-            App.TodaysSteps = 0;
-            Server.SignIn(EMAIL);
-            var phone = PhoneHost.Start(typeof(MainActivity).Assembly);
-            Assert.True(phone.WaitIdle(), phone.Screen());
-            return phone;
-        }
-
         /// <summary>Taps Fitbit on Wearables, follows the authorize page the app opened and opens its redirect in the app.</summary>
         static PhoneHost SignInAndLink()
         {
-            var phone = SignIn();
+            var phone = TestSetup.SignIn(EMAIL);
             Assert.True(phone.Menu("menu_wearables"));
             Assert.True(phone.Tap("llFitbitTapBtn"));
             string strAuthorize = phone.OpenedUrls.Last();
@@ -106,8 +94,10 @@ namespace BelveDex.Tests
                     Server.State.Measurements.Remove(key);
             FileAccess.SetLastSyncedFitbitDate(DateTime.Now.AddDays(-1));
 
-            // The app starts again: the main app shows My Health, then syncs in the background.
-            var phone = SignIn();
+            // The app starts again, with no step count of today: the main app shows My Health, then
+            // syncs in the background.
+            App.TodaysSteps = 0;
+            var phone = TestSetup.SignIn(EMAIL);
 
             Assert.NotEqual(strOldToken, App.FitbitToken);
             Assert.False(Server.State.AccessTokens[App.FitbitToken].Expired);

@@ -18,9 +18,7 @@ namespace BelveDex.Tests
         /// <summary>Signs Ann in through the launcher and opens the Goals &amp; Challenges tab.</summary>
         static PhoneHost OpenGoalsTab()
         {
-            TestSetup.Server.SignIn("ann@example.com");
-            var phone = PhoneHost.Start(typeof(MainActivity).Assembly);
-            phone.WaitIdle(5000);
+            var phone = TestSetup.SignIn();
             Assert.True(phone.Menu("menu_challenges"), phone.Screen());
             return phone;
         }

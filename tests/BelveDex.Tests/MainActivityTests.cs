@@ -15,14 +15,6 @@ namespace BelveDex.Tests
     {
         public MainActivityTests() => TestSetup.FreshStart();
 
-        static PhoneHost SignIn(string strEmail)
-        {
-            TestSetup.Server.SignIn(strEmail);
-            var phone = PhoneHost.Start(typeof(MainActivity).Assembly);
-            Assert.True(phone.WaitIdle(), phone.Screen());
-            return phone;
-        }
-
         static void AssertOnMyHealth(PhoneHost phone, string strGreeting)
         {
             Assert.True(((TextView)phone.Find("tvName"))?.Text?.StartsWith(strGreeting) == true, phone.Screen());
@@ -31,13 +23,13 @@ namespace BelveDex.Tests
         [Fact]
         public void MemberSignsInAndLandsOnMyHealth()
         {
-            AssertOnMyHealth(SignIn("ann@example.com"), "Hi Ann A");
+            AssertOnMyHealth(TestSetup.SignIn("ann@example.com"), "Hi Ann A");
         }
 
         [Fact]
         public void NewMemberEntersPinAcceptsTermsAndPrivacyRegistersAndLandsOnMyHealth()
         {
-            var phone = SignIn("pin@example.com");
+            var phone = TestSetup.SignIn("pin@example.com");
             Assert.True(phone.Type("txtPin1", "WRONG1"));
             Assert.True(phone.Tap("btnContinueCompanyPin"));
             Assert.Equal("That company PIN was not recognised, please check it and try again.", phone.Dialog?.Message);
@@ -67,7 +59,7 @@ namespace BelveDex.Tests
         [Fact]
         public void MemberWithOpenQuestionnaireReachesTheQuestionnairePage()
         {
-            var phone = SignIn("resume@example.com");
+            var phone = TestSetup.SignIn("resume@example.com");
             Assert.True(phone.Tap("btnResumeQuestionnaire"));
             Assert.True(phone.WaitIdle());
             Assert.IsType<ShowQuestionnaireActivity>(phone.Current);
@@ -77,7 +69,7 @@ namespace BelveDex.Tests
         [Fact]
         public void ArticleLinkOpensHealthAdviceOnThatArticle()
         {
-            var phone = SignIn("ann@example.com");
+            var phone = TestSetup.SignIn("ann@example.com");
             Assert.True(phone.OpenLink("https://be-me.wellbeing.example/Bravavel?article=7"));
             Assert.True(phone.WaitIdle());
             Assert.EndsWith("/Bravavel/AppArticle?article=7", ((WebView)phone.Find("webhealthadvice")).Url);
@@ -86,7 +78,7 @@ namespace BelveDex.Tests
         [Fact]
         public void YourServicesEapCallDialsTheClientNumber()
         {
-            var phone = SignIn("ann@example.com");
+            var phone = TestSetup.SignIn("ann@example.com");
             Assert.True(phone.Menu("menu_your_services"));
             Assert.True(phone.Tap("btn_yourservices_EAPCallUs"));
             Assert.Equal(new[] { "0800 000 1111" }, phone.DialedNumbers);

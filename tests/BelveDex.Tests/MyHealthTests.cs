@@ -22,14 +22,6 @@ namespace BelveDex.Tests
 
         public MyHealthTests() => TestSetup.FreshStart();
 
-        static PhoneHost SignInAnn()
-        {
-            TestSetup.Server.SignIn(Ann);
-            var phone = PhoneHost.Start(typeof(MainActivity).Assembly);
-            Assert.True(phone.WaitIdle(), phone.Screen());
-            return phone;
-        }
-
         static decimal Stored(string strType, DateTime dtDay) =>
             TestSetup.Server.State.MeasurementsFor(Ann, strType, dtDay, dtDay).Sum(m => m.Value);
 
@@ -41,7 +33,7 @@ namespace BelveDex.Tests
         public void WeightIsStoredInTheMembersUnitsAndShownOnMyHealth(string strMode, string strFirst, string strPounds, string strShown, decimal dKilos)
         {
             TestSetup.Server.State.MassModes[Ann] = strMode;
-            var phone = SignInAnn();
+            var phone = TestSetup.SignIn();
             Assert.True(phone.Menu("action_recordweight"));
             if (strPounds == null)
             {
@@ -68,7 +60,7 @@ namespace BelveDex.Tests
             TestSetup.Server.State.StoreMeasurement(Ann, "Run", 4m, dtOld, false);
             TestSetup.Server.State.StoreMeasurement(Ann, "Exercise", 25m, DateTime.Today, false);
             TestSetup.Server.State.StoreMeasurement(Ann, "Exercise", 45m, dtOld, false);
-            var phone = SignInAnn();
+            var phone = TestSetup.SignIn();
 
             Assert.True(phone.Menu("action_logrun"));
             Assert.True(phone.Type("EditRun", "2.5"));
@@ -108,7 +100,7 @@ namespace BelveDex.Tests
         [InlineData("action_loghiit", "HIITEdit", "saveButton", "0", "1", "HIIT")]
         public void LogEntriesAreClampedThenStored(string strMenu, string strField, string strSave, string strTyped, string strShown, string strType)
         {
-            var phone = SignInAnn();
+            var phone = TestSetup.SignIn();
             string strCalories = phone.Screen().Split('\n').FirstOrDefault(l => l.Contains("txtCalorieConnectText"));
 
             Assert.True(phone.Menu(strMenu));
@@ -126,7 +118,7 @@ namespace BelveDex.Tests
         [Fact]
         public void StoreReviewIsAskedOnEveryFifthViewOnly()
         {
-            var phone = SignInAnn();
+            var phone = TestSetup.SignIn();
             int intRequests = CrossStoreReview.Current.RequestCount;
             // My Health comes back to the front after a tracker or another tab.
             Assert.True(phone.Tap("imgStepsConnectImage"));

@@ -22,9 +22,7 @@ namespace BelveDex.Tests
 
         static PhoneHost OpenPersonalDetails()
         {
-            TestSetup.Server.SignIn(Ann);
-            var phone = PhoneHost.Start(typeof(MainActivity).Assembly);
-            Assert.True(phone.WaitIdle(), phone.Screen());
+            var phone = TestSetup.SignIn();
             Assert.True(phone.Menu("action_personaldetails"), phone.Screen());
             Assert.True(phone.WaitIdle(), phone.Screen());
             return phone;

@@ -5,6 +5,7 @@ using System.Reflection;
 using System.Globalization;
 using System.IO;
 using System.Runtime.CompilerServices;
+using Android.Host;
 using BelveDex.StandIn;
 using Xunit;
 
@@ -44,6 +45,18 @@ namespace BelveDex.Tests
         }
 
         static Dictionary<FieldInfo, object> m_AppAtLaunch;
+
+        /// <summary>
+        /// Starts the app from its launcher on the phone's host, signed in through the stand-in
+        /// server's sign-in page as the member.
+        /// </summary>
+        public static PhoneHost SignIn(string strEmail = "ann@example.com")
+        {
+            Server.SignIn(strEmail);
+            var phone = PhoneHost.Start(typeof(BelveDex.Droid.MainActivity).Assembly);
+            Assert.True(phone.WaitIdle(), phone.Screen());
+            return phone;
+        }
 
         /// <summary>
         /// A fresh start for a test: the server's seeded state, no app data file, and App's static

@@ -68,16 +68,28 @@ namespace BelveDex.Droid
         AndroidX.Fragment.App.Fragment[] m_Fragments;
         ViewPager m_ViewPager;
         BottomNavigationView m_BottomNavigation;
+        EventHandler m_FitbitDataReady;
 
         protected override void OnCreate(Bundle savedInstanceState)
         {
             base.OnCreate(savedInstanceState);
 
             AndroidHelpers._mainActivity = this;
-            FitbitService.FitbitDataReady += (sender, e) => RunOnUiThread(RefreshMyHealth);
+            m_FitbitDataReady = (sender, e) => RunOnUiThread(RefreshMyHealth);
+            FitbitService.FitbitDataReady += m_FitbitDataReady;
 
             ShowLogin();
             LinkFitbit(Intent);
+        }
+
+        protected override void OnDestroy()
+        {
+            FitbitService.FitbitDataReady -= m_FitbitDataReady;
+            if (AndroidHelpers._mainActivity == this)
+            {
+                AndroidHelpers._mainActivity = null;
+            }
+            base.OnDestroy();
         }
 
         protected override void OnNewIntent(Intent intent)
@@ -99,7 +111,7 @@ namespace BelveDex.Droid
             webView.Settings.DomStorageEnabled = true;
             webView.Settings.UserAgentString = App.AndroidUserAgent;
             webView.SetWebViewClient(new WebViewClientClass(this));
-            webView.LoadUrl(App.StoredAccountURL ?? App.TalmeZoBeMeBase + "/Account/SignIn");
+            webView.LoadUrl(App.StoredAccountURL?.Replace("https://account.wellbeing.example", App.AccountAPIBase) ?? App.TalmeZoBeMeBase + "/Account/SignIn");
             App.StoredAccountURL = null;
         }
 
@@ -149,6 +161,8 @@ namespace BelveDex.Droid
             m_ViewPager.Adapter = new ViewPagerAdapter(SupportFragmentManager, m_Fragments);
 
             m_BottomNavigation = FindViewById<BottomNavigationView>(Resource.Id.bottom_navigation);
+            InvalidateOptionsMenu();
+
             m_BottomNavigation.NavigationItemSelected += (sender, e) =>
             {
                 m_ViewPager.CurrentItem = Array.IndexOf(m_TabItems, e.Item.ItemId);
@@ -321,9 +335,15 @@ namespace BelveDex.Droid
             }
         }
 
+        /// <summary>
+        /// The profile menu belongs to the main app: it is offered once the five tabs show.
+        /// </summary>
         public override bool OnCreateOptionsMenu(IMenu menu)
         {
-            MenuInflater.Inflate(Resource.Menu.profile_menu, menu);
+            if (m_Fragments != null)
+            {
+                MenuInflater.Inflate(Resource.Menu.profile_menu, menu);
+            }
             return true;
         }
 

@@ -68,6 +68,9 @@ namespace Android.App
 			}
 		}
 
+		/// <summary>The options menu is created anew through OnCreateOptionsMenu when next shown.</summary>
+		public void InvalidateOptionsMenu() => m_optionsMenu = null;
+
 		public void SetContentView(int layoutResID) => SetContentView(LayoutInflater.Inflate(layoutResID, null));
 
 		public void SetContentView(View view)

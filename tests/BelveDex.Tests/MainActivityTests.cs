@@ -76,6 +76,17 @@ namespace BelveDex.Tests
         }
 
         [Fact]
+        public void AccountLinkRestartsTheAppThroughSignInToMyHealth()
+        {
+            var phone = TestSetup.SignIn("ann@example.com");
+            var first = phone.Current;
+            Assert.True(phone.OpenLink("https://account.wellbeing.example/Account/signin?returnUrl=/Account/Manage"));
+            Assert.True(phone.WaitIdle());
+            Assert.NotSame(first, phone.Current);
+            AssertOnMyHealth(phone, "Hi Ann A");
+        }
+
+        [Fact]
         public void YourServicesEapCallDialsTheClientNumber()
         {
             var phone = TestSetup.SignIn("ann@example.com");

@@ -36,26 +36,26 @@ namespace BelveDex.Tests
             var phone = OpenPersonalDetails();
             Assert.Equal("Ann A", TextOf(phone, "txt_displayname"));
             Assert.Equal("12/04/1985", TextOf(phone, "txt_dob"));
-            // 1.65 m is 5.41 ft: 5 ft and 4 in, both truncated.
+            // 1.65 m is 64.96 in: the nearest whole inch, 65, is 5 ft 5 in.
             Assert.Equal("5", TextOf(phone, "txt_heightft"));
-            Assert.Equal("4", TextOf(phone, "txt_heightin"));
+            Assert.Equal("5", TextOf(phone, "txt_heightin"));
 
             Assert.True(phone.Type("txt_displayname", "Annie"));
             Assert.True(phone.Type("txt_heightft", "5"));
-            Assert.True(phone.Type("txt_heightin", "10"));
+            Assert.True(phone.Type("txt_heightin", "7"));
             Assert.True(phone.Check("sc_human_avatar", false));
             Assert.True(phone.Tap("btn_savesetting"));
             Assert.Equal("Profile updated successfully.", phone.Dialog?.Message);
             Assert.True(phone.AnswerDialog("OK"));
 
             var stored = TestSetup.Server.State.Profiles[Ann];
-            Assert.Equal(("Annie", 1.78m, false), (stored.DisplayName, stored.Height, stored.AllowClinician));
+            Assert.Equal(("Annie", 1.70m, false), (stored.DisplayName, stored.Height, stored.AllowClinician));
 
             phone.Back();
             Assert.True(phone.WaitIdle());
             Assert.True(phone.Menu("action_personaldetails"));
             Assert.Equal("Annie", TextOf(phone, "txt_displayname"));
-            Assert.Equal("10", TextOf(phone, "txt_heightin"));
+            Assert.Equal("7", TextOf(phone, "txt_heightin"));
             Assert.False(((CompoundButton)phone.Find("sc_human_avatar")).Checked);
         }
 

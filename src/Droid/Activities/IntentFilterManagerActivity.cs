@@ -33,7 +33,7 @@ namespace BelveDex.Droid.Activities
             Android.Content.Intent.CategoryBrowsable
         },
         DataScheme = "https",
-        DataHost = "account.uat.wellbeing.example"
+        DataHost = "account.wellbeing.example"
         )]
     public class IntentFilterManagerActivity : AndroidX.AppCompat.App.AppCompatActivity
     {

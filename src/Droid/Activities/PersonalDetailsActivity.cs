@@ -100,17 +100,17 @@ namespace BelveDex.Droid.Activities
                 int height_ft2 = 0;
                 int height_in2 = 0;
 
-                // Height is stored in metres. It is shown as whole feet plus the leftover whole
-                // inches, with both parts truncated. For example, 1.78 m becomes 178 / 30.48 =
-                // 5.84 ft, which shows as 5 ft and 0.84 × 12 = 10 in.
+                // Height is stored in metres. It is shown to the nearest whole inch, as feet and
+                // inches. For example, 1.80 m becomes 180 / 30.48 = 5.906 ft, which is 70.87 in,
+                // rounded to 71 in and shown as 5 ft 11 in.
                 if (App.GetCurrentUserProfile()?.Height != null)
                 {
                     var d = App.GetCurrentUserProfile()?.Height * 100 / CentimetersInFeet2;
-                    height_ft2 = (int)(d);
-                    // Dividing the fractional feet by 1/12 is the same as multiplying by 12, which
-                    // gives inches. The result is truncated rather than rounded.
-                    var i = (int)((d - System.Math.Truncate((decimal)d)) / InchesInFeet2);
-                    height_in2 = (int)(i);
+                    // Dividing the feet by 1/12 is the same as multiplying by 12, which gives
+                    // inches. The total is rounded, then split into feet and inches.
+                    var i = (int)System.Math.Round((decimal)d / InchesInFeet2);
+                    height_ft2 = i / 12;
+                    height_in2 = i % 12;
                     _txtHeightft.Text = height_ft2.ToString();
                     _txtHeightIn.Text = height_in2.ToString();
                 }

@@ -310,17 +310,16 @@ namespace BelveDex.Services
                     {
                         string strFitbitError = GetFitbitError(stream.ReadToEnd());
                         // refresh token
-                        if (strFitbitError == "expired_token")
+                        if (strFitbitError == "expired_token" && RefreshToken())
                         {
                             // After a refresh the whole sync starts again from the stored sync
                             // date, and that nested call clears and refills the shared lists, so
                             // its result is this sync's result.
-                            RefreshToken();
                             return GetFitbitData();
                         }
                         else
                         {
-                            // Any error other than an expired token stops the sync at once. Days
+                            // Any other error, or a refused refresh, stops the sync at once. Days
                             // already stored in earlier passes stay stored, and the sync date is
                             // not advanced for this pass.
                             return false;
@@ -664,9 +663,9 @@ namespace BelveDex.Services
                     // refresh token
                     string strFitbitError = GetFitbitError(stream.ReadToEnd());
 
-                    if (strFitbitError == "expired_token")
+                    // Only a successful refresh is retried; otherwise the day gives 0 calories.
+                    if (strFitbitError == "expired_token" && RefreshToken())
                     {
-                        RefreshToken();
                         // The retried call gives the day's calories.
                         return GetFoodLogs(dtDay);
                     }
@@ -711,9 +710,8 @@ namespace BelveDex.Services
                     // refresh token
                     string strFitbitError = GetFitbitError(stream.ReadToEnd());
 
-                    if (strFitbitError == "expired_token")
+                    if (strFitbitError == "expired_token" && RefreshToken())
                     {
-                        RefreshToken();
                         // As with the food logs, the retried call gives the day's water.
                         return GetWater(dtDay);
                     }
@@ -907,9 +905,8 @@ namespace BelveDex.Services
                             string strFitbitError = GetFitbitError(stream.ReadToEnd());
 
                             // refresh token
-                            if (strFitbitError == "expired_token")
+                            if (strFitbitError == "expired_token" && RefreshToken())
                             {
-                                RefreshToken();
                                 // After a refresh the unlink runs again, and its result is this
                                 // call's result.
                                 return UnlinkAccount();

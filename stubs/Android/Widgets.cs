@@ -44,6 +44,8 @@ namespace Android.Widget
 		internal Typeface Typeface;
 		internal bool AllCaps;
 		internal int MaxLines = int.MaxValue, MinLines;
+		/// <summary>android:inputType, which picks the keyboard: "number" or "numberDecimal" give a number keyboard.</summary>
+		internal string InputType;
 
 		public void SetAllCaps(bool allCaps) => AllCaps = allCaps;
 		public void SetMaxLines(int maxLines) => MaxLines = maxLines;
@@ -56,6 +58,7 @@ namespace Android.Widget
 		{
 			m_text = inf.Text(e, "text") ?? "";
 			Hint = inf.Text(e, "hint");
+			InputType = Inflater.Attr(e, "inputType");
 		}
 	}
 

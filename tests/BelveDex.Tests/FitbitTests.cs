@@ -15,7 +15,7 @@ namespace BelveDex.Tests
     /// <summary>
     /// Fitbit on the phone against the stand-in server: linking from the Wearables tab through the
     /// authorize page and the redirect back into the app, the sync it starts, a sync whose token
-    /// has expired, and unlinking. Each test leaves the app unlinked.
+    /// has expired or whose refresh is refused, and unlinking. Each test leaves the app unlinked.
     /// </summary>
     public class FitbitTests : IDisposable
     {
@@ -103,6 +103,21 @@ namespace BelveDex.Tests
             Assert.False(Server.State.AccessTokens[App.FitbitToken].Expired);
             AssertStoredSteps(10250, 8432);
             Assert.Equal("8432", ShownSteps(phone));
+        }
+
+        [Fact]
+        public void RefusedRefreshFailsTheSyncAndTheAppStillOpens()
+        {
+            SignInAndLink();
+            string strToken = App.FitbitToken;
+            // The refresh token is spent elsewhere, which also expires the app's access token.
+            Assert.NotNull(Server.State.Refresh(App.FitbitRefreshToken, "fitbit"));
+
+            var phone = TestSetup.SignIn(EMAIL);
+
+            Assert.NotNull(phone.Find("tvName"));
+            Assert.False(FitbitService.GetFitbitData());
+            Assert.Equal(strToken, App.FitbitToken);
         }
 
         [Fact]

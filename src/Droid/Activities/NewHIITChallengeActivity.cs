@@ -364,8 +364,8 @@ namespace BelveDex.Droid.Activities
 				// This string is the only part that differs from the meditation screen.
 				newChallenge.Type = "HIIT";
 				newChallenge.Scope = "Private";
-				// Throws on an empty target or on non-integer text such as "1.5", which the
-				// TextChanged handler lets through.
+				// An empty target is left unset. The field's number keyboard types only digits, so
+				// the text is a whole number.
 				newChallenge.TargetNumber1 = txtTarget.Text.Length > 0 ? Convert.ToInt32(txtTarget.Text) : (double?)null;
 				newChallenge.UserPartOfChallenge = true;
 				newChallenge.AllowManualMeasurements = cbAllowMM.Checked;

@@ -352,7 +352,7 @@ namespace BelveDex.Droid.Activities
 				// This string is the only part that differs from the HIIT screen.
 				newChallenge.Type = "Meditation";
 				newChallenge.Scope = "Private";
-				// Throws on empty or non-integer text, which the TextChanged handler allows.
+				// An empty target is left unset; the number keyboard types only digits.
 				newChallenge.TargetNumber1 = txtTarget.Text.Length > 0 ? Convert.ToInt32(txtTarget.Text) : (double?)null;
 				newChallenge.UserPartOfChallenge = true;
 				newChallenge.AllowManualMeasurements = cbAllowMM.Checked;

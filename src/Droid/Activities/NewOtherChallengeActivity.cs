@@ -117,8 +117,8 @@ namespace BelveDex.Droid.Activities
                         txtTarget.Text = "0";
                     }
 
-                    // Any non-empty text counts as a target, even text that does not parse.
-                    // Convert.ToInt32 at save time will then throw.
+                    // Any non-empty text counts as a target. The field's number keyboard types
+                    // only digits, so Convert.ToInt32 at save time takes it.
                     m_bTargetMinsPerDay = true;
                 }
                 else
@@ -446,8 +446,8 @@ namespace BelveDex.Droid.Activities
                     TempChallenge.IsChallengeGroups = false;
                     TempChallenge.Type = "Other";
                     TempChallenge.Scope = "Private";
-                    // The target is parsed as an integer. Text like "2.5" passes the clamp but
-                    // makes Convert.ToInt32 throw.
+                    // The target is parsed as an integer; the number keyboard types only digits,
+                    // and an empty target is left unset.
                     TempChallenge.TargetNumber1 = txtTarget.Text.Length > 0 ? Convert.ToInt32(txtTarget.Text) : (double?)null;
                     TempChallenge.UserPartOfChallenge = true;
                     TempChallenge.AllowManualMeasurements = cbAllowMM.Checked;

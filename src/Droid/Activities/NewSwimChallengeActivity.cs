@@ -292,8 +292,7 @@ namespace BelveDex.Droid.Activities
         }
         private Guid CreateNewChallenge(bool bInvite)
         {
-            // An end date alone passes this check, but Convert.ToInt32 on an empty target below
-            // would then throw.
+            // An end date alone passes this check; an empty target is then left unset below.
             if (txtName.Text == "" || txtDescription.Text == "" || (txtTarget.Text == "" && m_editText.Text == ""))
             {
                 AlertDialog.Builder alert = new AlertDialog.Builder(this);

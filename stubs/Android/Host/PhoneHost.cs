@@ -125,7 +125,8 @@ namespace Android.Host
 			return true;
 		});
 
-		/// <summary>Clears the text box, then types the text one character at a time (each raises TextChanged).</summary>
+		/// <summary>Clears the text box, then types the text one character at a time (each raises TextChanged).
+		/// A number keyboard types only digits, and for numberDecimal one point.</summary>
 		public bool Type(string idName, string text) => Do(() =>
 		{
 			var v = Require<TextView>(idName);
@@ -134,7 +135,13 @@ namespace Android.Host
 			if (v.Text.Length > 0)
 				v.Text = "";
 			foreach (char c in text)
-				v.Text += c;
+				if (v.InputType switch
+				{
+					"number" => char.IsAsciiDigit(c),
+					"numberDecimal" => char.IsAsciiDigit(c) || c == '.' && !v.Text.Contains('.'),
+					_ => true
+				})
+					v.Text += c;
 			return true;
 		});
 

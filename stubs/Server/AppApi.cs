@@ -37,15 +37,21 @@ namespace BelveDex.StandIn
 
         decimal Total(string strEmail, string strType, DateTime dtFrom, DateTime dtTo) => State.MeasurementsFor(strEmail, strType, dtFrom, dtTo).Sum(m => m.Value);
 
+        /// <summary>A goal's current value, which PercentComplete works from: the latest weight for a weight goal,
+        /// today's value for a per-day goal, otherwise the total logged over the goal's span.</summary>
+        decimal? EndingValue(Goal goal) => goal.Metric == "Weight"
+            ? State.Weights.Where(w => w.Email == goal.Email).OrderBy(w => w.When).LastOrDefault()?.Kilos
+            : Total(goal.Email, goal.Metric, goal.PerDayGoal ? DateTime.Today : goal.StartDateTime, goal.PerDayGoal ? DateTime.Today : goal.TargetDateTime);
+
         /// <summary>How far a goal has got, from the measurements (or weights) stored for it.</summary>
         int PercentComplete(Goal goal)
         {
             decimal dPercent;
             if (goal.Metric == "Weight")
             {
-                var latest = State.Weights.Where(w => w.Email == goal.Email).OrderBy(w => w.When).LastOrDefault();
-                if (latest == null || goal.StartingValue == null || goal.StartingValue == goal.TargetValue) return 0;
-                dPercent = (goal.StartingValue.Value - latest.Kilos) / (goal.StartingValue.Value - goal.TargetValue) * 100;
+                decimal? dLatest = EndingValue(goal);
+                if (dLatest == null || goal.StartingValue == null || goal.StartingValue == goal.TargetValue) return 0;
+                dPercent = (goal.StartingValue.Value - dLatest.Value) / (goal.StartingValue.Value - goal.TargetValue) * 100;
             }
             else if (goal.PerDayGoal)
             {
@@ -55,7 +61,7 @@ namespace BelveDex.StandIn
             }
             else
             {
-                dPercent = goal.TargetValue == 0 ? 0 : Total(goal.Email, goal.Metric, goal.StartDateTime, goal.TargetDateTime) / goal.TargetValue * 100;
+                dPercent = goal.TargetValue == 0 ? 0 : EndingValue(goal).Value / goal.TargetValue * 100;
             }
             return (int)Math.Clamp(dPercent, 0, 100);
         }
@@ -179,7 +185,7 @@ namespace BelveDex.StandIn
                 UserGoalsBravavel = State.Goals.Where(g => g.Email == caller && g.TargetDateTime.Date >= DateTime.Today).Select(g => new
                 {
                     g.GUID, g.Metric, GoalState = 1, g.StartDateTime, g.TargetDateTime, g.StartingValue, g.TargetValue, g.PerDayGoal,
-                    g.NoTimesAWeek, g.NoOfWeeks, g.CreatedUserProfileID, g.UserProfileId, PercentComplete = PercentComplete(g), g.CreationDateTime
+                    g.NoTimesAWeek, g.NoOfWeeks, g.CreatedUserProfileID, g.UserProfileId, EndingValue = EndingValue(g), PercentComplete = PercentComplete(g), g.CreationDateTime
                 }).ToList()
             })));
 

@@ -64,11 +64,17 @@ namespace BelveDex.StandIn
                 return Page("App settings", "<p>Account: " + WebUtility.HtmlEncode(strEmail) + "</p><p>Units: " + WebUtility.HtmlEncode(strMass) + "</p>");
             });
 
+            // The signed-in member's questionnaire: the main one with its state, an additional one not started.
             app.MapGet("/Bravavel/Questionnaire", (string code) =>
             {
-                var user = State.Seed.Users.FirstOrDefault(u => string.Equals(u.QuestionnaireCode, code, StringComparison.OrdinalIgnoreCase));
-                return code == null || user == null ? Page("Questionnaire", "<p>No questionnaire.</p>", 404)
-                    : Page("Questionnaire " + code, "<p>Status: " + WebUtility.HtmlEncode(user.QuestionnaireState) + "</p><form><button>Continue</button></form>");
+                string strEmail;
+                lock (State.Lock) strEmail = State.SignedInEmail;
+                var user = State.User(strEmail);
+                string strState = user == null || code == null ? null
+                    : string.Equals(user.QuestionnaireCode, code, StringComparison.OrdinalIgnoreCase) ? user.QuestionnaireState
+                    : user.AdditionalQuestionnaireCodes.Contains(code, StringComparer.OrdinalIgnoreCase) ? "NotStarted" : null;
+                return strState == null ? Page("Questionnaire", "<p>No questionnaire.</p>", 404)
+                    : Page("Questionnaire " + code, "<p>Status: " + WebUtility.HtmlEncode(strState) + "</p><form><button>Continue</button></form>");
             });
 
             app.MapGet("/Bravavel/TermsAndConditions", () => Page("Terms and conditions", "<p>By using the app you agree to these terms.</p>"));

@@ -61,6 +61,11 @@ namespace BelveDex.Tests
             Assert.True(phone.SetDate(dtTarget.Year, dtTarget.Month, dtTarget.Day));
             Assert.True(phone.Tap("btnC"));
             Assert.IsType<MainActivity>(phone.Current);
+            // A weight recorded since is the weight goal's current value.
+            Assert.True(phone.Menu("action_recordweight"));
+            Assert.True(phone.Type("KilosTextEdit", "80"));
+            Assert.True(phone.Tap("btnCoreWeightSave"));
+            Assert.True(phone.WaitIdle());
 
             Assert.True(phone.Tap("btnGCViewActiveGoals"), phone.Screen());
             Assert.DoesNotContain("Target:", phone.Screen());
@@ -68,7 +73,7 @@ namespace BelveDex.Tests
             Assert.True(phone.Tap("Weight"));
             string strScreen = phone.Screen();
             Assert.Contains("\"Target: 2500 a day by " + DateTime.Today.AddDays(28).ToString("dd/MM/yyyy") + "\"", strScreen);
-            Assert.Contains("\"Current: 82.5\"", strScreen);
+            Assert.Contains("\"Current: 80\"", strScreen);
             Assert.Contains("\"Target: 75 by " + dtTarget.ToString("dd/MM/yyyy") + "\"", strScreen);
         }
 

@@ -63,7 +63,9 @@ namespace BelveDex.Tests
             Assert.True(phone.Tap("btnResumeQuestionnaire"));
             Assert.True(phone.WaitIdle());
             Assert.IsType<ShowQuestionnaireActivity>(phone.Current);
-            Assert.EndsWith("/Bravavel/Questionnaire?code=BUPAWOW", ((WebView)phone.Find("webViewQuestionnaire")).Url);
+            var web = (WebView)phone.Find("webViewQuestionnaire");
+            Assert.EndsWith("/Bravavel/Questionnaire?code=BUPAWOW", web.Url);
+            Assert.Contains("Status: InProgress", web.Content);
         }
 
         [Fact]

@@ -103,12 +103,13 @@ namespace BelveDex.Tests
             string strOpened = phone.OpenedUrls[^1];
             Assert.Matches("^" + TestSetup.Server.BaseUrl + "/BravavelTouch/Portal\\?code=[0-9a-f]+&source_app_type=BeMeAndroid$", strOpened);
             Assert.Contains("Welcome Ann Archer", await m_Http.GetStringAsync(strOpened));
-            // The code is good once.
+            // The code is good once; back from the browser, a second tap opens the portal with a new one.
             Assert.False((await m_Http.GetAsync(strOpened)).IsSuccessStatusCode);
+            Assert.True(phone.Tap("btn_OpenBravavelPortal"));
+            Assert.NotEqual(strOpened, strOpened = phone.OpenedUrls[^1]);
+            Assert.Contains("Welcome Ann Archer", await m_Http.GetStringAsync(strOpened));
 
             TestSetup.Server.State.User(Ann).Portal = false;
-            phone.Back();
-            Assert.True(phone.Menu("action_personaldetails"));
             Assert.True(phone.Tap("btn_OpenBravavelPortal"));
             Assert.Equal(("Bravavel Touch", "Unable to find Bravavel Touch, please try again."), (phone.Dialog?.Title, phone.Dialog?.Message));
             Assert.Equal(strOpened, phone.OpenedUrls[^1]);

@@ -370,6 +370,8 @@ namespace Android.Host
 					if (from.Resumed)
 						from.PerformPause();
 				}
+				else
+					LeaveAndComeBack();
 				return;
 			}
 			var attr = type.GetCustomAttribute<ActivityAttribute>();
@@ -481,7 +483,22 @@ namespace Android.Host
 
 		internal void ShowDialog(Dialog d) => m_dialogs.Add(d);
 		internal void RemoveDialog(Dialog d) => m_dialogs.Remove(d);
-		internal void Dial(string number) => DialedNumbers.Add(number);
+		internal void Dial(string number)
+		{
+			DialedNumbers.Add(number);
+			LeaveAndComeBack();
+		}
+
+		/// <summary>A page or number opened outside the app: the activity on screen pauses, and resumes once the
+		/// current work is done, before the next screen is shown (the member came back).</summary>
+		void LeaveAndComeBack()
+		{
+			var a = Current;
+			if (a?.Resumed != true)
+				return;
+			a.PerformPause();
+			Post(() => Resume(a));
+		}
 
 		/// <summary>Queues the action for the UI thread.</summary>
 		internal void Post(Action action) => m_ui.Post(_ => action(), null);

@@ -41,17 +41,17 @@ namespace BelveDex.StandIn
         /// today's value for a per-day goal, otherwise the total logged over the goal's span.</summary>
         decimal? EndingValue(Goal goal) => goal.Metric == "Weight"
             ? State.Weights.Where(w => w.Email == goal.Email).OrderBy(w => w.When).LastOrDefault()?.Kilos
-            : Total(goal.Email, goal.Metric, goal.PerDayGoal ? DateTime.Today : goal.StartDateTime, goal.PerDayGoal ? DateTime.Today : goal.TargetDateTime);
+            : goal.PerDayGoal ? Total(goal.Email, goal.Metric, DateTime.Today, DateTime.Today)
+            : Total(goal.Email, goal.Metric, goal.StartDateTime, goal.TargetDateTime);
 
-        /// <summary>How far a goal has got, from the measurements (or weights) stored for it.</summary>
-        int PercentComplete(Goal goal)
+        /// <summary>How far a goal has got, from its EndingValue (or, per day, the days stored for it).</summary>
+        int PercentComplete(Goal goal, decimal? dEnding)
         {
             decimal dPercent;
             if (goal.Metric == "Weight")
             {
-                decimal? dLatest = EndingValue(goal);
-                if (dLatest == null || goal.StartingValue == null || goal.StartingValue == goal.TargetValue) return 0;
-                dPercent = (goal.StartingValue.Value - dLatest.Value) / (goal.StartingValue.Value - goal.TargetValue) * 100;
+                if (dEnding == null || goal.StartingValue == null || goal.StartingValue == goal.TargetValue) return 0;
+                dPercent = (goal.StartingValue.Value - dEnding.Value) / (goal.StartingValue.Value - goal.TargetValue) * 100;
             }
             else if (goal.PerDayGoal)
             {
@@ -61,7 +61,7 @@ namespace BelveDex.StandIn
             }
             else
             {
-                dPercent = goal.TargetValue == 0 ? 0 : EndingValue(goal).Value / goal.TargetValue * 100;
+                dPercent = goal.TargetValue == 0 ? 0 : dEnding.Value / goal.TargetValue * 100;
             }
             return (int)Math.Clamp(dPercent, 0, 100);
         }
@@ -182,10 +182,14 @@ namespace BelveDex.StandIn
             {
                 Successful = true,
                 ResponseMessage = "OK",
-                UserGoalsBravavel = State.Goals.Where(g => g.Email == caller && g.TargetDateTime.Date >= DateTime.Today).Select(g => new
+                UserGoalsBravavel = State.Goals.Where(g => g.Email == caller && g.TargetDateTime.Date >= DateTime.Today).Select(g =>
                 {
-                    g.GUID, g.Metric, GoalState = 1, g.StartDateTime, g.TargetDateTime, g.StartingValue, g.TargetValue, g.PerDayGoal,
-                    g.NoTimesAWeek, g.NoOfWeeks, g.CreatedUserProfileID, g.UserProfileId, EndingValue = EndingValue(g), PercentComplete = PercentComplete(g), g.CreationDateTime
+                    decimal? dEnding = EndingValue(g);
+                    return new
+                    {
+                        g.GUID, g.Metric, GoalState = 1, g.StartDateTime, g.TargetDateTime, g.StartingValue, g.TargetValue, g.PerDayGoal,
+                        g.NoTimesAWeek, g.NoOfWeeks, g.CreatedUserProfileID, g.UserProfileId, EndingValue = dEnding, PercentComplete = PercentComplete(g, dEnding), g.CreationDateTime
+                    };
                 }).ToList()
             })));
 

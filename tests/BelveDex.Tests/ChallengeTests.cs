@@ -1,11 +1,11 @@
 using System;
 using System.Linq;
 using Android.Host;
-using Android.Widget;
 using BelveDex.Droid;
 using BelveDex.Droid.Activities;
 using BelveDex.Droid.Activities.Challenges;
 using Xunit;
+using static BelveDex.Tests.TestSetup;
 
 namespace BelveDex.Tests
 {
@@ -28,8 +28,6 @@ namespace BelveDex.Tests
             return phone;
         }
 
-        static string TextOf(PhoneHost phone, string strId) => ((TextView)phone.Find(strId)).Text;
-
         static void AssertShown(PhoneHost phone, string strName, string strDescription, string strTarget, DateTime dtEnd)
         {
             Assert.IsType<ShowChallengeActivity>(phone.Current);
@@ -37,13 +35,6 @@ namespace BelveDex.Tests
             Assert.Equal(strDescription, TextOf(phone, "txtDescription"));
             Assert.Equal(strTarget, TextOf(phone, "txtTarget"));
             Assert.Equal(dtEnd.ToString("dd/MM/yyyy"), TextOf(phone, "txtTargetDate"));
-        }
-
-        static void AssertAlert(PhoneHost phone, string strMessage)
-        {
-            Assert.Equal("Create goal", phone.Dialog?.Title);
-            Assert.Equal(strMessage, phone.Dialog.Message);
-            Assert.True(phone.AnswerDialog("OK"));
         }
 
         [Fact]

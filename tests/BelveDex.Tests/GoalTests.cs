@@ -1,8 +1,8 @@
 using System;
 using Android.Host;
-using Android.Widget;
 using BelveDex.Droid;
 using Xunit;
+using static BelveDex.Tests.TestSetup;
 
 namespace BelveDex.Tests
 {
@@ -30,15 +30,6 @@ namespace BelveDex.Tests
             Assert.True(phone.Tap("btnGCCreateNewGoal"), phone.Screen());
             Assert.True(phone.Tap(strKindButton), phone.Screen());
             return phone;
-        }
-
-        static string TextOf(PhoneHost phone, string strId) => ((TextView)phone.Find(strId)).Text;
-
-        static void AssertAlert(PhoneHost phone, string strMessage)
-        {
-            Assert.Equal("Create goal", phone.Dialog?.Title);
-            Assert.Equal(strMessage, phone.Dialog.Message);
-            Assert.True(phone.AnswerDialog("OK"));
         }
 
         [Fact]

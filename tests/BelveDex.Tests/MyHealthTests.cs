@@ -2,13 +2,13 @@ using System;
 using System.Linq;
 using Android.Host;
 using Android.Views;
-using Android.Widget;
 using BelveDex.Droid;
 using BelveDex.Services;
 using OxyPlot.Axes;
 using OxyPlot.Series;
 using Plugin.StoreReview;
 using Xunit;
+using static BelveDex.Tests.TestSetup;
 
 namespace BelveDex.Tests
 {
@@ -24,8 +24,6 @@ namespace BelveDex.Tests
 
         static decimal Stored(string strType, DateTime dtDay) =>
             TestSetup.Server.State.MeasurementsFor(Ann, strType, dtDay, dtDay).Sum(m => m.Value);
-
-        static string TextOf(PhoneHost phone, string strId) => ((TextView)phone.Find(strId)).Text;
 
         [Theory]
         [InlineData("Kilograms", "72.5", null, "72.5Kg", 72.5)]

@@ -6,6 +6,7 @@ using Android.Host;
 using Android.Widget;
 using BelveDex.Droid;
 using Xunit;
+using static BelveDex.Tests.TestSetup;
 
 namespace BelveDex.Tests
 {
@@ -27,8 +28,6 @@ namespace BelveDex.Tests
             Assert.True(phone.WaitIdle(), phone.Screen());
             return phone;
         }
-
-        static string TextOf(PhoneHost phone, string strId) => ((TextView)phone.Find(strId)).Text;
 
         [Fact]
         public void DisplayNameHeightAndClinicianChoiceAreSavedAndReadBack()

@@ -6,6 +6,7 @@ using System.Globalization;
 using System.IO;
 using System.Runtime.CompilerServices;
 using Android.Host;
+using Android.Widget;
 using BelveDex.StandIn;
 using Xunit;
 
@@ -56,6 +57,16 @@ namespace BelveDex.Tests
             var phone = PhoneHost.Start(typeof(BelveDex.Droid.MainActivity).Assembly);
             Assert.True(phone.WaitIdle(), phone.Screen());
             return phone;
+        }
+
+        public static string TextOf(PhoneHost phone, string strId) => ((TextView)phone.Find(strId)).Text;
+
+        /// <summary>The goal and challenge screens' alert: its message, answered with OK.</summary>
+        public static void AssertAlert(PhoneHost phone, string strMessage)
+        {
+            Assert.Equal("Create goal", phone.Dialog?.Title);
+            Assert.Equal(strMessage, phone.Dialog.Message);
+            Assert.True(phone.AnswerDialog("OK"));
         }
 
         /// <summary>

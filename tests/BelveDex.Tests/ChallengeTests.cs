@@ -4,6 +4,7 @@ using Android.Host;
 using BelveDex.Droid;
 using BelveDex.Droid.Activities;
 using BelveDex.Droid.Activities.Challenges;
+using BelveDex.StandIn;
 using Xunit;
 using static BelveDex.Tests.TestSetup;
 
@@ -122,6 +123,45 @@ namespace BelveDex.Tests
             Assert.True(phone.Tap(strInvite));
             AssertAlert(phone, "Inviting challengers will create a new challenge, so please ensure all fields are filled in, and then try again.");
             Assert.Equal(strKindButton.Replace("Icon", "Activity"), phone.Current.GetType().Name);
+        }
+
+        /// <summary>Each kind's stored Type and its screen's name, description, target and create ids.</summary>
+        public static TheoryData<string, string, string, string, string> Screens => new TheoryData<string, string, string, string, string>
+        {
+            { "Steps", "ChallengeName", "ChallengeDescription", "ChallengeTargetSteps", "CreateChallenge" },
+            { "Swim", "ChallengeName", "ChallengeDescription", "ChallengeTargetSteps", "CreateChallenge" },
+            { "Run", "newRunChallenge_ChallengeName_TextView", "newRunChallenge_ChallengeDescription_TextView", "newRunChallenge_Target_TextView", "newRunChallenge_Create_Button" },
+            { "HIIT", "challengeName", "challengeDescription", "challengeTargetMinsADay", "btnCreate" },
+            { "Meditation", "challengeName", "challengeDescription", "challengeTargetMinsADay", "btnCreate" },
+            { "Other", "newOtherChallenge_ChallengeName_TextView", "newOtherChallenge_ChallengeDescription_TextView", "newOtherChallenge_Target_TextView", "newOtherChallenge_Create_Button" },
+        };
+
+        /// <summary>Ann's stored challenge of this kind, shown from "View active challenges".</summary>
+        static PhoneHost ShowStoredChallenge(string strType, DateTime dtEnd)
+        {
+            TestSetup.Server.State.Challenges.Add(new Challenge { Guid = Guid.NewGuid(), OwnerEmail = "ann@example.com", ShortDescription = "Old", LongDescription = "Kept",
+                StartDateTime = DateTime.Today, EndDateTime = dtEnd, Type = strType, Scope = "Private", TargetNumber1 = 30, Members = { "ann@example.com" } });
+            var phone = TestSetup.SignIn();
+            Assert.True(phone.Menu("menu_challenges"), phone.Screen());
+            Assert.True(phone.Tap("btnGCViewActiveChallenges"), phone.Screen());
+            Assert.True(phone.Tap("Old"), phone.Screen());
+            return phone;
+        }
+
+        [Theory]
+        [MemberData(nameof(Screens))]
+        public void ChallengeGoneFromTheServerIsCreatedAgainFromItsEditScreen(string strType, string strName, string strDescription, string strTarget, string strCreate)
+        {
+            var phone = ShowStoredChallenge(strType, DateTime.Today.AddDays(30));
+            TestSetup.Server.State.Challenges.Clear();
+            Assert.True(phone.Tap("btnEditChallenge"));
+            Assert.True(phone.Type(strName, "New"));
+            Assert.True(phone.Type(strDescription, "Again"));
+            Assert.True(phone.Type(strTarget, "40"));
+            Assert.True(phone.Tap(strCreate));
+            Assert.IsType<ShowChallengeActivity>(phone.Current);
+            var stored = TestSetup.Server.State.Challenges.Single();
+            Assert.Equal(new object[] { "New", "Again", strType, 40.0 }, new object[] { stored.ShortDescription, stored.LongDescription, stored.Type, stored.TargetNumber1 });
         }
     }
 }

@@ -146,8 +146,8 @@ namespace BelveDex.Droid.Activities
 			{
 				gChallengeGuid = new Guid(sExistingChallenge);
 				m_ExistingChallenge = UserProfileService.FetchChallenge(gChallengeGuid);
-				// If the fetch returns null, gChallengeGuid is still set, so CreateNewChallenge
-				// takes the update path with a null m_ExistingChallenge.
+				// If the fetch returns null, the form stays blank and CreateNewChallenge stores a
+				// new challenge.
 				if (m_ExistingChallenge != null && m_ExistingChallenge != null)
 				{
 					txtTitle.Text = "Update challenge";
@@ -345,7 +345,7 @@ namespace BelveDex.Droid.Activities
 				return Guid.Empty;
 			}
 
-			if (gChallengeGuid == Guid.Empty)
+			if (m_ExistingChallenge == null)
 			{
 				ChallengeLite newChallenge = new ChallengeLite();
 				// The creator is the owner, so Id holds the current user's id and not the

@@ -145,8 +145,8 @@ namespace BelveDex.Droid.Activities
 			{
 				gChallengeGuid = new Guid(sExistingChallenge);
 				m_ExistingChallenge = UserProfileService.FetchChallenge(gChallengeGuid);
-				// If the fetch returns null, gChallengeGuid is still set, so saving takes the
-				// update path with a null m_ExistingChallenge.
+				// If the fetch returns null, the form stays blank and saving stores a new
+				// challenge.
 				if (m_ExistingChallenge != null && m_ExistingChallenge != null)
 				{
 					txtTitle.Text = "Update challenge";
@@ -333,7 +333,7 @@ namespace BelveDex.Droid.Activities
 				return Guid.Empty;
 			}
 
-			if (gChallengeGuid == Guid.Empty)
+			if (m_ExistingChallenge == null)
 			{
 				ChallengeLite newChallenge = new ChallengeLite();
 				// Id holds the owner's user id; the challenge's own id is returned by

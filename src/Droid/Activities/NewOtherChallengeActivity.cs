@@ -31,8 +31,8 @@ namespace BelveDex.Droid.Activities
         private bool m_bCreated;
 
         /// <summary>
-        /// Guid.Empty means create mode. A non-empty value, set from the "ChallengeId" extra, makes
-        /// CreateNewChallenge update instead of store.
+        /// Guid.Empty unless set from the "ChallengeId" extra. CreateNewChallenge updates instead
+        /// of storing only when that challenge was fetched into m_ExistingChallenge.
         /// </summary>
         Guid gChallengeGuid = Guid.Empty;
         TextView txtName;
@@ -420,9 +420,9 @@ namespace BelveDex.Droid.Activities
             }
             else
             {
-                // Keyed on gChallengeGuid rather than m_ExistingChallenge, so a failed fetch in
-                // update mode goes to the update branch with a null challenge.
-                if (gChallengeGuid == Guid.Empty)
+                // Keyed on m_ExistingChallenge, so a failed fetch leaves the blank form in create
+                // mode, as its labels show.
+                if (m_ExistingChallenge == null)
                 {
                     ChallengeLite TempChallenge = new ChallengeLite();
                     // App.CurrentUserId must be a Guid string, or the constructor throws.

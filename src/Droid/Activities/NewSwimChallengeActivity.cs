@@ -143,8 +143,8 @@ namespace BelveDex.Droid.Activities
             {
                 gChallengeGuid = new Guid((sChallengeId));
                 m_ExistingChallenge = BelveDex.Services.UserProfileService.FetchChallenge(gChallengeGuid);
-                // If the fetch returns null, gChallengeGuid stays set. A later save then goes to
-                // the update branch with m_ExistingChallenge null.
+                // If the fetch returns null, the form stays blank in create mode, and a save
+                // stores a new challenge.
                 if (m_ExistingChallenge != null)
                 {
                     txtTitle.Text = "Update challenge";
@@ -314,8 +314,8 @@ namespace BelveDex.Droid.Activities
             }
             else
             {
-                // An empty id means create mode. Any id passed in leads to the update branch.
-                if(gChallengeGuid == Guid.Empty)
+                // Without a fetched challenge this is create mode, even when an id was passed in.
+                if(m_ExistingChallenge == null)
                 {
                     BelveDex.Models.JalreLinModels.ChallengeLite newChallenge = new BelveDex.Models.JalreLinModels.ChallengeLite
                     {

@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.Linq;
 using Android.Host;
 using BelveDex.Droid;
@@ -146,6 +147,31 @@ namespace BelveDex.Tests
             Assert.True(phone.Tap("btnGCViewActiveChallenges"), phone.Screen());
             Assert.True(phone.Tap("Old"), phone.Screen());
             return phone;
+        }
+
+        [Theory]
+        [MemberData(nameof(Screens))]
+        public void EditedEndDateIsKeptOnAMonthFirstPhone(string strType, string strName, string strDescription, string strTarget, string strCreate)
+        {
+            var dtEnd = new DateTime(DateTime.Today.Year + 1, 3, 5);
+            var phone = ShowStoredChallenge(strType, dtEnd);
+            var culture = CultureInfo.CurrentCulture;
+            CultureInfo.CurrentCulture = new CultureInfo("en-US");
+            try
+            {
+                Assert.True(phone.Tap("btnEditChallenge"));
+                Assert.True(phone.Type(strName, "New"));
+                Assert.True(phone.Type(strDescription, "Again"));
+                Assert.True(phone.Type(strTarget, "40"));
+                Assert.True(phone.Tap(strCreate));
+            }
+            finally
+            {
+                CultureInfo.CurrentCulture = culture;
+            }
+            Assert.IsType<ShowChallengeActivity>(phone.Current);
+            var stored = TestSetup.Server.State.Challenges.Single();
+            Assert.Equal(new object[] { "New", "Again", 40.0, dtEnd }, new object[] { stored.ShortDescription, stored.LongDescription, stored.TargetNumber1, stored.EndDateTime });
         }
 
         [Theory]

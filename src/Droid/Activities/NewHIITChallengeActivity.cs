@@ -154,10 +154,10 @@ namespace BelveDex.Droid.Activities
 					txtName.Text = m_ExistingChallenge.ShortDescription;
 					txtDescription.Text = m_ExistingChallenge.LongDescription;
 					txtTarget.Text = m_ExistingChallenge.TargetNumber1.ToString();
-					// Stored end dates are shown as dd/MM/yyyy, while picked dates use
+					// Stored end dates use ToShortDateString, while picked dates use
 					// ToLongDateString; both are later read back with Convert.ToDateTime under the
 					// current culture.
-					m_editText.Text = m_ExistingChallenge.EndDateTime.HasValue ? m_ExistingChallenge.EndDateTime.Value.ToString("dd/MM/yyyy") : "";
+					m_editText.Text = m_ExistingChallenge.EndDateTime.HasValue ? m_ExistingChallenge.EndDateTime.Value.ToShortDateString() : "";
 					cbAllowMM.Checked = m_ExistingChallenge.AllowManualMeasurements;
 					btnCreate.Text = "Update challenge";
 				}

@@ -153,9 +153,9 @@ namespace BelveDex.Droid.Activities
 					txtName.Text = m_ExistingChallenge.ShortDescription;
 					txtDescription.Text = m_ExistingChallenge.LongDescription;
 					txtTarget.Text = m_ExistingChallenge.TargetNumber1.ToString();
-					// Stored dates use dd/MM/yyyy and picked dates use the long format; both are
+					// Stored dates use the short format and picked dates the long one; both are
 					// parsed back by Convert.ToDateTime under the current culture.
-					m_editText.Text = m_ExistingChallenge.EndDateTime.HasValue ? m_ExistingChallenge.EndDateTime.Value.ToString("dd/MM/yyyy") : "";
+					m_editText.Text = m_ExistingChallenge.EndDateTime.HasValue ? m_ExistingChallenge.EndDateTime.Value.ToShortDateString() : "";
 					cbAllowMM.Checked = m_ExistingChallenge.AllowManualMeasurements;
 					btnCreate.Text = "Update challenge";
 				}

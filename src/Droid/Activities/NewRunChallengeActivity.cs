@@ -191,12 +191,12 @@ namespace BelveDex.Droid.Activities
                         // flag through its TextChanged handler.
                         txtTarget.Text = m_ExistingChallenge.TargetNumber1.ToString();
 
-                        // An existing end date is shown as dd/MM/yyyy, for example 05/03/2025. A
-                        // date picked in the picker is shown as a long date string instead, and
-                        // both are parsed back with Convert.ToDateTime.
+                        // An existing end date is shown in the short date format, for example
+                        // 05/03/2025 in en-GB. A date picked in the picker is shown as a long date
+                        // string instead, and both are parsed back with Convert.ToDateTime.
                         m_editText.Text = m_ExistingChallenge.EndDateTime != null
                                           ? ((DateTime)m_ExistingChallenge.EndDateTime)
-                                          .ToString("dd/MM/yyyy")
+                                          .ToShortDateString()
                                           : "";
 
                         cbAllowMM.Checked = m_ExistingChallenge.AllowManualMeasurements;
@@ -436,7 +436,7 @@ namespace BelveDex.Droid.Activities
                     if (m_editText.Text.Length > 0)
                     {
                         // Convert.ToDateTime uses the current culture. It must be able to read
-                        // both the dd/MM/yyyy and the long-date text written into this field.
+                        // both the short-date and the long-date text written into this field.
                         TempChallenge.EndDateTime = Convert.ToDateTime(m_editText.Text);
                     }
                     else

@@ -150,10 +150,10 @@ namespace BelveDex.Droid.Activities
                     txtName.Text = m_ExistingChallenge.ShortDescription;
                     txtDescription.Text = m_ExistingChallenge.LongDescription;
                     txtTarget.Text = m_ExistingChallenge.TargetNumber1.ToString();
-                    // An existing end date is shown as dd/MM/yyyy, while a picked date is shown in
-                    // the long date format. Both must be readable by Convert.ToDateTime when
-                    // saving.
-                    m_editText.Text = m_ExistingChallenge.EndDateTime.HasValue ? m_ExistingChallenge.EndDateTime.Value.ToString("dd/MM/yyyy") : "";
+                    // An existing end date is shown in the short date format, while a picked date
+                    // is shown in the long date format. Both are in the current culture, which
+                    // Convert.ToDateTime reads when saving.
+                    m_editText.Text = m_ExistingChallenge.EndDateTime.HasValue ? m_ExistingChallenge.EndDateTime.Value.ToShortDateString() : "";
                     cbAllowMM.Checked = m_ExistingChallenge.AllowManualMeasurements;
                     btnCreate.Text = "Update challenge";
                 }

@@ -76,7 +76,7 @@ namespace BelveDex.Droid.Activities.Challenges
                 txtDescription.Text = m_Challenge.LongDescription;
                 txtTarget.Text = m_Challenge.TargetNumber1.ToString();
                 // Written as the challenge screens write a stored end date.
-                txtEndDate.Text = m_Challenge.EndDateTime.HasValue ? m_Challenge.EndDateTime.Value.ToString("dd/MM/yyyy") : "";
+                txtEndDate.Text = m_Challenge.EndDateTime.HasValue ? m_Challenge.EndDateTime.Value.ToShortDateString() : "";
             }
         }
 

@@ -110,7 +110,7 @@ namespace BelveDex.Droid.Activities.Challenges
         {
             base.OnResume();
 
-            lstButtons = new List<Button>();
+            lstButtons = new List<Button>(lstButtons);
 
             foreach (Button b in lstButtons)
             {
@@ -260,8 +260,8 @@ namespace BelveDex.Droid.Activities.Challenges
             btnSend.TextAlignment = Android.Views.TextAlignment.Center;
             btnSend.SetAllCaps(false);
             btnSend.Enabled = true;
-            // Send disables itself to prevent a double submit; it is enabled again only when a new
-            // row is built.
+            // Send disables itself to prevent a double submit; it is enabled again when a new row is
+            // built or the screen resumes.
             btnSend.Click += (e, h) =>
             {
                 btnSend.Enabled = false;
@@ -327,7 +327,7 @@ namespace BelveDex.Droid.Activities.Challenges
                     alert.SetTitle("Invite Users");
 
                     // On failure the screen stays open with the entered emails kept, but Send
-                    // stays disabled until Add more builds a new row.
+                    // stays disabled until Add more builds a new row or the screen resumes.
                     alert.SetPositiveButton("OK", (senderAlert, args) =>
                     {
                         // Do nothing

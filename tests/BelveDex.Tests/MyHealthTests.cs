@@ -91,6 +91,19 @@ namespace BelveDex.Tests
             }
         }
 
+        [Fact]
+        public void GreetingFallsBackToTheFirstNameWhenTheDisplayNameIsGone()
+        {
+            var phone = TestSetup.SignIn();
+            // The stored profile loses its display name; Personal details reads it back.
+            TestSetup.Server.State.Profiles[Ann].DisplayName = null;
+            Assert.True(phone.Menu("action_personaldetails"));
+            Assert.True(phone.WaitIdle());
+            phone.Back();
+            Assert.True(phone.WaitIdle(), phone.Screen());
+            Assert.Equal("Hi Ann", TextOf(phone, "tvName"));
+        }
+
         [Theory]
         [InlineData("action_logalcohol", "EditAlcohol", "ButtonSave", "75", "50", "Alcohol")]
         [InlineData("action_logsmoking", "EditSmoking", "ButtonSave", "150", "100", "Smoking")]

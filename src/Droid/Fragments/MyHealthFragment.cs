@@ -517,14 +517,13 @@ namespace BelveDex.Droid.Fragments
             {
                 if (App.StartOrResumeQuestionnaire == true)
                 {
-                    // If there is no profile, the ?. gives null, null > 0 is false, and the code
-                    // moves on to the bare greeting. If a profile exists but DisplayName is null,
-                    // this line throws.
-                    if (App.GetCurrentUserProfile()?.DisplayName.Length > 0)
+                    // With no profile, or no display name or first name, the ?. gives null,
+                    // null > 0 is false, and the code moves on to the next greeting.
+                    if (App.GetCurrentUserProfile()?.DisplayName?.Length > 0)
                     {
                         txtName.Text = "Thanks " + App.GetCurrentUserProfile()?.DisplayName;
                     }
-                    else if (App.GetCurrentUserProfile()?.FirstName.Length > 0)
+                    else if (App.GetCurrentUserProfile()?.FirstName?.Length > 0)
                     {
                         txtName.Text = "Thanks " + App.GetCurrentUserProfile()?.FirstName;
                     }
@@ -538,11 +537,11 @@ namespace BelveDex.Droid.Fragments
                 }
                 else
                 {
-                    if (App.GetCurrentUserProfile()?.DisplayName.Length > 0)
+                    if (App.GetCurrentUserProfile()?.DisplayName?.Length > 0)
                     {
                         txtName.Text = "Hi " + App.GetCurrentUserProfile()?.DisplayName;
                     }
-                    else if (App.GetCurrentUserProfile()?.FirstName.Length > 0)
+                    else if (App.GetCurrentUserProfile()?.FirstName?.Length > 0)
                     {
                         txtName.Text = "Hi " + App.GetCurrentUserProfile()?.FirstName;
                     }

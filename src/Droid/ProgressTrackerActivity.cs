@@ -270,13 +270,13 @@ namespace BelveDex.Droid
                 max = GetMaxY();
                 int nCount = 0;
 
-                // This is the fallback start when the response has no point array. The else branch
+                // This is the fallback start when the response has no points. The else branch
                 // below then replaces it with a window that matches the selected range.
                 dtMin = new DateTime(1980, 1, 1);//Date of first ever graph!
                 DateTime dtMaxT = DateTime.Now;
                 dtMax = dtMaxT;
 
-                if (arrDataPoints != null)
+                if (arrDataPoints?.Length > 0)
                 {
                     // With points present, max restarts at 0 so the per-type default from GetMaxY
                     // does not hold the axis top above the real data.
@@ -285,10 +285,9 @@ namespace BelveDex.Droid
 
                     foreach (Graphpoint cGraph in arrDataPoints)
                     {
-                        // The first point seeds min and the date window because min starts at 0. A
-                        // point whose Value1 truncates to 0 leaves min at 0, so the next point
-                        // seeds the window again.
-                        if (min == 0)
+                        // The first point seeds min and the date window, even when its Value1
+                        // truncates to 0.
+                        if (cGraph == arrDataPoints[0])
                         {
                             min = (int)cGraph.Value1;
                             // The window starts two days before the first point and ends one day
@@ -371,13 +370,13 @@ namespace BelveDex.Droid
         {
             if (max > 50)
             {
-                // Between 51 and 99, nCHeck is under 10, so nHigh is 0. For max 80: nCHeck 8, nLow
-                // 10, and 8 > 2 gives a step of 10.
+                // Between 51 and 99, nCHeck is under 10, so nHigh is 0 and, as a step must be
+                // above 0, the step is nLow, 10.
                 int nCHeck = max / 10;
                 int nHigh = (nCHeck / 10) * 10;
                 int nLow = nHigh + 10;
 
-                m_Graph.Model.Axes[1].MajorStep = (int)((nCHeck - nHigh > nLow - nCHeck) ? nLow : nHigh);
+                m_Graph.Model.Axes[1].MajorStep = (int)((nHigh == 0 || nCHeck - nHigh > nLow - nCHeck) ? nLow : nHigh);
             }
             else
                 m_Graph.Model.Axes[1].MajorStep = GetYMajor();

@@ -91,6 +91,35 @@ namespace BelveDex.Tests
             }
         }
 
+        static OxyPlot.PlotModel TrackerPlot(PhoneHost phone) =>
+            ((OxyPlot.Xamarin.Android.PlotView)((ViewGroup)phone.Find("#100")).GetChildAt(0)).Model;
+
+        [Fact]
+        public void TrackerAxesHoldTheChosenPeriodAndEveryPoint()
+        {
+            var phone = TestSetup.SignIn();
+            // No exercise yet: the date axis spans the month chosen.
+            Assert.True(phone.Tap("imgExerciseConnectImage"));
+            Assert.True(phone.WaitIdle());
+            Assert.True(phone.Tap("btn1mth"));
+            Assert.True(phone.WaitIdle());
+            Assert.Equal(DateTime.Today.AddMonths(-1), DateTimeAxis.ToDateTime(TrackerPlot(phone).Axes[0].Minimum).Date);
+            phone.Back();
+            Assert.True(phone.WaitIdle());
+
+            // A day without exercise, then 35 minutes: both days lie on the axis, and the graph draws.
+            TestSetup.Server.State.StoreMeasurement(Ann, "Exercise", 0m, DateTime.Today.AddDays(-10), false);
+            TestSetup.Server.State.StoreMeasurement(Ann, "Exercise", 35m, DateTime.Today.AddDays(-5), false);
+            Assert.True(phone.Tap("imgExerciseConnectImage"));
+            Assert.True(phone.WaitIdle());
+            var model = TrackerPlot(phone);
+            var points = model.Series.OfType<DataPointSeries>().Single().Points;
+            Assert.Equal(2, points.Count);
+            Assert.All(points, p => Assert.InRange(p.X, model.Axes[0].Minimum, model.Axes[0].Maximum));
+            OxyPlot.PdfExporter.Export(model, System.IO.Stream.Null, 400, 400);
+            Assert.Null(model.GetLastPlotException());
+        }
+
         [Fact]
         public void GreetingFallsBackToTheFirstNameWhenTheDisplayNameIsGone()
         {

@@ -89,12 +89,20 @@ namespace BelveDex.Tests
         }
 
         [Fact]
-        public void YourServicesEapCallDialsTheClientNumber()
+        public void YourServicesEapCallDialsTheClientNumberAndEachButtonWorksAgainOnReturn()
         {
             var phone = TestSetup.SignIn("ann@example.com");
             Assert.True(phone.Menu("menu_your_services"));
             Assert.True(phone.Tap("btn_yourservices_EAPCallUs"));
             Assert.Equal(new[] { "0800 000 1111" }, phone.DialedNumbers);
+
+            // Back from the dialler or the browser, the member can use each button again.
+            foreach (string strButton in new[] { "btn_yourservices_EAPCallUs", "btn_yourservices_silvercloud", "btn_yourservices_EAP", "btn_yourservices_silvercloud", "btn_yourservices_EAP" })
+            {
+                Assert.True(phone.Tap(strButton), strButton);
+            }
+            Assert.Equal(2, phone.DialedNumbers.Count);
+            Assert.Equal(4, phone.OpenedUrls.Count);
         }
     }
 }

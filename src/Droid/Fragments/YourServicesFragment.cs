@@ -36,15 +36,21 @@ namespace BelveDex.Droid.Fragments
 
 		/// <summary>
 		/// Re-enables the link buttons disabled on click, so they work again after returning from
-		/// the browser. btnSilverCloud is not re-enabled here, so it stays disabled once used.
+		/// the browser or the dialler.
 		/// </summary>
 		public override void OnResume ()
 		{
 			base.OnResume ();
 
+			btnSilverCloud.Enabled = true;
 			btnAnytimeHelpline.Enabled = true;
 			btnBravavelTouch.Enabled = true;
 			btnGP.Enabled = true;
+			if (btnEAP != null)
+			{
+				btnEAP.Enabled = true;
+				btnEAPCallUs.Enabled = true;
+			}
 			
 		}
 
@@ -97,7 +103,7 @@ namespace BelveDex.Droid.Fragments
 		private void BtnSilverCloud_Click(object sender, System.EventArgs e)
 		{
 			// Disabling before StartActivity stops a double tap from opening the page twice;
-			// OnResume turns it back on for the others.
+			// OnResume turns it back on.
 			btnSilverCloud.Enabled = false;
 			var url = "https://www.healthprovider.example/bememind";
 			var intent = new Intent(Intent.ActionView, Uri.Parse(url));
@@ -138,8 +144,8 @@ namespace BelveDex.Droid.Fragments
 
 		private void BtnEAPCallUs_Click(object sender, System.EventArgs e)
 		{
-			// The button stays disabled whether or not a number exists or dialling fails, since
-			// OnResume does not re-enable it.
+			// The button stays disabled, whether or not a number exists or dialling fails, until
+			// OnResume re-enables it.
 			btnEAPCallUs.Enabled = false;
 			// Empty or null numbers skip the dialer entirely; a whitespace number still reaches
 			// PhoneDialer.Open and is caught below.

@@ -47,11 +47,11 @@ namespace BelveDex.Droid.Fragments
             if (Constants.IsNetworkAvailable())
             {
                 // RequiredHealthArticleURL is used once and then cleared, so the next time the
-                // view is created it shows the category page. It is appended without encoding, so
-                // any query string it holds becomes part of the outer query.
+                // view is created it shows the category page. It is escaped, so any query string it
+                // holds stays part of the article address.
                 if (App.RequiredHealthArticleURL.Length > 0)
                 {
-                    String LoadURL = App.BaseBeMe + "PublicHome/Redirect?URL=" + App.RequiredHealthArticleURL;
+                    String LoadURL = App.BaseBeMe + "PublicHome/Redirect?URL=" + Uri.EscapeDataString(App.RequiredHealthArticleURL);
                     webView.SetWebViewClient(new HealthArticleWebViewClient(true));
                     webView.LoadUrl(LoadURL);
                     App.RequiredHealthArticleURL = "";

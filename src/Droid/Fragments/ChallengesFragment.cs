@@ -37,8 +37,8 @@ namespace BelveDex.Droid.Fragments
             base.OnCreateView(inflater, container, savedInstanceState);
 
             // Finishes any activity that this host Activity started with request code 9000. The
-            // child activities below are started from this fragment, whose request codes the
-            // fragment manager remaps, so this may not match them.
+            // child activities below are started through the host Activity, so that the fragment
+            // manager does not remap their request code and this matches them.
             Activity.FinishActivity(9000);
 
             var view = inflater.Inflate(Resource.Layout.challenges_goals_fragment, null);
@@ -77,7 +77,7 @@ namespace BelveDex.Droid.Fragments
             btnGCCreateNewChallenge.Enabled = false;
 
             var intent = new Intent(Activity, typeof(CreateNewChallengeActivity));
-            StartActivityForResult(intent, 9000);
+            Activity.StartActivityForResult(intent, 9000);
         }
 
         void BtnGCViewActiveGoals_Click(object sender, EventArgs e)
@@ -85,7 +85,7 @@ namespace BelveDex.Droid.Fragments
             btnGCViewActiveGoals.Enabled = false;
 
             var intent = new Intent(Activity, typeof(GoalsViewActiveActivity));
-            StartActivityForResult(intent, 9000);
+            Activity.StartActivityForResult(intent, 9000);
         }
 
         void BtnGCViewActiveChallenges_Click(object sender, EventArgs e)
@@ -93,7 +93,7 @@ namespace BelveDex.Droid.Fragments
             btnGCViewActiveChallenges.Enabled = false;
 
             var intent = new Intent(Activity, typeof(ChallengesViewActiveActivity));
-            StartActivityForResult(intent, 9000);
+            Activity.StartActivityForResult(intent, 9000);
         }
 
         void BtnGCCreateNewGoal_Click(object sender, EventArgs e)
@@ -101,7 +101,7 @@ namespace BelveDex.Droid.Fragments
             btnGCCreateNewGoal.Enabled = false;
 
             var intent = new Intent(Activity, typeof(CreateNewGoalActivity));
-            StartActivityForResult(intent, 9000);
+            Activity.StartActivityForResult(intent, 9000);
         }
     }
 }

@@ -37,12 +37,12 @@ namespace BelveDex.StandIn
             refresh_token = tokens.Refresh
         };
 
-        /// <summary>A kind of id the member has none of is left out (null), as the service does.</summary>
+        /// <summary>A kind of id the member has none of is left out (null), as the service does; boss ids as seeded.</summary>
         static object ExternalReferences(SeedUser user) => new
         {
             membershipNo = user.ProductSummaries.Count == 0 ? null : user.ProductSummaries.Select(p => p.MembershipNumber).ToList(),
             lifetimeId = user.LifetimeIds.Count == 0 ? null : user.LifetimeIds,
-            bossId = user.BossIds.Count == 0 ? null : user.BossIds,
+            bossId = user.BossIds,
             cheersId = (string)null
         };
 
@@ -107,7 +107,7 @@ namespace BelveDex.StandIn
 
             app.MapGet("/boss/v1/Patient/{bossId}", (HttpRequest request, string bossId) => WithAccount(request, user =>
             {
-                if (!user.BossIds.Contains(bossId)) return AccountError("not_found", "No patient " + bossId, 404);
+                if (user.BossIds?.Contains(bossId) != true) return AccountError("not_found", "No patient " + bossId, 404);
                 var extension = new List<object>();
                 if (user.BossCompanies.TryGetValue(bossId, out string strCompany))
                 {
@@ -144,7 +144,7 @@ namespace BelveDex.StandIn
                             resourceType = "QuestionnaireResponse",
                             questionnaire = new { reference = "Questionnaire/" + c },
                             status = i == 0 ? user.QuestionnaireState : "NotStarted",
-                            subject = new { reference = "Patient/" + user.BossIds.FirstOrDefault(), display = user.FirstName + " " + user.LastName }
+                            subject = new { reference = "Patient/" + user.BossIds?.FirstOrDefault(), display = user.FirstName + " " + user.LastName }
                         },
                         search = new { mode = "match" }
                     }).ToList()

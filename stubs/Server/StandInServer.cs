@@ -19,6 +19,8 @@ namespace BelveDex.StandIn
         public string BaseUrl { get; private set; }
         WebApplication m_App;
         string m_strSeedPath;
+        /// <summary>For tests: runs before each request is answered, e.g. to drop its connection (HttpContext.Abort).</summary>
+        public Action<HttpContext> BeforeRequest;
 
         static readonly JsonSerializerOptions m_Json = new JsonSerializerOptions { PropertyNamingPolicy = null, PropertyNameCaseInsensitive = true, IncludeFields = true };
 
@@ -47,6 +49,11 @@ namespace BelveDex.StandIn
             }
             var app = builder.Build();
             server.m_App = app;
+            app.Use(async (context, next) =>
+            {
+                server.BeforeRequest?.Invoke(context);
+                if (!context.RequestAborted.IsCancellationRequested) await next();
+            });
             server.MapPages(app);
             server.MapAccountApi(app);
             server.MapAppApi(app);
@@ -92,7 +99,11 @@ namespace BelveDex.StandIn
         }
 
         /// <summary>Back to the seeded state, as when the program starts.</summary>
-        public void Reset() => State = State.Load(m_strSeedPath);
+        public void Reset()
+        {
+            State = State.Load(m_strSeedPath);
+            BeforeRequest = null;
+        }
 
         /// <summary>Expires the user's current access tokens of one kind: account, app or fitbit.</summary>
         public int ExpireTokens(string strEmail, string strKind = "account") => State.ExpireTokens(strEmail, strKind);

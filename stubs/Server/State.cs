@@ -84,7 +84,8 @@ namespace BelveDex.StandIn
         public DateTime? Dob { get; set; }
         public string Gender { get; set; }
         public string Mobile { get; set; }
-        public List<string> BossIds { get; set; } = new();
+        /// <summary>Null when the seed names none; an empty list is sent as one.</summary>
+        public List<string> BossIds { get; set; }
         public List<string> LifetimeIds { get; set; } = new();
         /// <summary>Company id per boss id, as the boss patient record names it.</summary>
         public Dictionary<string, string> BossCompanies { get; set; } = new();

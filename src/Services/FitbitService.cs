@@ -303,9 +303,13 @@ namespace BelveDex.Services
                 }
                 catch (WebException e)
                 {
-                    // e.Response is cast straight to HttpWebResponse and read, so the request must
-                    // have reached the server. The body must also be JSON with an errors array,
+                    // With no response (no network, a DNS failure or a timeout) the sync stops as
+                    // for any other error. Otherwise the body must be JSON with an errors array,
                     // because GetFitbitError indexes it directly.
+                    if (e.Response == null)
+                    {
+                        return false;
+                    }
                     using (var stream = new StreamReader(((HttpWebResponse)e.Response).GetResponseStream()))
                     {
                         string strFitbitError = GetFitbitError(stream.ReadToEnd());
@@ -394,6 +398,12 @@ namespace BelveDex.Services
                 // Food logs, can be different date to wearable minutes sometimes so we will update to include them.
                 dCalories = GetFoodLogs(dtDay);
                 dWater = GetWater(dtDay);
+                // A failed food or water request gives -1 and stops the sync, as a failed
+                // activities request does, so no 0 is stored for the day.
+                if (dCalories < 0 || dWater < 0)
+                {
+                    return false;
+                }
 
                 if (dCalories > 0 || dWater > 0)
                 {
@@ -656,20 +666,26 @@ namespace BelveDex.Services
             }
             catch (WebException e)
             {
-                // This needs an HTTP error response with a JSON errors body; any other failure
-                // escapes from this method.
+                // An error response needs a JSON errors body. With no response (no network, a DNS
+                // failure or a timeout) or any error but a refreshed token, the day gives -1, not
+                // 0 calories, and the sync stops.
+                if (e.Response == null)
+                {
+                    return -1;
+                }
                 using (var stream = new StreamReader(((HttpWebResponse)e.Response).GetResponseStream()))
                 {
                     // refresh token
                     string strFitbitError = GetFitbitError(stream.ReadToEnd());
 
-                    // Only a successful refresh is retried; otherwise the day gives 0 calories.
+                    // Only a successful refresh is retried.
                     if (strFitbitError == "expired_token" && RefreshToken())
                     {
                         // The retried call gives the day's calories.
                         return GetFoodLogs(dtDay);
                     }
                 }
+                return -1;
             }
 
             if (fbResponse != null)
@@ -705,6 +721,11 @@ namespace BelveDex.Services
             }
             catch (WebException e)
             {
+                // As with the food logs, a failed request gives -1.
+                if (e.Response == null)
+                {
+                    return -1;
+                }
                 using (var stream = new StreamReader(((HttpWebResponse)e.Response).GetResponseStream()))
                 {
                     // refresh token
@@ -716,6 +737,7 @@ namespace BelveDex.Services
                         return GetWater(dtDay);
                     }
                 }
+                return -1;
             }
 
             if (fbResponse != null)
@@ -774,6 +796,10 @@ namespace BelveDex.Services
                 }
                 catch(WebException e)
                 {
+                    if (e.Response == null)
+                    {
+                        return false;
+                    }
                     using (var stream = new StreamReader(((HttpWebResponse)e.Response).GetResponseStream()))
                     {
                         // The error type is parsed and then ignored, so any failed exchange makes
@@ -837,6 +863,10 @@ namespace BelveDex.Services
                 }
                 catch (WebException e)
                 {
+                    if (e.Response == null)
+                    {
+                        return false;
+                    }
                     using (var stream = new StreamReader(((HttpWebResponse)e.Response).GetResponseStream()))
                     {
                         GetFitbitError(stream.ReadToEnd());

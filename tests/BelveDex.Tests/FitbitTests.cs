@@ -83,6 +83,29 @@ namespace BelveDex.Tests
             Assert.Equal(3.85m, App.TodaysRunMiles);
         }
 
+        /// <summary>
+        /// A request of the sync gets no answer (no network), or its token's refresh is refused:
+        /// the sync fails and today's stored values stay.
+        /// </summary>
+        [Theory]
+        [InlineData("/activities/date/", false)]
+        [InlineData("/foods/log/date/", false)]
+        [InlineData("/foods/log/date/", true)]
+        [InlineData("/foods/log/water/", true)]
+        public void SyncWithARequestFailingFailsAndKeepsTheStoredDay(string strPath, bool blnRefreshRefused)
+        {
+            SignInAndLink();
+            Server.BeforeRequest = context =>
+            {
+                if (!context.Request.Path.Value.Contains(strPath)) return;
+                if (blnRefreshRefused) Server.State.Refresh(App.FitbitRefreshToken, "fitbit");
+                else context.Abort();
+            };
+
+            Assert.False(FitbitService.GetFitbitData());
+            Assert.Equal(1850, Server.State.MeasurementsFor(EMAIL, "CaloriesIn", DateTime.Today, DateTime.Today).Single().Value);
+        }
+
         [Fact]
         public void SyncWithAnExpiredTokenRefreshesItAndFinishes()
         {

@@ -537,9 +537,9 @@ namespace BelveDex.Services
                 }
                 
                 dtNow = DateTime.SpecifyKind(dtNow, DateTimeKind.Local);
-                // The sync date is written on every pass, even when a pass recorded nothing. So an
-                // interrupted run still moves the next start forward to now.
-                FileAccess.SetLastSyncedFitbitDate(dtNow);
+                // The sync date is written on every pass as the day just fetched, even when a pass
+                // recorded nothing. So an interrupted run starts again from the last day it fetched.
+                FileAccess.SetLastSyncedFitbitDate(dtDay);
                 bReturn = true;
             }
 

@@ -107,6 +107,24 @@ namespace BelveDex.Tests
         }
 
         [Fact]
+        public void SyncThatStopsMidwayFetchesTheDaysItMissedNextTime()
+        {
+            FileAccess.SetLastSyncedFitbitDate(DateTime.Now.AddDays(-2));
+            // The refresh token is spent elsewhere as the sync reaches yesterday: it stops there.
+            string strYesterday = DateTime.Today.AddDays(-1).ToString("yyyy-MM-dd");
+            Server.BeforeRequest = context =>
+            {
+                if (context.Request.Path.Value.Contains(strYesterday)) Server.State.Refresh(App.FitbitRefreshToken, "fitbit");
+            };
+            SignInAndLink();
+            Server.BeforeRequest = null;
+            (App.FitbitToken, App.FitbitRefreshToken) = Server.State.IssueTokens(EMAIL, "fitbit");
+
+            Assert.True(FitbitService.GetFitbitData());
+            AssertStoredSteps(6120, 10250, 8432);
+        }
+
+        [Fact]
         public void SyncWithAnExpiredTokenRefreshesItAndFinishes()
         {
             SignInAndLink();

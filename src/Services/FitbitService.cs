@@ -254,11 +254,10 @@ namespace BelveDex.Services
 
             DateTime dtNow = DateTime.Now;
 
-            // Ceiling of the whole-day gap sets how many days are fetched, counting from the last
-            // sync day. A gap of 2.3 days gives 3 requests, for the sync day and the two days
-            // after it. A gap of exactly 0 is forced up to 1, so today is always fetched at least
-            // once.
-            int iDaysBetweenSyncAndToday = (int)Math.Ceiling((dtNow - dtLastSync).TotalDays);
+            // The calendar days from the last sync day to today, both counted, set how many days
+            // are fetched. A sync late yesterday evening gives 2 requests, for yesterday and
+            // today. A count of 0 is forced up to 1, so today is always fetched at least once.
+            int iDaysBetweenSyncAndToday = (int)(dtNow.Date - dtLastSync.Date).TotalDays + 1;
             if (iDaysBetweenSyncAndToday == 0)
             {
                 iDaysBetweenSyncAndToday = 1;

@@ -83,6 +83,17 @@ namespace BelveDex.Tests
             Assert.Equal(3.85m, App.TodaysRunMiles);
         }
 
+        [Fact]
+        public void SyncLessThanADayAfterOneLateYesterdayFetchesToday()
+        {
+            FileAccess.SetLastSyncedFitbitDate(DateTime.Today.AddMinutes(-1));
+            var phone = SignInAndLink();
+
+            AssertStoredSteps(10250, 8432);
+            Assert.True(phone.Menu("menu_my_health"));
+            Assert.Equal("8432", ShownSteps(phone));
+        }
+
         /// <summary>
         /// A request of the sync gets no answer (no network), or its token's refresh is refused:
         /// the sync fails and today's stored values stay.

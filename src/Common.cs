@@ -785,11 +785,11 @@ namespace BelveDex
                                     { strvUserRefreshToken = contactDetails.Item3; }
 
                                     string strBossIDs = null;
-                                    // Boss IDs cached during ContinueLogin are reused. They are
-                                    // fetched again only when none were cached.
+                                    // Boss IDs cached during ContinueLogin are reused, null for an
+                                    // empty list. They are fetched again only when none were cached.
                                     if (Convert.ToBoolean(App._SetBossID))
                                     {
-                                        strBossIDs = App._BossID.ToString();
+                                        strBossIDs = App._BossID;
                                     }
                                     else
                                     {

@@ -95,21 +95,24 @@ namespace BelveDex.Tests
             Assert.False(Server.State.RefreshTokens.ContainsKey(strOldRefresh));
         }
 
-        [Fact]
-        public async Task CompanyPinLinksANewMemberOnlyWithAKnownPin()
+        // The second member's boss id list is there but empty.
+        [Theory]
+        [InlineData("pin@example.com", "Pat", "Newman")]
+        [InlineData("emptyboss@example.com", "Eve", "Ellis")]
+        public async Task CompanyPinLinksANewMemberOnlyWithAKnownPin(string strEmail, string strFirstName, string strSurname)
         {
             // As on a fresh start of the app: sign-in keeps any earlier member's id.
             App.CurrentUserId = "";
-            Assert.Equal(Navigation.CompanyPin, await Common.LogonRegister(SignInRedirect("pin@example.com")));
-            Assert.False(Server.State.Profiles.ContainsKey("pin@example.com"));
+            Assert.Equal(Navigation.CompanyPin, await Common.LogonRegister(SignInRedirect(strEmail)));
+            Assert.False(Server.State.Profiles.ContainsKey(strEmail));
 
             Assert.Equal(Navigation.CompanyPin, Common.SubmitCompanyPin("NOSUCHPIN"));
-            Assert.False(Server.State.Profiles.ContainsKey("pin@example.com"));
+            Assert.False(Server.State.Profiles.ContainsKey(strEmail));
 
             Assert.Equal(Navigation.TermsAndConditions, Common.SubmitCompanyPin("ACME2024"));
-            var profile = Server.State.Profiles["pin@example.com"];
+            var profile = Server.State.Profiles[strEmail];
             Assert.Equal(Guid.Parse("6f1c2a4e-0d0b-4c55-9a51-1a2b3c4d5e01"), profile.ClientGuid);
-            Assert.Equal(("Pat", "Newman"), (profile.FirstName, profile.Surname));
+            Assert.Equal((strFirstName, strSurname), (profile.FirstName, profile.Surname));
             Assert.Equal(profile.Id.ToString(), App.CurrentUserId);
         }
     }

@@ -709,9 +709,9 @@ namespace BelveDex
                                             }
                                         }
                                     }
-                                    // This break stops the boss-ID loop. It also fires when the
-                                    // lookup returned Guid.Empty, which is turned into null below.
-                                    if (boolFoundCompanyPIN != null)
+                                    // This break stops the boss-ID loop once a company is found. A
+                                    // lookup that returned Guid.Empty goes on to the next boss ID.
+                                    if (boolFoundCompanyPIN != null && boolFoundCompanyPIN != Guid.Empty)
                                     {
                                         break;
                                     }

@@ -34,9 +34,11 @@ namespace BelveDex.Tests
         [InlineData("register@example.com", false, Navigation.RegisterMe, null)]
         [InlineData("resume@example.com", false, Navigation.ResumeQuestionnaire, null)]
         [InlineData("appointment@example.com", false, Navigation.ResumeQuestionnaireAppointment, null)]
-        // No profile yet: the employer comes from the active policy, or from the boss record.
+        // No profile yet: the employer comes from the active policy, or from the boss record (a
+        // later one when the first names a company with no client).
         [InlineData("lifetime@example.com", false, Navigation.TermsAndConditions, "6f1c2a4e-0d0b-4c55-9a51-1a2b3c4d5e01")]
         [InlineData("boss@example.com", false, Navigation.TermsAndConditions, "6f1c2a4e-0d0b-4c55-9a51-1a2b3c4d5e02")]
+        [InlineData("laterboss@example.com", false, Navigation.TermsAndConditions, "6f1c2a4e-0d0b-4c55-9a51-1a2b3c4d5e01")]
         public async Task SignInRoutesEachMember(string strEmail, bool blnScope, Navigation expected, string strNewClientGuid)
         {
             Assert.Equal(expected, await Common.LogonRegister(SignInRedirect(strEmail, blnScope)));

@@ -5,10 +5,7 @@ namespace BelveDex.Models.ResponseObjects
 {
     public class BravavelQuestionnaireStatusResponse
     {
-        /// <summary>
-        /// Successful is static, so it is shared by every instance rather than held per reply.
-        /// </summary>
-        public  static  bool Successful { get; set; }
+        public bool Successful { get; set; }
 
         public string ResponseMessage { get; set; }
 

@@ -536,9 +536,10 @@ namespace BelveDex.Services
                 }
                 
                 dtNow = DateTime.SpecifyKind(dtNow, DateTimeKind.Local);
-                // The sync date is written on every pass as the day just fetched, even when a pass
-                // recorded nothing. So an interrupted run starts again from the last day it fetched.
-                FileAccess.SetLastSyncedFitbitDate(dtDay);
+                // The sync date is written on every pass as the day just fetched (now, once today
+                // is fetched), even when a pass recorded nothing. So an interrupted run starts
+                // again from the last day it fetched.
+                FileAccess.SetLastSyncedFitbitDate(dtDay.Date == dtNow.Date ? dtNow : dtDay);
                 bReturn = true;
             }
 

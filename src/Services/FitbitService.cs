@@ -512,9 +512,12 @@ namespace BelveDex.Services
                 lstSwim.Add(currentMetricSwim);
                 lstWater.Add(currentMetricWater);
                 lstYoga.Add(currentMetricYoga);
-                // This runs after every day is added. Since it reads the last entry of each list,
-                // the final day fetched sets today's totals, but only for values above zero.
-                SetTodaysDataFromArrays();
+                // This runs once today is added. Since it reads the last entry of each list, today
+                // sets today's totals, but only for values above zero; an earlier day never does.
+                if (dtDay.Date == dtNow.Date)
+                {
+                    SetTodaysDataFromArrays();
+                }
 
                 if (gotsomedata)
                 {

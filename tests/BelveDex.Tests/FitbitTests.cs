@@ -117,6 +117,7 @@ namespace BelveDex.Tests
             Assert.Equal(1850, Server.State.MeasurementsFor(EMAIL, "CaloriesIn", DateTime.Today, DateTime.Today).Single().Value);
         }
 
+        /// <summary>Until it reaches today, no day's values show as today's.</summary>
         [Fact]
         public void SyncThatStopsMidwayFetchesTheDaysItMissedNextTime()
         {
@@ -127,7 +128,9 @@ namespace BelveDex.Tests
             {
                 if (context.Request.Path.Value.Contains(strYesterday)) Server.State.Refresh(App.FitbitRefreshToken, "fitbit");
             };
-            SignInAndLink();
+            var phone = SignInAndLink();
+            Assert.True(phone.Menu("menu_my_health"));
+            Assert.Null(ShownSteps(phone));
             Server.BeforeRequest = null;
             (App.FitbitToken, App.FitbitRefreshToken) = Server.State.IssueTokens(EMAIL, "fitbit");
 

@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.Linq;
 using Android.Host;
 using Android.Views;
@@ -49,6 +50,27 @@ namespace BelveDex.Tests
             Assert.IsType<MainActivity>(phone.Current);
             Assert.Equal(dKilos, TestSetup.Server.State.Weights.Single(w => w.Email == Ann).Kilos);
             Assert.Equal(strShown, TextOf(phone, "txtWeightConnectText"));
+        }
+
+        [Fact]
+        public void KilosTypedWithAPointAreStoredAsTypedWhereACommaMarksDecimals()
+        {
+            var phone = TestSetup.SignIn();
+            var culture = CultureInfo.CurrentCulture;
+            try
+            {
+                CultureInfo.CurrentCulture = new CultureInfo("de-DE");
+                Assert.True(phone.Menu("action_recordweight"));
+                Assert.True(phone.Type("KilosTextEdit", "50.5"));
+                Assert.Equal("50.5", TextOf(phone, "KilosTextEdit"));
+                Assert.True(phone.Tap("btnCoreWeightSave"));
+                Assert.True(phone.WaitIdle());
+                Assert.Equal(50.5m, TestSetup.Server.State.Weights.Single(w => w.Email == Ann).Kilos);
+            }
+            finally
+            {
+                CultureInfo.CurrentCulture = culture;
+            }
         }
 
         [Fact]

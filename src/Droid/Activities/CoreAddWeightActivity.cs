@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using Android.App;
 using Android.OS;
 using Android.Views;
@@ -90,7 +91,9 @@ namespace BelveDex.Droid.Activities
                     if (EditKilos.Text.Length >= 1)
                     {
                         double iValue = 0;
-                        double.TryParse(EditKilos.Text.ToString(), out iValue);
+                        // The number keyboard types a point whatever the phone's language, so the
+                        // kilos are read with the invariant culture, as in AddWeight.
+                        double.TryParse(EditKilos.Text.ToString(), NumberStyles.Float, CultureInfo.InvariantCulture, out iValue);
 
                         // Two or more dots means the last keystroke added an extra one, so the
                         // last character is dropped.
@@ -163,7 +166,7 @@ namespace BelveDex.Droid.Activities
             }
             else
             {
-                double.TryParse(EditKilos.Text.ToString(), out dKilos);
+                double.TryParse(EditKilos.Text.ToString(), NumberStyles.Float, CultureInfo.InvariantCulture, out dKilos);
             }
 
             

@@ -72,7 +72,6 @@ namespace BelveDex.Tests
         [InlineData("NewHydrationGoalIcon", "btnCreate")]
         [InlineData("NewCalorieGoalIcon", "btnCreate")]
         [InlineData("NewCycleGoalIcon", "btnCreate")]
-        [InlineData("NewWeightGoalIcon", "btnC")]
         [InlineData("NewSmokingGoalIcon", "goalMeButton")]
         public void EmptyFieldsAreRefused(string strKindButton, string strCreate)
         {
@@ -80,6 +79,43 @@ namespace BelveDex.Tests
             Assert.True(phone.Tap(strCreate));
             AssertAlert(phone, "Please ensure all fields are filled in, and try again.");
             Assert.False(phone.Current is MainActivity);
+        }
+
+        /// <summary>Weight's Create waits for its fields, so only the date can still be empty.</summary>
+        [Fact]
+        public void WeightGoalWithoutATargetDateIsRefused()
+        {
+            var phone = OpenGoalScreen("NewWeightGoalIcon");
+            Assert.True(phone.Type("txt_currentKilos", "80"));
+            Assert.True(phone.Type("txt_targetKilos", "75"));
+            Assert.True(phone.Tap("btnC"));
+            AssertAlert(phone, "Please ensure all fields are filled in, and try again.");
+        }
+
+        /// <summary>Create waits for every field, and takes a field that was brought into range.</summary>
+        [Theory]
+        [InlineData("Kilograms", "txt_currentKilos", "600", "508.0")]
+        [InlineData("Kilograms", "txt_targetKilos", "600", "508.0")]
+        [InlineData("Stones_And_Pounds", "txtCurrentStones", "03", "4")]
+        [InlineData("Stones_And_Pounds", "txtTargetStones", "35", "30")]
+        [InlineData("Stones_And_Pounds", "txtCurrentPounds", "20", "13")]
+        [InlineData("Stones_And_Pounds", "txtTargetPounds", "20", "13")]
+        public void WeightGoalCreateWaitsForValidFields(string strMode, string strField, string strTyped, string strShown)
+        {
+            TestSetup.Server.State.MassModes["ann@example.com"] = strMode;
+            var phone = OpenGoalScreen("NewWeightGoalIcon");
+            Assert.False(phone.Find("btnC").Enabled);
+            bool blnKilos = strMode == "Kilograms";
+            foreach (string strOther in blnKilos ? new[] { "txt_currentKilos", "txt_targetKilos" } : new[] { "txtCurrentStones", "txtCurrentPounds", "txtTargetStones", "txtTargetPounds" })
+            {
+                Assert.True(phone.Type(strOther, blnKilos ? "80" : "12"));
+            }
+            Assert.True(phone.Tap("txtDate"));
+            DateTime dtTarget = DateTime.Today.AddDays(60);
+            Assert.True(phone.SetDate(dtTarget.Year, dtTarget.Month, dtTarget.Day));
+            Assert.True(phone.Type(strField, strTyped));
+            Assert.Equal(strShown, TextOf(phone, strField));
+            Assert.True(phone.Find("btnC").Enabled);
         }
 
         [Theory]

@@ -10,6 +10,7 @@ using BelveDex.Models.JalreLinModels;
 using BelveDex.Services;
 using BelveDex.UtilityClasses;
 using System;
+using System.Globalization;
 
 namespace BelveDex.Droid.Activities
 {
@@ -101,9 +102,10 @@ namespace BelveDex.Droid.Activities
                                 txtTargetStones.Text = "4";
                         }
 
-                        // The range check uses result, which was parsed before any clamping. For
-                        // example, typing "35" clamps the text to "30", but this pass checks 35
-                        // and sets the flag false. The nested pass for "30" then sets it true.
+                        // The range check reads the text again, as clamping may have changed it.
+                        // For example, typing "35" clamps the text to "30", and this pass then
+                        // checks 30, as the nested pass for "30" did.
+                        Double.TryParse(txtTargetStones.Text, out result);
                         if (txtTargetStones.Text.Length >= 1)
                         {
                             if (result >= 4 && result <= 30)
@@ -148,6 +150,7 @@ namespace BelveDex.Droid.Activities
                                 txtTargetPounds.Text = "0";
                         }
 
+                        Double.TryParse(txtTargetPounds.Text, out result);
                         if (txtTargetPounds.Text.Length >= 1)
                         {
                             if (result >= 0 && result <= 13)
@@ -193,6 +196,7 @@ namespace BelveDex.Droid.Activities
                                 txtCurrentStones.Text = "4";
                         }
 
+                        Double.TryParse(txtCurrentStones.Text, out result);
                         if (txtCurrentStones.Text.Length >= 1)
                         {
                             if (result >= 4 && result <= 30)
@@ -239,6 +243,7 @@ namespace BelveDex.Droid.Activities
                                 txtCurrentPounds.Text = "0";
                         }
 
+                        Double.TryParse(txtCurrentPounds.Text, out result);
                         if (txtCurrentPounds.Text.Length >= 1)
                         {
                             if (result >= 0 && result <= 13)
@@ -275,7 +280,9 @@ namespace BelveDex.Droid.Activities
                     if (txtTargetKilos.Text.Length >= 1)
                     {
                         double result = 0.0;
-                        Double.TryParse(txtTargetKilos.Text, out result);
+                        // The number keyboard types a point whatever the phone's language, so the
+                        // kilos are read with the invariant culture.
+                        Double.TryParse(txtTargetKilos.Text, NumberStyles.Float, CultureInfo.InvariantCulture, out result);
 
                         // With more than one '.', the last character typed is dropped. For
                         // example, "70.5." becomes "70.5". The new text fires this handler again.
@@ -304,10 +311,11 @@ namespace BelveDex.Droid.Activities
                             }
                         }
 
+                        // Kilograms are valid from 25 to 508. As in the stones fields, the text is
+                        // read again after any trimming or clamping in this pass.
+                        Double.TryParse(txtTargetKilos.Text, NumberStyles.Float, CultureInfo.InvariantCulture, out result);
                         if (txtTargetKilos.Text.Length >= 1)
                         {
-                            // Kilograms are valid from 25 to 508. As in the stones fields, result
-                            // is the value parsed before any trimming or clamping in this pass.
                             if (result >= 25 && result <= 508)
                             {
                                 m_bTargetKilos = true;
@@ -335,7 +343,7 @@ namespace BelveDex.Droid.Activities
                     {
 
                         double result = 0.0;
-                        Double.TryParse(txtCurrentKilos.Text, out result);
+                        Double.TryParse(txtCurrentKilos.Text, NumberStyles.Float, CultureInfo.InvariantCulture, out result);
 
                         if ((txtCurrentKilos.Text.Split('.').Length - 1) > 1)
                         {
@@ -357,6 +365,7 @@ namespace BelveDex.Droid.Activities
                             }
                         }
 
+                        Double.TryParse(txtCurrentKilos.Text, NumberStyles.Float, CultureInfo.InvariantCulture, out result);
                         if (txtCurrentKilos.Text.Length >= 1)
                         {
                             if (result <= 508 && result >= 25)
@@ -441,8 +450,8 @@ namespace BelveDex.Droid.Activities
         protected override void OnResume()
         {
             base.OnResume();
-            // The button is enabled on every resume, whatever the state of the field flags.
-            btnCreate.Enabled = true;
+            // The button follows the field flags on every resume.
+            CheckButtonStatus();
         }
 
         [Java.Interop.Export("CreateGoal")]
@@ -514,7 +523,7 @@ namespace BelveDex.Droid.Activities
             }
             else
             {
-                return System.Convert.ToDecimal(txtCurrentKilos.Text);
+                return System.Convert.ToDecimal(txtCurrentKilos.Text, CultureInfo.InvariantCulture);
             }
         }
 
@@ -528,7 +537,7 @@ namespace BelveDex.Droid.Activities
             }
             else
             {
-                return System.Convert.ToDecimal(txtTargetKilos.Text);
+                return System.Convert.ToDecimal(txtTargetKilos.Text, CultureInfo.InvariantCulture);
             }
         }
 

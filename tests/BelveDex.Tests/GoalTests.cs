@@ -118,6 +118,15 @@ namespace BelveDex.Tests
             Assert.True(phone.Find("btnC").Enabled);
         }
 
+        [Fact]
+        public void AlcoholUnitsThatAreNoNumberLeaveCreateDisabled()
+        {
+            var phone = OpenGoalScreen("NewAlcoholGoalIcon");
+            Assert.True(phone.Type("txtCurGoal", "."));
+            Assert.True(phone.Type("txtTargetGoal", "1"));
+            Assert.False(phone.Find("btnCreate").Enabled);
+        }
+
         [Theory]
         [InlineData("NewHydrationGoalIcon", "999", "The minimum ml must be at least 1000.")]
         [InlineData("NewCalorieGoalIcon", "999", "The minimum kCal must be at least 1000.")]

@@ -34,7 +34,7 @@ namespace BelveDex.Droid.Activities
 		{
 			base.OnCreate(savedInstanceState);
 
-            // Create stays disabled until both unit fields hold text. CheckButtonStatus is the
+            // Create stays disabled until both unit fields hold a number. CheckButtonStatus is the
             // only place that turns it on while editing.
             SetContentView(Resource.Layout.activity_AlcoholGoalSetup);
             SetUpToolbar();
@@ -79,15 +79,15 @@ namespace BelveDex.Droid.Activities
                 if (txtCurrent.Text.Length >= 1)
                 {
 	                double dResult = 0;
-	                double.TryParse(txtCurrent.Text, out dResult);
+	                bool blnNumber = double.TryParse(txtCurrent.Text, out dResult);
 
                     if (dResult > 50)
 	                    txtCurrent.Text = "50";
                     else if (dResult < 0)
 	                    txtCurrent.Text = "0";
 
-                    // The flag means only "not empty", not "a valid number".
-                    m_bCurrentUnitsPerWeek = true;
+                    // The flag means "a number", so CreateGoal's Convert.ToDecimal can read it.
+                    m_bCurrentUnitsPerWeek = blnNumber;
                 }
                 else
                     m_bCurrentUnitsPerWeek = false;
@@ -100,14 +100,14 @@ namespace BelveDex.Droid.Activities
                 if (txtTarget.Text.Length >= 1)
                 {
 	                double dValue = 0;
-	                double.TryParse(txtTarget.Text, out dValue);
+	                bool blnNumber = double.TryParse(txtTarget.Text, out dValue);
 
                     if (dValue > 50)
 	                    txtTarget.Text = "50";
                     else if (dValue < 0)
 						txtTarget.Text = "0";
 
-                    m_bDesiredUnitsPerWeek = true;
+                    m_bDesiredUnitsPerWeek = blnNumber;
                 }
                 else
                     m_bDesiredUnitsPerWeek = false;

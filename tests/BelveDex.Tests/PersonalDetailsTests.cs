@@ -95,6 +95,23 @@ namespace BelveDex.Tests
         }
 
         [Fact]
+        public void FailedSaveAndPhotoUploadSaySo()
+        {
+            var phone = OpenPersonalDetails();
+            // The app's API is out of reach, and the storage has no such account.
+            App.AppAPIBase = "http://127.0.0.1:1/api";
+            App.StorageConnectionString = "DefaultEndpointsProtocol=http;AccountName=none;AccountKey=AAAA;BlobEndpoint=" + TestSetup.Server.BaseUrl + "/none";
+            Assert.True(phone.Tap("btn_savesetting"));
+            Assert.Equal(("Personal Details", "There was a problem updating your profile, please try again."), (phone.Dialog?.Title, phone.Dialog?.Message));
+            Assert.True(phone.AnswerDialog("OK"));
+
+            Assert.True(phone.Tap("btn_imagesetting"));
+            Assert.True(phone.PickFile(WritePng(40, 24)));
+            Assert.True(phone.WaitIdle(), phone.Screen());
+            Assert.Equal(("Choose Profile Image", "There was a problem saving this image, please try again.."), (phone.Dialog?.Title, phone.Dialog?.Message));
+        }
+
+        [Fact]
         public async Task PortalOpensWithTheIssuedCodeOrAlertsWhenTheMemberHasNone()
         {
             var phone = OpenPersonalDetails();

@@ -350,7 +350,8 @@ namespace BelveDex.Droid.Activities
         /// <summary>
         /// Encodes the bitmap as a PNG under a new GUID name and uploads it. The profile record is
         /// updated only after a successful upload. The on-screen image is refreshed only after the
-        /// record update succeeds. The stream and the bitmap are released afterwards in every case.
+        /// record update succeeds. A failure shows a message. The stream and the bitmap are
+        /// released afterwards in every case.
         /// </summary>
         async void SaveImage(Bitmap bitmap)
         {
@@ -361,26 +362,35 @@ namespace BelveDex.Droid.Activities
             ms.Seek(0, System.IO.SeekOrigin.Begin);
             // The GUID keeps blob names unique, so a new photo never overwrites an earlier one.
             string strImageName = "Image" + System.Guid.NewGuid().ToString() + ".png";
-            if (await UploadFileToStorage(ms, strImageName)) {
-                //confirm and update the new image url
-                if (UserProfileService.UpdateUserImage(strImageName))
-                {
-                    var imgUsrProfile = this.Window.DecorView.FindViewById<ImageView>(Resource.Id.img_user_profile);
-                    if (imgUsrProfile != null)
+            // A failed upload or update (e.g. offline) throws; it is shown here, as nothing
+            // awaits this method to catch it.
+            try
+            {
+                if (await UploadFileToStorage(ms, strImageName)) {
+                    //confirm and update the new image url
+                    if (UserProfileService.UpdateUserImage(strImageName))
                     {
-                        Bitmap croppedBitMap = BelveDex.Droid.AndroidServices.
-                    AndroidHelpers.GetCroppedBitmap(App.GetCurrentUserProfile()?.CurrentImageUrl);
-
-                        if (croppedBitMap != null)
+                        var imgUsrProfile = this.Window.DecorView.FindViewById<ImageView>(Resource.Id.img_user_profile);
+                        if (imgUsrProfile != null)
                         {
+                            Bitmap croppedBitMap = BelveDex.Droid.AndroidServices.
+                        AndroidHelpers.GetCroppedBitmap(App.GetCurrentUserProfile()?.CurrentImageUrl);
 
-                            imgUsrProfile.SetImageBitmap(croppedBitMap);
+                            if (croppedBitMap != null)
+                            {
+
+                                imgUsrProfile.SetImageBitmap(croppedBitMap);
+                            }
+
+                            App.LastKnownLargeProfileImage = App.GetCurrentUserProfile()?.CurrentImageUrl;
+                            Constants.ProfileImage = croppedBitMap;
                         }
-
-                        App.LastKnownLargeProfileImage = App.GetCurrentUserProfile()?.CurrentImageUrl;
-                        Constants.ProfileImage = croppedBitMap;
                     }
                 }
+            }
+            catch (Exception)
+            {
+                ShowMessageBox("There was a problem saving this image, please try again..", "Choose Profile Image");
             }
 
             if (ms != null)
@@ -478,11 +488,11 @@ namespace BelveDex.Droid.Activities
                     // left unchanged.
                     App.GetCurrentUserProfile().AllowClinician = switchHA.Checked;
 
-                    UserProfileService.UpdateUserProfile(App.GetCurrentUserProfile());
+                    bool blnUpdated = UserProfileService.UpdateUserProfile(App.GetCurrentUserProfile());
 
                     var alert = new AlertDialog.Builder(this);
                     alert.SetCancelable(false);
-                    alert.SetMessage("Profile updated successfully.");
+                    alert.SetMessage(blnUpdated ? "Profile updated successfully." : "There was a problem updating your profile, please try again.");
                     alert.SetTitle("Personal Details");
                     alert.SetPositiveButton("OK", (senderAlert, args) =>
                     {
@@ -499,6 +509,7 @@ namespace BelveDex.Droid.Activities
             }
             catch (Exception e)
             {
+                ShowMessageBox("There was a problem updating your profile, please try again.", "Personal Details");
             }
 
         }

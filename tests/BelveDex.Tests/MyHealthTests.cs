@@ -177,6 +177,21 @@ namespace BelveDex.Tests
             Assert.Equal(strCalories, phone.Screen().Split('\n').FirstOrDefault(l => l.Contains("txtCalorieConnectText")));
         }
 
+        [Theory]
+        [InlineData("action_logswim", "SwimEdit", "saveButton", "Swim")]
+        [InlineData("action_logcycle", "CycleEdit", "saveButton", "Cycle")]
+        [InlineData("action_logrun", "EditRun", "ButtonSave", "Run")]
+        public void MilesBelowOneAreTypedAndStored(string strMenu, string strField, string strSave, string strType)
+        {
+            var phone = TestSetup.SignIn();
+            Assert.True(phone.Menu(strMenu));
+            Assert.True(phone.Type(strField, "0.5"));
+            Assert.Equal("0.5", TextOf(phone, strField));
+            Assert.True(phone.Tap(strSave));
+            Assert.True(phone.WaitIdle());
+            Assert.Equal(0.5m, Stored(strType, DateTime.Today));
+        }
+
         [Fact]
         public void StoreReviewIsAskedOnEveryFifthViewOnly()
         {

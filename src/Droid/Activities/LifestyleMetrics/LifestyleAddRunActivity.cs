@@ -67,9 +67,9 @@ namespace BelveDex.Droid.Activities.LifestyleMetrics
                
             };
 
-            // Clamps typed text to 0.1..1000, e.g. "1500" becomes "1000" and "0" or "0.0" becomes
-            // "0.1". Setting Text raises TextChanged again, which then sees an in-range value and
-            // stops.
+            // Clamps typed text to 0.1..1000, e.g. "1500" becomes "1000" and "0.0" becomes "0.1";
+            // below 0.1 only from three characters on, so "0" and "0." can lead to "0.5". Setting
+            // Text raises TextChanged again, which then sees an in-range value and stops.
             EditRun.TextChanged += (sender, e) => {
                 if (EditRun.Text.Length >= 1)
                 {
@@ -79,7 +79,7 @@ namespace BelveDex.Droid.Activities.LifestyleMetrics
                         EditRun.Text = "1000";
                     }
                     else
-                    if (number < 0.1)
+                    if (number < 0.1 && EditRun.Text.Length > 2)
                     {
                         EditRun.Text = "0.1";
                     }

@@ -73,13 +73,14 @@ namespace BelveDex.Droid.Activities.LifestyleMetrics
                     double iValue = 0;
                     double.TryParse(EditSwim.Text.ToString(), out iValue);
 
-                    // Clamps the value to 0.1–500; an empty or non-numeric entry parses to 0 and
-                    // is replaced with "0.1".
+                    // Clamps the value to 0.1–500; below 0.1 only from three characters on, so
+                    // "0" and "0." can be typed on the way to "0.5". A longer non-numeric entry
+                    // parses to 0 and is replaced with "0.1".
                     if (iValue > 500)
                     {
                         EditSwim.Text = "500";
                     }
-                    else if(iValue < 0.1)
+                    else if(iValue < 0.1 && EditSwim.Text.Length > 2)
                         EditSwim.Text = "0.1";
                 }
 

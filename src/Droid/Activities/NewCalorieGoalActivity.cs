@@ -131,9 +131,8 @@ namespace BelveDex.Droid.Activities
             }
 
 
-            // The 1000 minimum is checked by length only: "999" is rejected, while any four
-            // characters such as "0100" pass.
-            if (txtTarget.Text.Length < 4)
+            // The 1000 minimum is checked on the number, so "999" and "0100" are both rejected.
+            if (!decimal.TryParse(txtTarget.Text, out decimal dTarget) || dTarget < 1000)
             {
                 AlertDialog.Builder alert = new AlertDialog.Builder(this);
                 alert.SetCancelable(false);

@@ -64,7 +64,7 @@ namespace BelveDex.Droid.Activities
                     }
                 }
 
-                // Enables Create for any non-empty text, including text that will fail the length
+                // Enables Create for any non-empty text, including text that will fail the minimum
                 // check in CreateGoal.
                 if (txtTarget.Text.Length >= 1)
                 {
@@ -125,9 +125,8 @@ namespace BelveDex.Droid.Activities
             }
 
 
-            // Minimum 1000 ml is enforced by length, so any three-character entry is refused and
-            // any four-character entry passes.
-            if (txtTarget.Text.Length < 4)
+            // Minimum 1000 ml is enforced on the number, so "999" and "0100" are both refused.
+            if (!decimal.TryParse(txtTarget.Text, out decimal dTarget) || dTarget < 1000)
             {
                 AlertDialog.Builder alert = new AlertDialog.Builder(this);
                 alert.SetCancelable(false);

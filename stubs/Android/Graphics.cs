@@ -194,6 +194,7 @@ namespace Android.Content.Res
 	public class AssetFileDescriptor : Java.Lang.Object
 	{
 		public Java.IO.FileDescriptor FileDescriptor { get; internal set; }
+		public void Close() { }
 	}
 }
 

@@ -255,7 +255,9 @@ namespace BelveDex.Droid.Activities
                         // A sample size of 4 reads every fourth pixel in each direction. A
                         // 4000×3000 photo therefore decodes at 1000×750.
                         options.InSampleSize = 4;
-                        resizedImage = BitmapFactory.DecodeFileDescriptor(this.ContentResolver.OpenAssetFileDescriptor(data.Data, "r").FileDescriptor, null, options);
+                        var assetFileDescriptor = this.ContentResolver.OpenAssetFileDescriptor(data.Data, "r");
+                        resizedImage = BitmapFactory.DecodeFileDescriptor(assetFileDescriptor.FileDescriptor, null, options);
+                        assetFileDescriptor.Close();
 
 
                         if (resizedImage != null)

@@ -43,16 +43,16 @@ namespace RadialProgress
 	public enum RadialProgressViewStyle { Big, Small, Tiny }
 
 	/// <summary>A round progress dial: the value between min and max, with its label and paints.</summary>
-	public class GalrivioRadialProgressView : global::Android.Views.View
+	public class RadialProgressView : global::Android.Views.View
 	{
 		Paint textPaint, bgCirclePaint, bgBorderPaint, progressPaint, bgProgressPaint;
 		Color progressColor;
 		string valueText;
 		float m_value;
 
-		public GalrivioRadialProgressView(Context context) : this(context, 0f, 100f, RadialProgressViewStyle.Big, null) { }
+		public RadialProgressView(Context context) : this(context, 0f, 100f, RadialProgressViewStyle.Big, null) { }
 
-		public GalrivioRadialProgressView(Context context, float minValue, float maxValue, RadialProgressViewStyle progressType, Color? progressColor) : base(context)
+		public RadialProgressView(Context context, float minValue, float maxValue, RadialProgressViewStyle progressType, Color? progressColor) : base(context)
 		{
 			MinValue = minValue;
 			MaxValue = maxValue;

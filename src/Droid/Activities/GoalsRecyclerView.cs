@@ -141,9 +141,9 @@ namespace BelveDex.Droid.Activities
 
     /// <summary>
     /// Dial whose colours and label are set by writing private members of
-    /// GalrivioRadialProgressView through reflection.
+    /// RadialProgressView through reflection.
     /// </summary>
-    public class ProgressDial : GalrivioRadialProgressView
+    public class ProgressDial : RadialProgressView
     {
         public ProgressDial(Context context) : base(context, 0.0f, 1.0f, RadialProgressViewStyle.Tiny, null)
         {
@@ -159,7 +159,7 @@ namespace BelveDex.Droid.Activities
             // The field is looked up by name. If the base class has no field with this name,
             // GetField returns null and the call does nothing, with no error. Nothing here calls
             // Invalidate, so the new paint shows on the next draw.
-            var field = typeof(GalrivioRadialProgressView).GetField("textPaint", BindingFlags.NonPublic | BindingFlags.Instance);
+            var field = typeof(RadialProgressView).GetField("textPaint", BindingFlags.NonPublic | BindingFlags.Instance);
             if (field != null)
             {
                 field.SetValue(this, textPaint);
@@ -173,7 +173,7 @@ namespace BelveDex.Droid.Activities
             bgCirclePaint.Color = color;
             bgCirclePaint.AntiAlias = true;
 
-            var field = typeof(GalrivioRadialProgressView).GetField("bgCirclePaint", BindingFlags.NonPublic | BindingFlags.Instance);
+            var field = typeof(RadialProgressView).GetField("bgCirclePaint", BindingFlags.NonPublic | BindingFlags.Instance);
             if (field != null)
             {
                 field.SetValue(this, bgCirclePaint);
@@ -189,7 +189,7 @@ namespace BelveDex.Droid.Activities
             bgBorderPaint.Color = color;
             bgBorderPaint.AntiAlias = true;
 
-            var field = typeof(GalrivioRadialProgressView).GetField("bgBorderPaint", BindingFlags.NonPublic | BindingFlags.Instance);
+            var field = typeof(RadialProgressView).GetField("bgBorderPaint", BindingFlags.NonPublic | BindingFlags.Instance);
             if (field != null)
             {
                 field.SetValue(this, bgBorderPaint);
@@ -203,7 +203,7 @@ namespace BelveDex.Droid.Activities
             progressPaint.Color = color;
             progressPaint.AntiAlias = true;
 
-            var field = typeof(GalrivioRadialProgressView).GetField("progressPaint", BindingFlags.NonPublic | BindingFlags.Instance);
+            var field = typeof(RadialProgressView).GetField("progressPaint", BindingFlags.NonPublic | BindingFlags.Instance);
             if (field != null)
             {
                 field.SetValue(this, progressPaint);
@@ -217,7 +217,7 @@ namespace BelveDex.Droid.Activities
             bgProgressPaint.Color = color;
             bgProgressPaint.AntiAlias = true;
 
-            var field = typeof(GalrivioRadialProgressView).GetField("bgProgressPaint", BindingFlags.NonPublic | BindingFlags.Instance);
+            var field = typeof(RadialProgressView).GetField("bgProgressPaint", BindingFlags.NonPublic | BindingFlags.Instance);
             if (field != null)
             {
                 field.SetValue(this, bgProgressPaint);
@@ -230,7 +230,7 @@ namespace BelveDex.Droid.Activities
         /// </summary>
         public void SetProgressMainColor(Android.Graphics.Color color)
         {
-            var field = typeof(GalrivioRadialProgressView).GetField("progressColor", BindingFlags.NonPublic | BindingFlags.Instance);
+            var field = typeof(RadialProgressView).GetField("progressColor", BindingFlags.NonPublic | BindingFlags.Instance);
             if (field != null)
             {
                 field.SetValue(this, color);
@@ -243,7 +243,7 @@ namespace BelveDex.Droid.Activities
         /// </summary>
         public void SetLabel(string strValue)
         {
-            var field = typeof(GalrivioRadialProgressView).GetField("valueText", BindingFlags.NonPublic | BindingFlags.Instance);
+            var field = typeof(RadialProgressView).GetField("valueText", BindingFlags.NonPublic | BindingFlags.Instance);
             if (field != null)
             {
                 field.SetValue(this, strValue + "%");

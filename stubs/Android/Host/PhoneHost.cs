@@ -335,7 +335,7 @@ namespace Android.Host
 				ImageView i => i.ImageResource != 0 ? " @drawable/" + Inflater.NameOf("drawable", i.ImageResource) : i.ImageBitmap != null ? $" bitmap {i.ImageBitmap.Width}x{i.ImageBitmap.Height}" : "",
 				WebView w => $" {w.Url} \"{w.Title}\"",
 				OxyPlot.Xamarin.Android.PlotView p => p.Model == null ? " (no model)" : " " + string.Join(", ", p.Model.Series.OfType<OxyPlot.Series.DataPointSeries>().Select(s => s.Points.Count + " points")),
-				RadialProgress.GalrivioRadialProgressView r => $" {r.Value} \"{r.LabelText}\"",
+				RadialProgress.RadialProgressView r => $" {r.Value} \"{r.LabelText}\"",
 				AndroidX.AppCompat.Widget.Toolbar tb => $" \"{tb.Title}\"" + ((tb.Context as AppCompatActivity)?.SupportActionBar?.HomeAsUp == true ? " [home]" : ""),
 				BottomNavigationView b => " " + string.Join(" ", ((Android.Views.Menu)b.Menu).Items.Select(i => (i.ItemId == b.SelectedItemId ? "*" : "") + $"{Inflater.NameOf("id", i.ItemId)}")),
 				_ => null

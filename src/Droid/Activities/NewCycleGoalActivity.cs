@@ -41,17 +41,17 @@ namespace BelveDex.Droid.Activities
             btnCreate.Enabled = false;
 
             // Sessions per week, 1 to 7; stored as NoTimesAWeek after Convert.ToInt16.
-            var items = new[] { "1", "2", "3", "4", "5", "6", "7" };
-            var adapter = new ArrayAdapter<string>(this, Resource.Layout.blockgoals_spinner_item, items);
-            adapter.SetDropDownViewResource(Resource.Layout.blockgoals_spinner_item);
+            var timesAWeekItems = new[] { "1", "2", "3", "4", "5", "6", "7" };
+            var timesAWeekAdapter = new ArrayAdapter<string>(this, Resource.Layout.blockgoals_spinner_item, timesAWeekItems);
+            timesAWeekAdapter.SetDropDownViewResource(Resource.Layout.blockgoals_spinner_item);
             spinnerTAW = FindViewById<Spinner>(Resource.Id.spinnerTAW);
-            spinnerTAW.Adapter = adapter;
+            spinnerTAW.Adapter = timesAWeekAdapter;
 
-            var items1 = new[] { "1", "2", "3", "4", "5", "6", "7", "8", "9", "10", "11", "12", "13", "14", "15" };
-            var adapter3 = new ArrayAdapter<string>(this, Resource.Layout.blockgoals_spinner_item, items1);
-            adapter3.SetDropDownViewResource(Resource.Layout.blockgoals_spinner_item);
+            var weeksItems = new[] { "1", "2", "3", "4", "5", "6", "7", "8", "9", "10", "11", "12", "13", "14", "15" };
+            var weeksAdapter = new ArrayAdapter<string>(this, Resource.Layout.blockgoals_spinner_item, weeksItems);
+            weeksAdapter.SetDropDownViewResource(Resource.Layout.blockgoals_spinner_item);
             spinnerHMW = FindViewById<Spinner>(Resource.Id.spinnerHMW);
-            spinnerHMW.Adapter = adapter3;
+            spinnerHMW.Adapter = weeksAdapter;
 
 
             txtTarget = FindViewById<TextView>(Resource.Id.txtTarget);

@@ -33,25 +33,25 @@ namespace BelveDex.Droid.Activities
 
             btnCreate = FindViewById<Button>(Resource.Id.btnCreate);
 
-            var items = new[] { "1", "2", "3", "4", "5", "6", "7" };
-            var adapter = new ArrayAdapter<string>(this, Resource.Layout.blockgoals_spinner_item, items);
-            adapter.SetDropDownViewResource(Resource.Layout.blockgoals_spinner_item);
+            var timesAWeekItems = new[] { "1", "2", "3", "4", "5", "6", "7" };
+            var timesAWeekAdapter = new ArrayAdapter<string>(this, Resource.Layout.blockgoals_spinner_item, timesAWeekItems);
+            timesAWeekAdapter.SetDropDownViewResource(Resource.Layout.blockgoals_spinner_item);
             spinnerTAW = FindViewById<Spinner>(Resource.Id.spinnerTAW);
-            spinnerTAW.Adapter = adapter;
+            spinnerTAW.Adapter = timesAWeekAdapter;
 
             // Minutes per session in steps of ten; the chosen value becomes TargetValue.
-            var items2 = new[] { "10", "20", "30", "40", "50", "60" };
-            var adapter2 = new ArrayAdapter<string>(this, Resource.Layout.blockgoals_spinner_item, items2);
-            adapter2.SetDropDownViewResource(Resource.Layout.blockgoals_spinner_item);
+            var minutesItems = new[] { "10", "20", "30", "40", "50", "60" };
+            var minutesAdapter = new ArrayAdapter<string>(this, Resource.Layout.blockgoals_spinner_item, minutesItems);
+            minutesAdapter.SetDropDownViewResource(Resource.Layout.blockgoals_spinner_item);
             spinnerHMM = FindViewById<Spinner>(Resource.Id.spinnerHMM);
-            spinnerHMM.Adapter = adapter2;
+            spinnerHMM.Adapter = minutesAdapter;
 
 
-            var items1 = new[] { "1", "2", "3", "4", "5", "6", "7", "8", "9", "10", "11", "12", "13", "14", "15" };
-            var adapter3 = new ArrayAdapter<string>(this, Resource.Layout.blockgoals_spinner_item, items1);
-            adapter3.SetDropDownViewResource(Resource.Layout.blockgoals_spinner_item);
+            var weeksItems = new[] { "1", "2", "3", "4", "5", "6", "7", "8", "9", "10", "11", "12", "13", "14", "15" };
+            var weeksAdapter = new ArrayAdapter<string>(this, Resource.Layout.blockgoals_spinner_item, weeksItems);
+            weeksAdapter.SetDropDownViewResource(Resource.Layout.blockgoals_spinner_item);
             spinnerHMW = FindViewById<Spinner>(Resource.Id.spinnerHMW);
-            spinnerHMW.Adapter = adapter3;
+            spinnerHMW.Adapter = weeksAdapter;
         }
 
         protected override void OnResume()

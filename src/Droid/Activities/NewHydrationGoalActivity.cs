@@ -40,11 +40,11 @@ namespace BelveDex.Droid.Activities
             btnCreate.BackgroundTintList = Android.Content.Res.ColorStateList.ValueOf(AndroidHelpers.GetBRAVAVELLightBlueBackground());
             btnCreate.Enabled = false;
 
-            var items1 = new[] { "1", "2", "3", "4", "5", "6", "7", "8", "9", "10", "11", "12", "13", "14", "15" };
-            var adapter4 = new ArrayAdapter<string>(this, Resource.Layout.blockgoals_spinner_item, items1);
-            adapter4.SetDropDownViewResource(Resource.Layout.blockgoals_spinner_item);
+            var weeksItems = new[] { "1", "2", "3", "4", "5", "6", "7", "8", "9", "10", "11", "12", "13", "14", "15" };
+            var weeksAdapter = new ArrayAdapter<string>(this, Resource.Layout.blockgoals_spinner_item, weeksItems);
+            weeksAdapter.SetDropDownViewResource(Resource.Layout.blockgoals_spinner_item);
             spinnerHMW = FindViewById<Spinner>(Resource.Id.spinnerHMW);
-            spinnerHMW.Adapter = adapter4;
+            spinnerHMW.Adapter = weeksAdapter;
 
             txtTarget = FindViewById<TextView>(Resource.Id.txtTarget);
             txtTarget.TextChanged += (sender, e) =>

@@ -28,21 +28,21 @@ namespace BelveDex.Droid.Activities
 
             btnCreate = (Button)FindViewById(Resource.Id.btnC);
 
-            // Despite its name, this list fills spinner_taw, the sessions-per-week spinner, with 1
+            // This list fills spinner_taw, the sessions-per-week spinner, with 1
             // to 7.
-            List<string> howManyWeeks = new List<string>();
-            howManyWeeks.Add("1");
-            howManyWeeks.Add("2");
-            howManyWeeks.Add("3");
-            howManyWeeks.Add("4");
-            howManyWeeks.Add("5");
-            howManyWeeks.Add("6");
-            howManyWeeks.Add("7");
+            List<string> howManyTimes = new List<string>();
+            howManyTimes.Add("1");
+            howManyTimes.Add("2");
+            howManyTimes.Add("3");
+            howManyTimes.Add("4");
+            howManyTimes.Add("5");
+            howManyTimes.Add("6");
+            howManyTimes.Add("7");
 
-            ArrayAdapter<string> weekAdapter = new ArrayAdapter<string>(this, Resource.Layout.spinner_dropdown, howManyWeeks);
-            weekAdapter.SetDropDownViewResource(Resource.Layout.spinner_dropdown);
+            ArrayAdapter<string> timesAdapter = new ArrayAdapter<string>(this, Resource.Layout.spinner_dropdown, howManyTimes);
+            timesAdapter.SetDropDownViewResource(Resource.Layout.spinner_dropdown);
             spinnerTAW = (Spinner)FindViewById(Resource.Id.spinner_taw);
-            spinnerTAW.Adapter = weekAdapter;
+            spinnerTAW.Adapter = timesAdapter;
 
 
             List<string> howManyMins = new List<string>();

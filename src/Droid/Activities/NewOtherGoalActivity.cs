@@ -32,22 +32,22 @@ namespace BelveDex.Droid.Activities
             btnCreate = FindViewById<Button>(Resource.Id.createBtn);
             
             
-            var NoOfWeeksList = new List<string>();
+            var TimesAWeekList = new List<string>();
             
             
-            NoOfWeeksList.Add("1");
-            NoOfWeeksList.Add("2");
-            NoOfWeeksList.Add("3");
-            NoOfWeeksList.Add("4");
-            NoOfWeeksList.Add("5");
-            NoOfWeeksList.Add("6");
-            NoOfWeeksList.Add("7");
+            TimesAWeekList.Add("1");
+            TimesAWeekList.Add("2");
+            TimesAWeekList.Add("3");
+            TimesAWeekList.Add("4");
+            TimesAWeekList.Add("5");
+            TimesAWeekList.Add("6");
+            TimesAWeekList.Add("7");
 
             // All three spinners use my_spinner_item for both the closed view and the drop-down
             // rows, so they look the same.
-            var dataAdapter = new ArrayAdapter<string>(this, Resource.Layout.my_spinner_item, NoOfWeeksList);
+            var timesAWeekAdapter = new ArrayAdapter<string>(this, Resource.Layout.my_spinner_item, TimesAWeekList);
 
-            dataAdapter.SetDropDownViewResource(Resource.Layout.my_spinner_item);
+            timesAWeekAdapter.SetDropDownViewResource(Resource.Layout.my_spinner_item);
 
             // attaching data adapter to spinner
            
@@ -55,23 +55,23 @@ namespace BelveDex.Droid.Activities
 
 
             spinnerTAW = FindViewById<Spinner>(Resource.Id.spinnerTAW);
-            spinnerTAW.Adapter = dataAdapter;
+            spinnerTAW.Adapter = timesAWeekAdapter;
 
 
-            var TimesToChangeList = new List<string>();
+            var MinutesList = new List<string>();
 
-            TimesToChangeList.Add("10");
-            TimesToChangeList.Add("20");
-            TimesToChangeList.Add("30");
-            TimesToChangeList.Add("40");
-            TimesToChangeList.Add("50");
-            TimesToChangeList.Add("60");
+            MinutesList.Add("10");
+            MinutesList.Add("20");
+            MinutesList.Add("30");
+            MinutesList.Add("40");
+            MinutesList.Add("50");
+            MinutesList.Add("60");
 
 
 
-            var dataAdapter2 = new ArrayAdapter<string>(this, Resource.Layout.my_spinner_item, TimesToChangeList);
+            var minutesAdapter = new ArrayAdapter<string>(this, Resource.Layout.my_spinner_item, MinutesList);
 
-            dataAdapter2.SetDropDownViewResource(Resource.Layout.my_spinner_item);
+            minutesAdapter.SetDropDownViewResource(Resource.Layout.my_spinner_item);
 
             // attaching data adapter to spinner
 
@@ -79,42 +79,42 @@ namespace BelveDex.Droid.Activities
 
 
             spinnerHMM = FindViewById<Spinner>(Resource.Id.spinnerHMM);
-            spinnerHMM.Adapter = dataAdapter2;
+            spinnerHMM.Adapter = minutesAdapter;
 
 
 
 
-            var StepToChangeList = new List<string>();
+            var NoOfWeeksList = new List<string>();
 
 
-            StepToChangeList.Add("1");
-            StepToChangeList.Add("2");
-            StepToChangeList.Add("3");
-            StepToChangeList.Add("4");
-            StepToChangeList.Add("5");
-            StepToChangeList.Add("6");
-            StepToChangeList.Add("7");
-            StepToChangeList.Add("8");
-            StepToChangeList.Add("9");
-            StepToChangeList.Add("10");
-            StepToChangeList.Add("11");
-            StepToChangeList.Add("12");
-            StepToChangeList.Add("13");
-            StepToChangeList.Add("14");
-            StepToChangeList.Add("15");
+            NoOfWeeksList.Add("1");
+            NoOfWeeksList.Add("2");
+            NoOfWeeksList.Add("3");
+            NoOfWeeksList.Add("4");
+            NoOfWeeksList.Add("5");
+            NoOfWeeksList.Add("6");
+            NoOfWeeksList.Add("7");
+            NoOfWeeksList.Add("8");
+            NoOfWeeksList.Add("9");
+            NoOfWeeksList.Add("10");
+            NoOfWeeksList.Add("11");
+            NoOfWeeksList.Add("12");
+            NoOfWeeksList.Add("13");
+            NoOfWeeksList.Add("14");
+            NoOfWeeksList.Add("15");
 
 
 
 
-            var dataAdapter3 = new ArrayAdapter<string>(this, Resource.Layout.my_spinner_item, StepToChangeList);
+            var weeksAdapter = new ArrayAdapter<string>(this, Resource.Layout.my_spinner_item, NoOfWeeksList);
 
-            dataAdapter3.SetDropDownViewResource(Resource.Layout.my_spinner_item);
+            weeksAdapter.SetDropDownViewResource(Resource.Layout.my_spinner_item);
 
             // attaching data adapter to spinner
 
 
             spinnerHMW = FindViewById<Spinner>(Resource.Id.spinnerHMW);
-            spinnerHMW.Adapter = dataAdapter3;
+            spinnerHMW.Adapter = weeksAdapter;
         }
 
         protected override void OnResume()
@@ -138,42 +138,42 @@ namespace BelveDex.Droid.Activities
 
             // The weeks count comes from spinnerHMW (1 to 15), not spinnerTAW. Picking "3" gives
             // NoOfWeeks 3 and a TargetDateTime 21 days after now.
-            string strWOCost = spinnerHMW.SelectedItem.ToString();
+            string strNoOfWeeks = spinnerHMW.SelectedItem.ToString();
             // spinnerTAW (1 to 7) supplies NoTimesAWeek, and spinnerHMM (10 to 60) supplies
             // TargetValue. Swapping a spinner here changes which goal field it fills.
-            string strTOCost = spinnerTAW.SelectedItem.ToString();
-            string strTIAsset = spinnerHMM.SelectedItem.ToString();
+            string strTimesAWeek = spinnerTAW.SelectedItem.ToString();
+            string strMinutes = spinnerHMM.SelectedItem.ToString();
 
 
 
             // Every spinner item is a plain integer string, so the Convert calls below always
             // parse. Any new list entry must stay numeric and within Int16 range.
-            GoalLite gl = new GoalLite()
+            GoalLite goal = new GoalLite()
             {
 
                 UserProfileId = new Guid(App.CurrentUserId),
                 CreatedUserProfileID = new Guid(App.CurrentUserId),
                 Metric = "Other",
                 StartDateTime = DateTime.Now,
-                TargetDateTime = DateTime.Now.AddDays(Convert.ToInt16(strWOCost) * 7),
+                TargetDateTime = DateTime.Now.AddDays(Convert.ToInt16(strNoOfWeeks) * 7),
                 StartingValue = new decimal(),
-                TargetValue = Convert.ToDecimal(strTIAsset),
+                TargetValue = Convert.ToDecimal(strMinutes),
                 PerDayGoal = false,
 
-                NoTimesAWeek = Convert.ToInt16(strTOCost),
-                NoOfWeeks = Convert.ToInt16(strWOCost)
+                NoTimesAWeek = Convert.ToInt16(strTimesAWeek),
+                NoOfWeeks = Convert.ToInt16(strNoOfWeeks)
 
 
             };
 
 
-            var resultGoal = BelveDex.Services.UserProfileService.StoreGoal(gl);
+            var newGoalId = BelveDex.Services.UserProfileService.StoreGoal(goal);
 
 
             // The caller reads the new goal's id from the "goalid" extra as a string. Renaming the
             // key breaks that lookup.
             Intent intent = new Intent();
-            intent.PutExtra("goalid", resultGoal.ToString());
+            intent.PutExtra("goalid", newGoalId.ToString());
             SetResult(Result.Ok, intent);
 
 

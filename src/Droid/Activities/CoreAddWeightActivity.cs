@@ -90,10 +90,10 @@ namespace BelveDex.Droid.Activities
                 {
                     if (EditKilos.Text.Length >= 1)
                     {
-                        double iValue = 0;
+                        double dValue = 0;
                         // The number keyboard types a point whatever the phone's language, so the
                         // kilos are read with the invariant culture, as in AddWeight.
-                        double.TryParse(EditKilos.Text.ToString(), NumberStyles.Float, CultureInfo.InvariantCulture, out iValue);
+                        double.TryParse(EditKilos.Text.ToString(), NumberStyles.Float, CultureInfo.InvariantCulture, out dValue);
 
                         // Two or more dots means the last keystroke added an extra one, so the
                         // last character is dropped.
@@ -115,7 +115,7 @@ namespace BelveDex.Droid.Activities
                                 }
                             }
 
-                            if (iValue > 508)
+                            if (dValue > 508)
                             {
                                 EditKilos.Text = "508.0";
                             }

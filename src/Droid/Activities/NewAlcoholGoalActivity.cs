@@ -174,10 +174,10 @@ namespace BelveDex.Droid.Activities
 			}
 
 			// Convert.ToDecimal throws FormatException for text that is not a number.
-			decimal iCurrent = Convert.ToDecimal(txtCurrent.Text);
+			decimal dCurrent = Convert.ToDecimal(txtCurrent.Text);
 
 			// The target must be strictly below the current units; an equal value is rejected.
-			if(Convert.ToDecimal(txtTarget.Text) >= iCurrent)
+			if(Convert.ToDecimal(txtTarget.Text) >= dCurrent)
 			{
 				var alert = new Android.App.AlertDialog.Builder(this);
 				alert.SetCancelable(false);

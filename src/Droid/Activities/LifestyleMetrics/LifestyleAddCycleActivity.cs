@@ -69,17 +69,17 @@ namespace BelveDex.Droid.Activities.LifestyleMetrics
             {
                 if (EditCycle.Text.Length >= 1)
                 {
-                    double iValue = 0;
-                    double.TryParse(EditCycle.Text.ToString(), out iValue);
+                    double dValue = 0;
+                    double.TryParse(EditCycle.Text.ToString(), out dValue);
 
                     // Clamps the value to 0.1–500; below 0.1 only from three characters on, so
                     // "0" and "0." can be typed on the way to "0.5". A longer non-numeric entry
                     // parses to 0 and is replaced with "0.1".
-                    if (iValue > 500)
+                    if (dValue > 500)
                     {
                         EditCycle.Text = "500";
                     }
-                    else if (iValue < 0.1 && EditCycle.Text.Length > 2)
+                    else if (dValue < 0.1 && EditCycle.Text.Length > 2)
                         EditCycle.Text = "0.1";
                 }
 

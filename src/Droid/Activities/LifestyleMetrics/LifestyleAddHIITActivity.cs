@@ -67,16 +67,16 @@ namespace BelveDex.Droid.Activities.LifestyleMetrics
             {
                 if (EditHIIT.Text.Length >= 1)
                 {
-                    double iValue = 0;
-                    double.TryParse(EditHIIT.Text.ToString(), out iValue);
+                    double dValue = 0;
+                    double.TryParse(EditHIIT.Text.ToString(), out dValue);
 
                     // Clamps the value to 1–1000 minutes; decimals are not limited here, so "2.5"
                     // is kept.
-                    if (iValue > 1000)
+                    if (dValue > 1000)
                     {
                         EditHIIT.Text = "1000";
                     }
-                    else if (iValue < 1)
+                    else if (dValue < 1)
                         EditHIIT.Text = "1";
                 }
                 

@@ -70,17 +70,17 @@ namespace BelveDex.Droid.Activities.LifestyleMetrics
             {
                 if (EditSwim.Text.Length >= 1)
                 {
-                    double iValue = 0;
-                    double.TryParse(EditSwim.Text.ToString(), out iValue);
+                    double dValue = 0;
+                    double.TryParse(EditSwim.Text.ToString(), out dValue);
 
                     // Clamps the value to 0.1–500; below 0.1 only from three characters on, so
                     // "0" and "0." can be typed on the way to "0.5". A longer non-numeric entry
                     // parses to 0 and is replaced with "0.1".
-                    if (iValue > 500)
+                    if (dValue > 500)
                     {
                         EditSwim.Text = "500";
                     }
-                    else if(iValue < 0.1 && EditSwim.Text.Length > 2)
+                    else if(dValue < 0.1 && EditSwim.Text.Length > 2)
                         EditSwim.Text = "0.1";
                 }
 

@@ -67,16 +67,16 @@ namespace BelveDex.Droid.Activities.LifestyleMetrics
             {
                 if (EditYoga.Text.Length >= 1)
                 {
-                    double iValue = 0;
-                    double.TryParse(EditYoga.Text.ToString(), out iValue);
+                    double dValue = 0;
+                    double.TryParse(EditYoga.Text.ToString(), out dValue);
 
                     // Clamps the value to 1–1000 minutes; decimals are not limited here, so "2.5"
                     // is kept.
-                    if (iValue > 1000)
+                    if (dValue > 1000)
                     {
                         EditYoga.Text = "1000";
                     }
-                    else if (iValue < 1)
+                    else if (dValue < 1)
                         EditYoga.Text = "1";
                 }
                 

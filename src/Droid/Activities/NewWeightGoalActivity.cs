@@ -17,7 +17,7 @@ namespace BelveDex.Droid.Activities
     [Activity(Label = "NewWeightGoalActivity", ScreenOrientation = ScreenOrientation.Portrait)]
     public class NewWeightGoalActivity : ProfileMenuActivityBase
     {
-        private EditText m_editText;
+        private EditText m_editDate;
         private DateTime m_LastSelectedDate;
         private bool m_bDateAlreadySelected = false;
         private Button btnCreate;
@@ -55,8 +55,8 @@ namespace BelveDex.Droid.Activities
             // The button starts disabled and CheckButtonStatus enables it once every tracked field
             // flag is true.
             btnCreate.Enabled = false;
-            m_editText = FindViewById<EditText>(Resource.Id.txtDate);
-            m_editText.Click += delegate
+            m_editDate = FindViewById<EditText>(Resource.Id.txtDate);
+            m_editDate.Click += delegate
             {
                 DateTime dtChooser = DateTime.Today;
                 // The picker reopens on the last chosen date. On first use it starts at today.
@@ -296,8 +296,8 @@ namespace BelveDex.Droid.Activities
                             // Only one decimal place is kept. In "70.55" the dot is at index 2 and
                             // length minus index is 3, which is more than 2, so the last digit is
                             // removed and the text becomes "70.5".
-                            var result2 = txtTargetKilos.Text.IndexOf('.');
-                            if(result2 >=0 && (txtTargetKilos.Text.Length - result2) > 2)
+                            var dotIndex = txtTargetKilos.Text.IndexOf('.');
+                            if(dotIndex >=0 && (txtTargetKilos.Text.Length - dotIndex) > 2)
                             {
                                 txtTargetKilos.Text = txtTargetKilos.Text.Substring(0, txtTargetKilos.Text.Length - 1);
                             }
@@ -353,8 +353,8 @@ namespace BelveDex.Droid.Activities
                         if (txtCurrentKilos.Text.Length > 1)
                         {
                             
-                            var result2 = txtCurrentKilos.Text.IndexOf('.');
-                            if (result2 >= 0 && ( (txtCurrentKilos.Text.Length - result2) > 2))
+                            var dotIndex = txtCurrentKilos.Text.IndexOf('.');
+                            if (dotIndex >= 0 && ( (txtCurrentKilos.Text.Length - dotIndex) > 2))
                             {
                                 txtCurrentKilos.Text = txtCurrentKilos.Text.Substring(0, txtCurrentKilos.Text.Length - 1);
                             }
@@ -441,7 +441,7 @@ namespace BelveDex.Droid.Activities
         {
             m_LastSelectedDate = e.Date;
             m_bDateAlreadySelected = true;
-            m_editText.Text = e.Date.ToLongDateString();
+            m_editDate.Text = e.Date.ToLongDateString();
             m_bTargetDate = true;
 
             CheckButtonStatus();
@@ -462,8 +462,8 @@ namespace BelveDex.Droid.Activities
             btnCreate.Enabled = false;
             // The empty-field check only covers the fields of the current mass mode. The fields of
             // the other mode are never looked up and stay null.
-            if ((App.UserMassMode == MassMode.Stones_And_Pounds) && (txtCurrentStones.Text == "" || txtCurrentPounds.Text == "" || txtTargetStones.Text == "" || txtTargetPounds.Text == "" || m_editText.Text == "")
-                || App.UserMassMode == MassMode.Kilograms && (txtCurrentKilos.Text == "" || txtTargetKilos.Text == "" || m_editText.Text == "") )
+            if ((App.UserMassMode == MassMode.Stones_And_Pounds) && (txtCurrentStones.Text == "" || txtCurrentPounds.Text == "" || txtTargetStones.Text == "" || txtTargetPounds.Text == "" || m_editDate.Text == "")
+                || App.UserMassMode == MassMode.Kilograms && (txtCurrentKilos.Text == "" || txtTargetKilos.Text == "" || m_editDate.Text == "") )
             {
                 Android.App.AlertDialog.Builder alert = new Android.App.AlertDialog.Builder(this);
                 alert.SetCancelable(false);
@@ -492,7 +492,7 @@ namespace BelveDex.Droid.Activities
                 CreatedUserProfileID = new System.Guid(App.CurrentUserId),
                 Metric = "Weight",
                 StartDateTime = System.DateTime.Now,
-                TargetDateTime = System.Convert.ToDateTime(m_editText.Text),
+                TargetDateTime = System.Convert.ToDateTime(m_editDate.Text),
                 StartingValue = GetCurrentKilos(),
                 TargetValue = GetTargetKilos(),
                 PerDayGoal = false,

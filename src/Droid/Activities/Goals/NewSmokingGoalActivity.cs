@@ -18,7 +18,7 @@ namespace BelveDex.Droid.Activities.Goals
     [Activity(Label = "NewSmokingGoalActivity", ScreenOrientation = Android.Content.PM.ScreenOrientation.Portrait)]
     public class NewSmokingGoalActivity : ProfileMenuActivityBase
     {
-        EditText m_editText;
+        EditText m_editDate;
         DateTime m_LastSelectedDate;
         bool m_bDateAlreadySelected;
         Button btnCreate;
@@ -38,9 +38,9 @@ namespace BelveDex.Droid.Activities.Goals
 
             btnCreate.Enabled = false;
  
-            m_editText = FindViewById<EditText>(Resource.Id.togglebtnData1);
+            m_editDate = FindViewById<EditText>(Resource.Id.togglebtnData1);
           
-            m_editText.Click += (sender, e) => {
+            m_editDate.Click += (sender, e) => {
 
                 DateTime dtDefault = DateTime.Today;
 
@@ -60,7 +60,7 @@ namespace BelveDex.Droid.Activities.Goals
             m_LastSelectedDate = e.Date;
             m_bDateAlreadySelected = true;
 
-            m_editText.Text = e.Date.ToLongDateString();
+            m_editDate.Text = e.Date.ToLongDateString();
 
             m_bTargetDate = true;
 
@@ -97,7 +97,7 @@ namespace BelveDex.Droid.Activities.Goals
             btnCreate.Enabled = false;
 
             // The check is on the field text, which is only filled by OnDateSet.
-            if(m_editText.Text == "")
+            if(m_editDate.Text == "")
             {
                 Android.App.AlertDialog.Builder alert = new Android.App.AlertDialog.Builder(this);
                 alert.SetCancelable(false);
@@ -124,13 +124,12 @@ namespace BelveDex.Droid.Activities.Goals
 
             // Parses the text produced by ToLongDateString; this depends on the current culture
             // reading back its own long date format.
-            goal.StartDateTime = Convert.ToDateTime(m_editText.Text);
+            goal.StartDateTime = Convert.ToDateTime(m_editDate.Text);
             // The target is 28 days after the start, e.g. a start of 1 March gives a target of 29
             // March.
-            goal.TargetDateTime = Convert.ToDateTime(m_editText.Text).AddDays(28);
+            goal.TargetDateTime = Convert.ToDateTime(m_editDate.Text).AddDays(28);
 
-            decimal value = 0;
-            goal.StartingValue = value;
+            goal.StartingValue = 0;
             goal.TargetValue = 0;
 
             //Built in Cigarette goals

@@ -95,24 +95,24 @@ namespace BelveDex.Droid.Activities
                 _txtDisplayName.Text = App.GetCurrentUserProfile()?.DisplayName;
 
 
-                decimal CentimetersInFeet2 = (decimal)30.48;
-                decimal InchesInFeet2 = 1m / 12;
-                int height_ft2 = 0;
-                int height_in2 = 0;
+                decimal CentimetersInFoot = 30.48m;
+                decimal FeetInInch = 1m / 12;
+                int height_ft = 0;
+                int height_in = 0;
 
                 // Height is stored in metres. It is shown to the nearest whole inch, as feet and
                 // inches. For example, 1.80 m becomes 180 / 30.48 = 5.906 ft, which is 70.87 in,
                 // rounded to 71 in and shown as 5 ft 11 in.
                 if (App.GetCurrentUserProfile()?.Height != null)
                 {
-                    var d = App.GetCurrentUserProfile()?.Height * 100 / CentimetersInFeet2;
+                    var feet = App.GetCurrentUserProfile()?.Height * 100 / CentimetersInFoot;
                     // Dividing the feet by 1/12 is the same as multiplying by 12, which gives
                     // inches. The total is rounded, then split into feet and inches.
-                    var i = (int)System.Math.Round((decimal)d / InchesInFeet2);
-                    height_ft2 = i / 12;
-                    height_in2 = i % 12;
-                    _txtHeightft.Text = height_ft2.ToString();
-                    _txtHeightIn.Text = height_in2.ToString();
+                    var inches = (int)System.Math.Round((decimal)feet / FeetInInch);
+                    height_ft = inches / 12;
+                    height_in = inches % 12;
+                    _txtHeightft.Text = height_ft.ToString();
+                    _txtHeightIn.Text = height_in.ToString();
                 }
 
                 var imgUsrProfile = v.FindViewById<ImageView>(Resource.Id.img_user_profile);
@@ -175,10 +175,10 @@ namespace BelveDex.Droid.Activities
             {
                 // The security token and source app type are appended as query parameters to the
                 // destination URI.
-                string urlOne = redirectURIBiiLData.Item1.dest_app_redirect_uri + "?code=" + redirectURIBiiLData.Item1.securityToken + "&source_app_type=" + redirectURIBiiLData.Item1.source_app_type;
+                string strPortalUrl = redirectURIBiiLData.Item1.dest_app_redirect_uri + "?code=" + redirectURIBiiLData.Item1.securityToken + "&source_app_type=" + redirectURIBiiLData.Item1.source_app_type;
 
 
-                var uri = Android.Net.Uri.Parse(urlOne);
+                var uri = Android.Net.Uri.Parse(strPortalUrl);
                 Intent intent = new Intent(Intent.ActionView, uri);
                 StartActivity(intent);
             }
@@ -231,9 +231,7 @@ namespace BelveDex.Droid.Activities
         {
             Matrix matrix = new Matrix();
             matrix.PostRotate(angle);
-            Bitmap rotatedBitmap = Bitmap.CreateBitmap(source, 0, 0, source.Width, source.Height, matrix, true);
-
-            return rotatedBitmap;
+            return Bitmap.CreateBitmap(source, 0, 0, source.Width, source.Height, matrix, true);
         }
 
         /// <summary>
@@ -278,29 +276,29 @@ namespace BelveDex.Droid.Activities
 
                             }
 
-                            Bitmap originalImage = null;
+                            Bitmap uprightImage = null;
                             switch (orientation)
                             {
 
                                 case (int)Android.Media.Orientation.Rotate90:
-                                    originalImage = rotateImage(resizedImage, 90);
+                                    uprightImage = rotateImage(resizedImage, 90);
                                     break;
                                 case (int)Android.Media.Orientation.Rotate180:
-                                    originalImage = rotateImage(resizedImage, 180);
+                                    uprightImage = rotateImage(resizedImage, 180);
                                     break;
                                 case (int)Android.Media.Orientation.Rotate270:
-                                    originalImage = rotateImage(resizedImage, 270);
+                                    uprightImage = rotateImage(resizedImage, 270);
                                     break;
                                 case (int)Android.Media.Orientation.Normal:
                                 default:
-                                    originalImage = resizedImage;
+                                    uprightImage = resizedImage;
                                     break;
                             }
 
                             // SaveImage is async and is not awaited. It disposes the bitmap it
                             // receives, and that can be the same object the finally block
                             // disposes.
-                            this.SaveImage(originalImage);
+                            this.SaveImage(uprightImage);
 
                             if (myInput != null)
                             {
@@ -427,8 +425,7 @@ namespace BelveDex.Droid.Activities
             var cursor = ManagedQuery(uri, projection, null, null, null);
             int column_index = cursor.GetColumnIndex(Android.Provider.MediaStore.Images.Media.InterfaceConsts.Data);
             cursor.MoveToFirst();
-            var result = cursor.GetString(column_index);
-            return result;
+            return cursor.GetString(column_index);
         }
 
         [Java.Interop.Export("SaveProfile")]
@@ -482,8 +479,7 @@ namespace BelveDex.Droid.Activities
                     {
                         // Converted to metres and rounded to two places, so 177.8 cm is stored as
                         // 1.78.
-                        decimal dHeight = (decimal)System.Math.Round((total_height_cms / 100), 2);
-                        App.GetCurrentUserProfile().Height = dHeight;
+                        App.GetCurrentUserProfile().Height = (decimal)System.Math.Round((total_height_cms / 100), 2);
                     }
 
                     // The clinician flag is always saved, even when the name and height fields are

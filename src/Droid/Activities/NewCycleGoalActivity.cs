@@ -162,7 +162,6 @@ namespace BelveDex.Droid.Activities
             }
 
             string taw = spinnerTAW.SelectedItem.ToString();
-            string t = txtTarget.Text;
             string noW = spinnerHMW.SelectedItem.ToString();
 
             GoalLite goal = new GoalLite
@@ -171,7 +170,7 @@ namespace BelveDex.Droid.Activities
                 CreatedUserProfileID = new Guid(App.CurrentUserId),
                 Metric = "Cycle",
                 StartingValue = default(decimal),
-                TargetValue = Convert.ToDecimal(t),
+                TargetValue = Convert.ToDecimal(txtTarget.Text),
                 StartDateTime = DateTime.Now,
                 TargetDateTime = DateTime.Now.AddDays(Convert.ToInt16(noW) * 7),
                 PerDayGoal = false,

@@ -47,10 +47,6 @@ namespace BelveDex.Droid.Activities
             
             base.OnCreate(bundle);
 
-            var intent = this.Intent;
-            var action = Intent?.Action;
-            var data = Intent?.Data;
-
             // Matching is done on the lower-cased URL, so differences in case in the host or
             // article path still match.
             if (Intent?.Data?.ToString().ToLower().Contains("/bravavel?article") == true)
@@ -116,17 +112,17 @@ namespace BelveDex.Droid.Activities
 
                 if (AndroidHelpers._mainActivity == null)
                 {
-                    var pickIntent = new Intent(this, typeof(MainActivity));
-                    pickIntent.SetFlags(ActivityFlags.NewTask | ActivityFlags.ClearTop);
-                    StartActivity(pickIntent);
+                    var mainIntent = new Intent(this, typeof(MainActivity));
+                    mainIntent.SetFlags(ActivityFlags.NewTask | ActivityFlags.ClearTop);
+                    StartActivity(mainIntent);
                 }
                 else
                 {
-                    var pickIntent = new Intent(this, typeof(MainActivity));
+                    var mainIntent = new Intent(this, typeof(MainActivity));
                     // With MainActivity already running, ClearTask also discards the existing task
                     // so it is rebuilt for the stored link.
-                    pickIntent.SetFlags(ActivityFlags.NewTask | ActivityFlags.ClearTop | ActivityFlags.ClearTask);
-                    StartActivity(pickIntent);
+                    mainIntent.SetFlags(ActivityFlags.NewTask | ActivityFlags.ClearTop | ActivityFlags.ClearTask);
+                    StartActivity(mainIntent);
                 }
 
             }

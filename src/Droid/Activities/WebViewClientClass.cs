@@ -16,9 +16,9 @@ namespace BelveDex.Droid.Activities
     {
         MainActivity m_MainActivity;
 
-        public WebViewClientClass(MainActivity ma)
+        public WebViewClientClass(MainActivity mainActivity)
         {
-            m_MainActivity = ma; 
+            m_MainActivity = mainActivity; 
         }
 
 
@@ -82,7 +82,7 @@ namespace BelveDex.Droid.Activities
                 {
                     m_MainActivity.ShowRegisterMe();
                 }
-                else if (nav == 0)
+                else if (nav == Navigation.Error)
                 {
                     m_MainActivity.ShowError();
                 }

@@ -14,7 +14,7 @@ namespace BelveDex.Droid.Activities
 	/// </summary>
 	public class ProfileMenuActivityBase : AppCompatActivity
     {
-        ShowQuestionnaireActivity parentActivity;
+        ShowQuestionnaireActivity parentQuestionnaireActivity;
         InviteChallengersActivity parentInviteActivity;
 
         protected override void OnCreate(Bundle savedInstanceState)
@@ -30,7 +30,7 @@ namespace BelveDex.Droid.Activities
 
         protected void SetUpToolbarQuestionnaire(ShowQuestionnaireActivity activity)
         {
-            this.parentActivity = activity;
+            this.parentQuestionnaireActivity = activity;
             SetUpToolbar();
         }
 

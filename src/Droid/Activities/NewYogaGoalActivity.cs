@@ -60,27 +60,27 @@ namespace BelveDex.Droid.Activities
 
             // Number of weeks for the goal, from 1 to 15. It sets both NoOfWeeks and the target
             // date.
-            List<string> howManyGW = new List<string>();
-            howManyGW.Add("1");
-            howManyGW.Add("2");
-            howManyGW.Add("3");
-            howManyGW.Add("4");
-            howManyGW.Add("5");
-            howManyGW.Add("6");
-            howManyGW.Add("7");
-            howManyGW.Add("8");
-            howManyGW.Add("9");
-            howManyGW.Add("10");
-            howManyGW.Add("11");
-            howManyGW.Add("12");
-            howManyGW.Add("13");
-            howManyGW.Add("14");
-            howManyGW.Add("15");
+            List<string> howManyWeeks = new List<string>();
+            howManyWeeks.Add("1");
+            howManyWeeks.Add("2");
+            howManyWeeks.Add("3");
+            howManyWeeks.Add("4");
+            howManyWeeks.Add("5");
+            howManyWeeks.Add("6");
+            howManyWeeks.Add("7");
+            howManyWeeks.Add("8");
+            howManyWeeks.Add("9");
+            howManyWeeks.Add("10");
+            howManyWeeks.Add("11");
+            howManyWeeks.Add("12");
+            howManyWeeks.Add("13");
+            howManyWeeks.Add("14");
+            howManyWeeks.Add("15");
 
-            ArrayAdapter<string> GWAdapter = new ArrayAdapter<string>(this, Resource.Layout.spinner_dropdown, howManyGW);
-            GWAdapter.SetDropDownViewResource(Resource.Layout.spinner_dropdown);
+            ArrayAdapter<string> weeksAdapter = new ArrayAdapter<string>(this, Resource.Layout.spinner_dropdown, howManyWeeks);
+            weeksAdapter.SetDropDownViewResource(Resource.Layout.spinner_dropdown);
             spinnerHMW = (Spinner)FindViewById(Resource.Id.spinner_hmw);
-            spinnerHMW.Adapter = GWAdapter;
+            spinnerHMW.Adapter = weeksAdapter;
 
         }
 

@@ -80,7 +80,7 @@ namespace BelveDex.Droid.Activities.Challenges
                 gChallengeGuid = new Guid(cid);
             }
 
-            Create3();
+            AddThreeEmailBoxes();
         }
 
 
@@ -123,7 +123,7 @@ namespace BelveDex.Droid.Activities.Challenges
         /// The previous row is removed first so only one row exists and it always sits under the
         /// newest group.
         /// </summary>
-        private void Create3()
+        private void AddThreeEmailBoxes()
         {
             if (llAddMoreSend != null)
                 mainRelativeLayout.RemoveView(llAddMoreSend);
@@ -217,26 +217,26 @@ namespace BelveDex.Droid.Activities.Challenges
             btnAddMore.Enabled = true;
             // The button disables itself once pressed; the next call adds a fresh row with a new
             // enabled button in its place.
-            btnAddMore.Click += (e, h) =>
+            btnAddMore.Click += (sender, e) =>
             {
                 btnAddMore.Enabled = false;
-                Create3();
+                AddThreeEmailBoxes();
             };
             llAddMoreSend.AddView(btnAddMore);
 
 
             // Invisible, disabled spacer taking 10 of the 100 weight so the two 45-weight buttons
             // keep a gap between them.
-            Button btn15 = new Button(this);
+            Button btnSpacer = new Button(this);
 
             param_ll = new LinearLayout.LayoutParams(0, LinearLayout.LayoutParams.MatchParent);
             param_ll.SetMargins(0, 0, 0, 0);
             param_ll.Weight = 10;
-            btn15.LayoutParameters = param_ll;
-            btn15.Gravity = Android.Views.GravityFlags.Center;          
-            btn15.Visibility = Android.Views.ViewStates.Invisible;
-            btn15.Enabled = false;
-            llAddMoreSend.AddView(btn15);
+            btnSpacer.LayoutParameters = param_ll;
+            btnSpacer.Gravity = Android.Views.GravityFlags.Center;          
+            btnSpacer.Visibility = Android.Views.ViewStates.Invisible;
+            btnSpacer.Enabled = false;
+            llAddMoreSend.AddView(btnSpacer);
 
 
             Button btnSend = new Button(this);
@@ -262,7 +262,7 @@ namespace BelveDex.Droid.Activities.Challenges
             btnSend.Enabled = true;
             // Send disables itself to prevent a double submit; it is enabled again when a new row is
             // built or the screen resumes.
-            btnSend.Click += (e, h) =>
+            btnSend.Click += (sender, e) =>
             {
                 btnSend.Enabled = false;
                 SendInvites();
@@ -347,7 +347,7 @@ namespace BelveDex.Droid.Activities.Challenges
         [Export("AddMore")]
         public void AddMore(View v)
         {
-            Create3();
+            AddThreeEmailBoxes();
         }
     }
 }

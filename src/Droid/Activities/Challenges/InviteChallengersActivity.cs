@@ -110,8 +110,6 @@ namespace BelveDex.Droid.Activities.Challenges
         {
             base.OnResume();
 
-            lstButtons = new List<Button>(lstButtons);
-
             foreach (Button b in lstButtons)
             {
                 b.Enabled = true;

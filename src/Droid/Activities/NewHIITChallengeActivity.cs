@@ -251,12 +251,12 @@ namespace BelveDex.Droid.Activities
 					}
 					// Returns Guid.Empty when validation fails; only a real id moves on to
 					// inviting.
-					Guid bInvited = CreateNewChallenge(true);
-					if (bInvited != Guid.Empty)
+					Guid guidNewChallenge = CreateNewChallenge(true);
+					if (guidNewChallenge != Guid.Empty)
 					{
 						m_bCreated = true;
 						Intent inviteChallengersIntent = new Intent(this, typeof(BelveDex.Droid.Activities.Challenges.InviteChallengersActivity));
-						inviteChallengersIntent.PutExtra("ChallengeId", bInvited.ToString());
+						inviteChallengersIntent.PutExtra("ChallengeId", guidNewChallenge.ToString());
 						StartActivityForResult(inviteChallengersIntent, (int)EActivityResultCode.REQUEST_CODE_NEW_CHALLENGE_ACTIVITY);
 					}
 				}

@@ -241,12 +241,12 @@ namespace BelveDex.Droid.Activities
 						btnInvite.Enabled = true;
 						return;
 					}
-					Guid bInvited = CreateNewChallenge(true);
-					if (bInvited != Guid.Empty)
+					Guid guidNewChallenge = CreateNewChallenge(true);
+					if (guidNewChallenge != Guid.Empty)
 					{
 						m_bCreated = true;
 						Intent inviteChallengersIntent = new Intent(this, typeof(BelveDex.Droid.Activities.Challenges.InviteChallengersActivity));
-						inviteChallengersIntent.PutExtra("ChallengeId", bInvited.ToString());
+						inviteChallengersIntent.PutExtra("ChallengeId", guidNewChallenge.ToString());
 						StartActivityForResult(inviteChallengersIntent, (int)EActivityResultCode.REQUEST_CODE_NEW_CHALLENGE_ACTIVITY);
 					}
 				}

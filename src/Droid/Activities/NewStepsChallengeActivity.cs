@@ -231,12 +231,12 @@ namespace BelveDex.Droid.Activities
                     {
                         // Saves the new challenge first, because invites need its id. An empty
                         // Guid means validation failed and nothing opens.
-                        Guid gReturn = CreateNewChallenge(true);
-                        if (gReturn != Guid.Empty)
+                        Guid guidNewChallenge = CreateNewChallenge(true);
+                        if (guidNewChallenge != Guid.Empty)
                         {
                             m_bCreated = true;
                             Intent newIntent = new Intent(this, typeof(Activities.Challenges.InviteChallengersActivity));
-                            newIntent.PutExtra("ChallengeId", gReturn.ToString());
+                            newIntent.PutExtra("ChallengeId", guidNewChallenge.ToString());
                             StartActivityForResult(newIntent, 3);
                         }
                     }

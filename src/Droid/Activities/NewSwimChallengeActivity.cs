@@ -230,12 +230,12 @@ namespace BelveDex.Droid.Activities
                     {
                         // The challenge is stored first, because the invite screen needs its id.
                         // An empty Guid means validation failed.
-                        Guid gReturn = CreateNewChallenge(true);
-                        if (gReturn != Guid.Empty)
+                        Guid guidNewChallenge = CreateNewChallenge(true);
+                        if (guidNewChallenge != Guid.Empty)
                         {
                             m_bCreated = true;
                             Intent newIntent = new Intent(this, typeof(Activities.Challenges.InviteChallengersActivity));
-                            newIntent.PutExtra("ChallengeId", gReturn.ToString());
+                            newIntent.PutExtra("ChallengeId", guidNewChallenge.ToString());
                             StartActivityForResult(newIntent, 3);
                         }
                     }

@@ -269,11 +269,11 @@ namespace BelveDex.Droid.Activities
                 {
                     // Reads the lower-case "challengeid" key, which differs from the "ChallengeId"
                     // key sent out. The data intent is assumed non-null whenever the result is Ok.
-                    string sChallengeGuId = data.GetStringExtra("challengeid");
-                    if(m_ExistingChallenge == null && sChallengeGuId != null && sChallengeGuId.Length > 0)
+                    string sChallengeId = data.GetStringExtra("challengeid");
+                    if(m_ExistingChallenge == null && sChallengeId != null && sChallengeId.Length > 0)
                     {
                         Intent intent = new Intent(this, typeof(Activities.Challenges.ShowChallengeActivity));
-                        intent.PutExtra("ChallengeId", sChallengeGuId);
+                        intent.PutExtra("ChallengeId", sChallengeId);
                         this.StartActivity(intent);
                         this.Finish();
                     }

@@ -351,7 +351,7 @@ namespace BelveDex.Droid.Activities
 				// The creator is the owner, so Id holds the current user's id and not the
 				// challenge's own id, which comes back from StoreChallenge.
 				newChallenge.Id = new Guid(App.CurrentUserId);
-				newChallenge.Client_Id = App._ClientGUID; ;
+				newChallenge.Client_Id = App._ClientGUID;
 				newChallenge.ShortDescription = txtName.Text;
 				newChallenge.LongDescription = txtDescription.Text;
 				newChallenge.StartDateTime = DateTime.Today;

@@ -339,7 +339,7 @@ namespace BelveDex.Droid.Activities
 				// Id holds the owner's user id; the challenge's own id is returned by
 				// StoreChallenge.
 				newChallenge.Id = new Guid(App.CurrentUserId);
-				newChallenge.Client_Id = App._ClientGUID; ;
+				newChallenge.Client_Id = App._ClientGUID;
 				newChallenge.ShortDescription = txtName.Text;
 				newChallenge.LongDescription = txtDescription.Text;
 				newChallenge.StartDateTime = DateTime.Today;

@@ -503,7 +503,7 @@ namespace BelveDex.Droid.Activities
                     };
 
                     // The double target is converted to decimal?, and null stays null.
-                    challengeUpdate.TargetNumber1 = m_ExistingChallenge.TargetNumber1 != null ? (decimal?)(decimal)m_ExistingChallenge.TargetNumber1 : null;
+                    challengeUpdate.TargetNumber1 = m_ExistingChallenge.TargetNumber1 != null ? (decimal?)m_ExistingChallenge.TargetNumber1 : null;
                     challengeUpdate.AllowManualMeasurements = cbAllowMM.Checked;
 
                     UserProfileService.UpdateChallenge(challengeUpdate);

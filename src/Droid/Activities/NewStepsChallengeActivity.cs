@@ -140,7 +140,7 @@ namespace BelveDex.Droid.Activities
             string sChallengeId = this.Intent.GetStringExtra("ChallengeId");
             if (sChallengeId != null && sChallengeId.Length > 0)
             {
-                gChallengeGuid = new Guid((sChallengeId));
+                gChallengeGuid = new Guid(sChallengeId);
                 m_ExistingChallenge = BelveDex.Services.UserProfileService.FetchChallenge(gChallengeGuid);
                 // If the fetch returns null, the form stays blank in create mode, and a save
                 // stores a new challenge.
@@ -192,7 +192,7 @@ namespace BelveDex.Droid.Activities
         {
             m_LastSelectedDate = e.Date;
             m_bDateAlreadySelected = true;
-            m_editText.Text = (e.Date.ToLongDateString());
+            m_editText.Text = e.Date.ToLongDateString();
         }
         /// <summary>
         /// Bound by name from the layout's onClick. The export name must match the XML attribute.

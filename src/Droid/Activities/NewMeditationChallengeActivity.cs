@@ -147,7 +147,7 @@ namespace BelveDex.Droid.Activities
 				m_ExistingChallenge = UserProfileService.FetchChallenge(gChallengeGuid);
 				// If the fetch returns null, the form stays blank and saving stores a new
 				// challenge.
-				if (m_ExistingChallenge != null && m_ExistingChallenge != null)
+				if (m_ExistingChallenge != null)
 				{
 					txtTitle.Text = "Update challenge";
 					txtName.Text = m_ExistingChallenge.ShortDescription;

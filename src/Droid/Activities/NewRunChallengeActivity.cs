@@ -182,26 +182,23 @@ namespace BelveDex.Droid.Activities
 
                 if (m_ExistingChallenge != null)
                 {
-                    if (m_ExistingChallenge != null)
-                    {
-                        txtTitle.Text = "Update challenge";
-                        txtName.Text = m_ExistingChallenge.ShortDescription;
-                        txtDescription.Text = m_ExistingChallenge.LongDescription;
-                        // A null TargetNumber1 becomes an empty string, which clears the target
-                        // flag through its TextChanged handler.
-                        txtTarget.Text = m_ExistingChallenge.TargetNumber1.ToString();
+                    txtTitle.Text = "Update challenge";
+                    txtName.Text = m_ExistingChallenge.ShortDescription;
+                    txtDescription.Text = m_ExistingChallenge.LongDescription;
+                    // A null TargetNumber1 becomes an empty string, which clears the target
+                    // flag through its TextChanged handler.
+                    txtTarget.Text = m_ExistingChallenge.TargetNumber1.ToString();
 
-                        // An existing end date is shown in the short date format, for example
-                        // 05/03/2025 in en-GB. A date picked in the picker is shown as a long date
-                        // string instead, and both are parsed back with Convert.ToDateTime.
-                        m_editText.Text = m_ExistingChallenge.EndDateTime != null
-                                          ? ((DateTime)m_ExistingChallenge.EndDateTime)
-                                          .ToShortDateString()
-                                          : "";
+                    // An existing end date is shown in the short date format, for example
+                    // 05/03/2025 in en-GB. A date picked in the picker is shown as a long date
+                    // string instead, and both are parsed back with Convert.ToDateTime.
+                    m_editText.Text = m_ExistingChallenge.EndDateTime != null
+                                      ? ((DateTime)m_ExistingChallenge.EndDateTime)
+                                      .ToShortDateString()
+                                      : "";
 
-                        cbAllowMM.Checked = m_ExistingChallenge.AllowManualMeasurements;
-                        btnCreate.Text = "Update challenge";
-                    }
+                    cbAllowMM.Checked = m_ExistingChallenge.AllowManualMeasurements;
+                    btnCreate.Text = "Update challenge";
                 }
             }
 

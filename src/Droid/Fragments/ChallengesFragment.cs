@@ -29,8 +29,7 @@ namespace BelveDex.Droid.Fragments
 
         public static ChallengesFragment NewInstance()
         {
-            var frag1 = new ChallengesFragment { Arguments = new Bundle() };
-            return frag1;
+            return new ChallengesFragment { Arguments = new Bundle() };
         }
         public override View OnCreateView(LayoutInflater inflater, ViewGroup container, Bundle savedInstanceState)
         {

@@ -25,8 +25,7 @@ namespace BelveDex.Droid.Fragments
 
         public static HealthAdviceFragment NewInstance()
         {
-            var frag1 = new HealthAdviceFragment { Arguments = new Bundle() };
-            return frag1;
+            return new HealthAdviceFragment { Arguments = new Bundle() };
         }
 
         public override View OnCreateView(LayoutInflater inflater, ViewGroup container, Bundle savedInstanceState)

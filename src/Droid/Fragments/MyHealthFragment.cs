@@ -43,8 +43,7 @@ namespace BelveDex.Droid.Fragments
         /// </summary>
         public static MyHealthFragment NewInstance()
         {
-            var frag1 = new MyHealthFragment { Arguments = new Bundle() };
-            return frag1;
+            return new MyHealthFragment { Arguments = new Bundle() };
         }
 
         public override void OnResume()

@@ -24,8 +24,7 @@ namespace BelveDex.Droid.Fragments
 
         public static WearablesFragment NewInstance()
         {
-            var frag1 = new WearablesFragment { Arguments = new Bundle() };
-            return frag1;
+            return new WearablesFragment { Arguments = new Bundle() };
         }
 
         public void UpdateImages(View view = null)

@@ -106,12 +106,12 @@ namespace BelveDex.Droid.Fragments
 
             // Stays 0 when llCardio is absent, and UpdateHeights is then skipped.
             int nDefaultHeight = 0;
-            LinearLayout llTemp = view.FindViewById<LinearLayout>(Resource.Id.llCardio);
-            if (llTemp != null)
+            LinearLayout llCardio = view.FindViewById<LinearLayout>(Resource.Id.llCardio);
+            if (llCardio != null)
             {
                 // Height is read before the first layout pass here, so it is likely 0. A minimum
                 // height of 0 sets no floor on the tiles.
-                nDefaultHeight = llTemp.Height;
+                nDefaultHeight = llCardio.Height;
                 UpdateHeights(nDefaultHeight, view);
             }
 
@@ -125,36 +125,36 @@ namespace BelveDex.Droid.Fragments
         /// </summary>
         public void UpdateHeights(int nDefaultHeight, View view)
         {
-            LinearLayout llTemp = view.FindViewById<LinearLayout>(Resource.Id.llMental);
-            LinearLayout llTemp1 = view.FindViewById<LinearLayout>(Resource.Id.llCardio);
-            LinearLayout llTemp2 = view.FindViewById<LinearLayout>(Resource.Id.llDiabetes);
-            LinearLayout llTemp3 = view.FindViewById<LinearLayout>(Resource.Id.llSleep);
-            LinearLayout llTemp4 = view.FindViewById<LinearLayout>(Resource.Id.llAlcohol);
-            LinearLayout llTemp5 = view.FindViewById<LinearLayout>(Resource.Id.llSmoking);
+            LinearLayout llMental = view.FindViewById<LinearLayout>(Resource.Id.llMental);
+            LinearLayout llCardio = view.FindViewById<LinearLayout>(Resource.Id.llCardio);
+            LinearLayout llDiabetes = view.FindViewById<LinearLayout>(Resource.Id.llDiabetes);
+            LinearLayout llSleep = view.FindViewById<LinearLayout>(Resource.Id.llSleep);
+            LinearLayout llAlcohol = view.FindViewById<LinearLayout>(Resource.Id.llAlcohol);
+            LinearLayout llSmoking = view.FindViewById<LinearLayout>(Resource.Id.llSmoking);
 
-            if (llTemp != null)
+            if (llMental != null)
             {
-                llTemp.SetMinimumHeight(nDefaultHeight);
+                llMental.SetMinimumHeight(nDefaultHeight);
             }
-            if (llTemp1 != null)
+            if (llCardio != null)
             {
-                llTemp1.SetMinimumHeight(nDefaultHeight);
+                llCardio.SetMinimumHeight(nDefaultHeight);
             }
-            if (llTemp2 != null)
+            if (llDiabetes != null)
             {
-                llTemp2.SetMinimumHeight(nDefaultHeight);
+                llDiabetes.SetMinimumHeight(nDefaultHeight);
             }
-            if (llTemp3 != null)
+            if (llSleep != null)
             {
-                llTemp3.SetMinimumHeight(nDefaultHeight);
+                llSleep.SetMinimumHeight(nDefaultHeight);
             }
-            if (llTemp4 != null)
+            if (llAlcohol != null)
             {
-                llTemp4.SetMinimumHeight(nDefaultHeight);
+                llAlcohol.SetMinimumHeight(nDefaultHeight);
             }
-            if (llTemp5 != null)
+            if (llSmoking != null)
             {
-                llTemp5.SetMinimumHeight(nDefaultHeight);
+                llSmoking.SetMinimumHeight(nDefaultHeight);
             }
 
             LinearLayout llcardiostep = view.FindViewById<LinearLayout>(Resource.Id.llcardiostep);
@@ -730,19 +730,19 @@ namespace BelveDex.Droid.Fragments
                 }
             }
 
-            ImageView bloodPressureIage = view.FindViewById<ImageView>(Resource.Id.imgBloodPressureConnectImage);
+            ImageView bloodPressureImage = view.FindViewById<ImageView>(Resource.Id.imgBloodPressureConnectImage);
             TextView bloodPressureValue = view.FindViewById<TextView>(Resource.Id.txtBloodPressureConnectText);
-            if ((bloodPressureIage != null) && (bloodPressureValue != null))
+            if ((bloodPressureImage != null) && (bloodPressureValue != null))
             {
                 if ((App.LatestBloodPressure != null) && (App.LatestBloodPressure.Length > 0))
                 {
-                    bloodPressureIage.SetImageResource(blanktile);
+                    bloodPressureImage.SetImageResource(blanktile);
                     bloodPressureValue.Visibility = ViewStates.Visible;
                     bloodPressureValue.Text = App.LatestBloodPressure;
                 }
                 else
                 {
-                    bloodPressureIage.SetImageResource(bptile);
+                    bloodPressureImage.SetImageResource(bptile);
                     bloodPressureValue.Visibility = ViewStates.Gone;
                 }
             }

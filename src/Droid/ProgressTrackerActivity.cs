@@ -273,8 +273,7 @@ namespace BelveDex.Droid
                 // This is the fallback start when the response has no points. The else branch
                 // below then replaces it with a window that matches the selected range.
                 dtMin = new DateTime(1980, 1, 1);//Date of first ever graph!
-                DateTime dtMaxT = DateTime.Now;
-                dtMax = dtMaxT;
+                dtMax = DateTime.Now;
 
                 if (arrDataPoints?.Length > 0)
                 {
@@ -376,7 +375,7 @@ namespace BelveDex.Droid
                 int nHigh = (nCHeck / 10) * 10;
                 int nLow = nHigh + 10;
 
-                m_Graph.Model.Axes[1].MajorStep = (int)((nHigh == 0 || nCHeck - nHigh > nLow - nCHeck) ? nLow : nHigh);
+                m_Graph.Model.Axes[1].MajorStep = (nHigh == 0 || nCHeck - nHigh > nLow - nCHeck) ? nLow : nHigh;
             }
             else
                 m_Graph.Model.Axes[1].MajorStep = GetYMajor();
@@ -400,10 +399,7 @@ namespace BelveDex.Droid
                         m_Graph.Model.Axes[0].MinimumMajorStep = 1;
                     else if (nCheck > 7 * 14)
                     {
-                        var days = nCheck;
-                        var weeks = days / 15;
-
-                        m_Graph.Model.Axes[0].MinimumMajorStep = (int)weeks;
+                        m_Graph.Model.Axes[0].MinimumMajorStep = nCheck / 15;
                     }
                     else
                         m_Graph.Model.Axes[0].MinimumMajorStep = 7;

@@ -43,7 +43,7 @@ namespace BelveDex.Droid
         int min;
         DateTime? dtMin;
         DateTime? dtMax;
-        Typeface type;
+        Typeface typeface;
         RelativeLayout.LayoutParams param_rr;
         LinearLayout.LayoutParams param_ll;
         RelativeLayout mainRelativeLayout;
@@ -148,18 +148,18 @@ namespace BelveDex.Droid
 
         private void CreateLineSeries()
         {
-            var s1 = new FunctionSeries();
+            var series = new FunctionSeries();
 
-            s1.Color = OxyColor.Parse("#00AD51");
-            s1.MarkerType = MarkerType.Circle;
-            s1.MarkerSize = 3;
-            s1.MarkerStroke = OxyColors.White;
-            s1.MarkerFill = OxyColor.Parse("#0079C8");
-            s1.MarkerStrokeThickness = 1;
-            s1.TextColor = OxyColor.Parse("#0079C8");
-            s1.InterpolationAlgorithm = InterpolationAlgorithms.CanonicalSpline;
+            series.Color = OxyColor.Parse("#00AD51");
+            series.MarkerType = MarkerType.Circle;
+            series.MarkerSize = 3;
+            series.MarkerStroke = OxyColors.White;
+            series.MarkerFill = OxyColor.Parse("#0079C8");
+            series.MarkerStrokeThickness = 1;
+            series.TextColor = OxyColor.Parse("#0079C8");
+            series.InterpolationAlgorithm = InterpolationAlgorithms.CanonicalSpline;
 
-            fs = s1;
+            fs = series;
         }
 
         /// <summary>
@@ -224,8 +224,8 @@ namespace BelveDex.Droid
             m_textView1.LayoutParameters = param_rr;
             m_textView1.Gravity = GravityFlags.Center;
             m_textView1.Text = @"Any measurements shown above are taken from your connected wearable.";
-            type = Typeface.CreateFromAsset(this.Assets, "fonts/Montserrat-Regular.ttf");
-            m_textView1.SetTypeface(type, TypefaceStyle.Normal);
+            typeface = Typeface.CreateFromAsset(this.Assets, "fonts/Montserrat-Regular.ttf");
+            m_textView1.SetTypeface(typeface, TypefaceStyle.Normal);
             m_textView1.SetMinLines(1);
             m_textView1.SetTextColor(Color.Black);
             m_textView1.TextAlignment = TextAlignment.Center;
@@ -239,7 +239,7 @@ namespace BelveDex.Droid
             m_textView2.LayoutParameters = param_rr;
             m_textView2.Gravity = GravityFlags.Center;
             m_textView2.Text = @"If you can't see any measurements, you might want to connect your wearable.";
-            m_textView2.SetTypeface(type, TypefaceStyle.Normal);
+            m_textView2.SetTypeface(typeface, TypefaceStyle.Normal);
             m_textView2.SetMinLines(1);
             m_textView2.SetTextColor(Color.Black);
             m_textView2.TextAlignment = TextAlignment.Center;
@@ -361,7 +361,7 @@ namespace BelveDex.Droid
         }
 
         /// <summary>
-        /// Above 50, the step is rounded to a multiple of ten near max/10. For max 1,350: nCHeck
+        /// Above 50, the step is rounded to a multiple of ten near max/10. For max 1,350: nCheck
         /// 135, nHigh 130, nLow 140, and 135-130 is not greater than 140-135, so the step is 130.
         /// At 50 or below, the fixed per-type step applies.
         /// </summary>
@@ -369,13 +369,13 @@ namespace BelveDex.Droid
         {
             if (max > 50)
             {
-                // Between 51 and 99, nCHeck is under 10, so nHigh is 0 and, as a step must be
+                // Between 51 and 99, nCheck is under 10, so nHigh is 0 and, as a step must be
                 // above 0, the step is nLow, 10.
-                int nCHeck = max / 10;
-                int nHigh = (nCHeck / 10) * 10;
+                int nCheck = max / 10;
+                int nHigh = (nCheck / 10) * 10;
                 int nLow = nHigh + 10;
 
-                m_Graph.Model.Axes[1].MajorStep = (nHigh == 0 || nCHeck - nHigh > nLow - nCHeck) ? nLow : nHigh;
+                m_Graph.Model.Axes[1].MajorStep = (nHigh == 0 || nCheck - nHigh > nLow - nCheck) ? nLow : nHigh;
             }
             else
                 m_Graph.Model.Axes[1].MajorStep = GetYMajor();

@@ -216,35 +216,35 @@ namespace BelveDex.Droid
             m_LinearLayoutGraph.AddView(m_Graph);
             mainRelativeLayout.AddView(m_LinearLayoutGraph);
 
-            TextView m_textView1 = new TextView(this);
-            m_textView1.Id = 101;
+            TextView txtMeasurementsNote = new TextView(this);
+            txtMeasurementsNote.Id = 101;
             param_rr = new RelativeLayout.LayoutParams(ViewGroup.LayoutParams.MatchParent, ViewGroup.LayoutParams.WrapContent);
             param_rr.SetMargins(AndroidHelpers.nMargin3mm, AndroidHelpers.nMargin5mm, AndroidHelpers.nMargin3mm, 0);
             param_rr.AddRule(LayoutRules.Below, 100);
-            m_textView1.LayoutParameters = param_rr;
-            m_textView1.Gravity = GravityFlags.Center;
-            m_textView1.Text = @"Any measurements shown above are taken from your connected wearable.";
+            txtMeasurementsNote.LayoutParameters = param_rr;
+            txtMeasurementsNote.Gravity = GravityFlags.Center;
+            txtMeasurementsNote.Text = @"Any measurements shown above are taken from your connected wearable.";
             typeface = Typeface.CreateFromAsset(this.Assets, "fonts/Montserrat-Regular.ttf");
-            m_textView1.SetTypeface(typeface, TypefaceStyle.Normal);
-            m_textView1.SetMinLines(1);
-            m_textView1.SetTextColor(Color.Black);
-            m_textView1.TextAlignment = TextAlignment.Center;
-            m_textView1.SetTextSize(Android.Util.ComplexUnitType.Sp, m_TextFontSize);
-            mainRelativeLayout.AddView(m_textView1);
+            txtMeasurementsNote.SetTypeface(typeface, TypefaceStyle.Normal);
+            txtMeasurementsNote.SetMinLines(1);
+            txtMeasurementsNote.SetTextColor(Color.Black);
+            txtMeasurementsNote.TextAlignment = TextAlignment.Center;
+            txtMeasurementsNote.SetTextSize(Android.Util.ComplexUnitType.Sp, m_TextFontSize);
+            mainRelativeLayout.AddView(txtMeasurementsNote);
 
-            TextView m_textView2 = new TextView(this);
+            TextView txtConnectNote = new TextView(this);
             param_rr = new RelativeLayout.LayoutParams(ViewGroup.LayoutParams.MatchParent, ViewGroup.LayoutParams.WrapContent);
             param_rr.SetMargins(AndroidHelpers.nMargin3mm, AndroidHelpers.nMargin5mm, AndroidHelpers.nMargin3mm, AndroidHelpers.nMargin12mm);
             param_rr.AddRule(LayoutRules.Below, 101);
-            m_textView2.LayoutParameters = param_rr;
-            m_textView2.Gravity = GravityFlags.Center;
-            m_textView2.Text = @"If you can't see any measurements, you might want to connect your wearable.";
-            m_textView2.SetTypeface(typeface, TypefaceStyle.Normal);
-            m_textView2.SetMinLines(1);
-            m_textView2.SetTextColor(Color.Black);
-            m_textView2.TextAlignment = TextAlignment.Center;
-            m_textView2.SetTextSize(Android.Util.ComplexUnitType.Sp, m_TextFontSize);
-            mainRelativeLayout.AddView(m_textView2);
+            txtConnectNote.LayoutParameters = param_rr;
+            txtConnectNote.Gravity = GravityFlags.Center;
+            txtConnectNote.Text = @"If you can't see any measurements, you might want to connect your wearable.";
+            txtConnectNote.SetTypeface(typeface, TypefaceStyle.Normal);
+            txtConnectNote.SetMinLines(1);
+            txtConnectNote.SetTextColor(Color.Black);
+            txtConnectNote.TextAlignment = TextAlignment.Center;
+            txtConnectNote.SetTextSize(Android.Util.ComplexUnitType.Sp, m_TextFontSize);
+            mainRelativeLayout.AddView(txtConnectNote);
         }
 
         /// <summary>

@@ -446,30 +446,30 @@ namespace BelveDex.Droid
             var myModel = new PlotModel { Title = "" };
             
             //Datetime axis
-            var DateTimeAxis = new DateTimeAxis();
-            DateTimeAxis.Position = AxisPosition.Bottom;
-            DateTimeAxis.StringFormat = "dd/MM/yyyy";
-            DateTimeAxis.Title = "Date";
-            DateTimeAxis.TitleFontSize = 16;
-            DateTimeAxis.TitleFontWeight = 700;
-            DateTimeAxis.MinorIntervalType = DateTimeIntervalType.Days;
-            DateTimeAxis.IntervalType = DateTimeIntervalType.Days;
-            DateTimeAxis.MajorGridlineStyle = LineStyle.Solid;
-            DateTimeAxis.MinorGridlineStyle = LineStyle.None;
-            DateTimeAxis.MajorGridlineColor = OxyColor.Parse("#E5F2F9");
-            DateTimeAxis.MinorGridlineColor = OxyColor.Parse("#E5F2F9");
-            DateTimeAxis.TitleColor = OxyColor.Parse("#0079C8");
-            DateTimeAxis.TickStyle = TickStyle.None;
-            DateTimeAxis.AxislineStyle = LineStyle.Solid;
-            DateTimeAxis.AxislineColor = OxyColor.Parse("#E5F2F9");
-            DateTimeAxis.Angle = 90;
-            DateTimeAxis.TextColor = OxyColor.Parse("#0079C8");
+            var dateTimeAxis = new DateTimeAxis();
+            dateTimeAxis.Position = AxisPosition.Bottom;
+            dateTimeAxis.StringFormat = "dd/MM/yyyy";
+            dateTimeAxis.Title = "Date";
+            dateTimeAxis.TitleFontSize = 16;
+            dateTimeAxis.TitleFontWeight = 700;
+            dateTimeAxis.MinorIntervalType = DateTimeIntervalType.Days;
+            dateTimeAxis.IntervalType = DateTimeIntervalType.Days;
+            dateTimeAxis.MajorGridlineStyle = LineStyle.Solid;
+            dateTimeAxis.MinorGridlineStyle = LineStyle.None;
+            dateTimeAxis.MajorGridlineColor = OxyColor.Parse("#E5F2F9");
+            dateTimeAxis.MinorGridlineColor = OxyColor.Parse("#E5F2F9");
+            dateTimeAxis.TitleColor = OxyColor.Parse("#0079C8");
+            dateTimeAxis.TickStyle = TickStyle.None;
+            dateTimeAxis.AxislineStyle = LineStyle.Solid;
+            dateTimeAxis.AxislineColor = OxyColor.Parse("#E5F2F9");
+            dateTimeAxis.Angle = 90;
+            dateTimeAxis.TextColor = OxyColor.Parse("#0079C8");
 
-            DateTimeAxis.IsPanEnabled = false;
-            DateTimeAxis.IsZoomEnabled = false;
-            DateTimeAxis.AxisTitleDistance = 20;
-            DateTimeAxis.IntervalLength = 7;
-            DateTimeAxis.MinimumMajorStep = 7;
+            dateTimeAxis.IsPanEnabled = false;
+            dateTimeAxis.IsZoomEnabled = false;
+            dateTimeAxis.AxisTitleDistance = 20;
+            dateTimeAxis.IntervalLength = 7;
+            dateTimeAxis.MinimumMajorStep = 7;
 
             //Linear axis
             var linearAxis = new LinearAxis();
@@ -495,7 +495,7 @@ namespace BelveDex.Droid
             linearAxis.MinimumMajorStep = 0;
             linearAxis.Maximum = GetMaxY();
 
-            myModel.Axes.Add(DateTimeAxis);
+            myModel.Axes.Add(dateTimeAxis);
             myModel.Axes.Add(linearAxis);
 
             // Max stays 0 until data has been loaded, so this only overrides GetMaxY on a rebuild

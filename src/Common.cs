@@ -165,7 +165,7 @@ namespace BelveDex
                 if (contactDetails.Item1 != null)
                 {
                     #region Set Up Variables with Contact Details
-                    Guid? boolFoundCompanyPIN = null;
+                    Guid? gFoundClientGuid = null;
                     Guid ClientGUID = Guid.Empty;
                     bool blnIsMigratedUser = false;
                     string strvBossIDs = null;
@@ -302,12 +302,12 @@ namespace BelveDex
 
                             // Null means no employer was found. CheckForCompanyPinInBoss already
                             // maps Guid.Empty to null.
-                            boolFoundCompanyPIN = objresp.Item1;
+                            gFoundClientGuid = objresp.Item1;
 
-                            if (boolFoundCompanyPIN != null)
+                            if (gFoundClientGuid != null)
                             {
                                 //Add new user record with details of GUID found from Lifetime or Boss
-                                bool boolCreateUser = UserProfileService.CreateNewUser(contactDetails.Item1, boolFoundCompanyPIN, strvBossIDs, strvUserAccessToken, strvUserRefreshToken);
+                                bool boolCreateUser = UserProfileService.CreateNewUser(contactDetails.Item1, gFoundClientGuid, strvBossIDs, strvUserAccessToken, strvUserRefreshToken);
 
                                 if (boolCreateUser == false)
                                 {
@@ -563,12 +563,12 @@ namespace BelveDex
                                 App.Set_UserRefreshToken(objresp.Item3);
                             }
                             
-                            boolFoundCompanyPIN = objresp.Item1;
+                            gFoundClientGuid = objresp.Item1;
                             // A found employer is saved onto the existing profile, and terms
                             // follow because the link is new.
-                            if (boolFoundCompanyPIN.HasValue)
+                            if (gFoundClientGuid.HasValue)
                             {
-                                userprofile.ClientGuid = boolFoundCompanyPIN.Value;
+                                userprofile.ClientGuid = gFoundClientGuid.Value;
 
                                 UserProfileService.UpdateUserProfile(userprofile);
 
@@ -602,7 +602,7 @@ namespace BelveDex
 
             bool blnTokenChanged = false;
 
-            Guid? boolFoundCompanyPIN = null;
+            Guid? gFoundClientGuid = null;
             #endregion
 
             // Any non-empty lifetime ID string takes the product-summary route.
@@ -639,9 +639,9 @@ namespace BelveDex
                             // first such policy whose group maps to a non-empty GUID wins.
                             if (objProductSummaryItem.policyStatus.ToLower() == "active" && objProductSummaryItem.startDate <= System.DateTime.Now && objProductSummaryItem.endDate >= System.DateTime.Now)
                             {
-                                boolFoundCompanyPIN = UserProfileService.GetUserClientGuidFromBRAVAVELGroupID(objProductSummaryItem.groupId);
-                                if (boolFoundCompanyPIN.HasValue)
-                                    if (!(boolFoundCompanyPIN == Guid.Empty))
+                                gFoundClientGuid = UserProfileService.GetUserClientGuidFromBRAVAVELGroupID(objProductSummaryItem.groupId);
+                                if (gFoundClientGuid.HasValue)
+                                    if (!(gFoundClientGuid == Guid.Empty))
                                     {
                                         break;
                                     }
@@ -651,7 +651,7 @@ namespace BelveDex
 
                 }
             }
-            if (boolFoundCompanyPIN == null || boolFoundCompanyPIN == Guid.Empty)
+            if (gFoundClientGuid == null || gFoundClientGuid == Guid.Empty)
             {
                 if (strvBossIDs != null && strvBossIDs != "")
                 {
@@ -700,9 +700,9 @@ namespace BelveDex
                                                     // without that marker is used whole.
                                                     strCompanyID = strCompanyID.Substring(intIndexof + 13);
                                                 }
-                                                boolFoundCompanyPIN = UserProfileService.GetUserClientGuidFromBRAVAVELCompanyID(strCompanyID);
-                                                if (boolFoundCompanyPIN.HasValue)
-                                                    if (!(boolFoundCompanyPIN == Guid.Empty))
+                                                gFoundClientGuid = UserProfileService.GetUserClientGuidFromBRAVAVELCompanyID(strCompanyID);
+                                                if (gFoundClientGuid.HasValue)
+                                                    if (!(gFoundClientGuid == Guid.Empty))
                                                     {
                                                         break;
                                                     }
@@ -711,7 +711,7 @@ namespace BelveDex
                                     }
                                     // This break stops the boss-ID loop once a company is found. A
                                     // lookup that returned Guid.Empty goes on to the next boss ID.
-                                    if (boolFoundCompanyPIN != null && boolFoundCompanyPIN != Guid.Empty)
+                                    if (gFoundClientGuid != null && gFoundClientGuid != Guid.Empty)
                                     {
                                         break;
                                     }
@@ -722,16 +722,16 @@ namespace BelveDex
                 }
             }
             // Guid.Empty is turned into null so callers need only a null check.
-            if (boolFoundCompanyPIN != null)
-                if (boolFoundCompanyPIN == Guid.Empty)
+            if (gFoundClientGuid != null)
+                if (gFoundClientGuid == Guid.Empty)
                 {
-                    boolFoundCompanyPIN = null;
+                    gFoundClientGuid = null;
                 }
             if (blnTokenChanged)
             {
-                return new Tuple<Guid?, string, string>(boolFoundCompanyPIN, strAccessToken, strRefreshToken);
+                return new Tuple<Guid?, string, string>(gFoundClientGuid, strAccessToken, strRefreshToken);
             }
-            return new Tuple<Guid?, string, string>(boolFoundCompanyPIN, null, null); //No Data Found in Boss or Lifetime
+            return new Tuple<Guid?, string, string>(gFoundClientGuid, null, null); //No Data Found in Boss or Lifetime
         }
 
         #region User Functions
@@ -746,10 +746,10 @@ namespace BelveDex
             {
                 if ((App.Get_UserAccessToken() != null) && (App.Get_UserRefreshToken() != null))
                 {
-                    Guid? boolFoundCompanyPIN = UserProfileService.GetUserClientGuidViaCode(strEnteredPin);
-                    if (boolFoundCompanyPIN != null)
+                    Guid? gFoundClientGuid = UserProfileService.GetUserClientGuidViaCode(strEnteredPin);
+                    if (gFoundClientGuid != null)
                     {
-                        if (boolFoundCompanyPIN != Guid.Empty)
+                        if (gFoundClientGuid != Guid.Empty)
                         {
                             // A non-empty CurrentUserId means a profile already exists and only
                             // its ClientGuid is updated. Otherwise a new user is created from the
@@ -758,10 +758,10 @@ namespace BelveDex
                             {
                                 //Update with new ClientGUID
                                 UserProfileLite userprofile = UserProfileService.GetProfileFromUserGuid();
-                                userprofile.ClientGuid = boolFoundCompanyPIN;
+                                userprofile.ClientGuid = gFoundClientGuid;
 
                                 App._SetClientGUID = true;
-                                App._ClientGUID = boolFoundCompanyPIN;
+                                App._ClientGUID = gFoundClientGuid;
                                 UserProfileService.UpdateUserProfile(userprofile);
                             }
                             else
@@ -815,7 +815,7 @@ namespace BelveDex
                                     }
 
                                     //Create User Data
-                                    bool boolCreateUser = UserProfileService.CreateNewUser(contactDetails.Item1, boolFoundCompanyPIN, strBossIDs, strvUserAccessToken, strvUserRefreshToken);
+                                    bool boolCreateUser = UserProfileService.CreateNewUser(contactDetails.Item1, gFoundClientGuid, strBossIDs, strvUserAccessToken, strvUserRefreshToken);
 
                                     if (boolCreateUser == false)
                                     {

@@ -167,7 +167,7 @@ namespace BelveDex
                     #region Set Up Variables with Contact Details
                     Guid? gFoundClientGuid = null;
                     Guid ClientGUID = Guid.Empty;
-                    bool blnIsMigratedUser = false;
+                    bool blnProfileChanged = false;
                     string strvBossIDs = null;
                     string strvLifetimeIDs = null;
 
@@ -340,7 +340,7 @@ namespace BelveDex
 
 
                         // Contact details win over the stored profile. Each differing field is
-                        // copied across and sets blnIsMigratedUser, so the profile is saved at
+                        // copied across and sets blnProfileChanged, so the profile is saved at
                         // most once however many fields changed.
                         if (contactDetails.Item1.firstName != null)
                         {
@@ -348,7 +348,7 @@ namespace BelveDex
                             if (userprofile.FirstName != contactDetails.Item1.firstName)
                             {
                                 userprofile.FirstName = contactDetails.Item1.firstName;
-                                blnIsMigratedUser = true;
+                                blnProfileChanged = true;
                             }
 
                         }
@@ -358,7 +358,7 @@ namespace BelveDex
                             if (userprofile.Surname != contactDetails.Item1.lastName)
                             {
                                 userprofile.Surname = contactDetails.Item1.lastName;
-                                blnIsMigratedUser = true;
+                                blnProfileChanged = true;
                             }
 
                         }
@@ -366,14 +366,14 @@ namespace BelveDex
                         if (contactDetails.Item1.dob != null && userprofile.DateOfBirth != contactDetails.Item1.dob)
                         {
                             userprofile.DateOfBirth = Convert.ToDateTime(contactDetails.Item1.dob);
-                            blnIsMigratedUser = true;
+                            blnProfileChanged = true;
                         }
 
                         if (contactDetails.Item1.bravavelGoldenId != null && userprofile.BRAVAVELGoldenID != Guid.Parse(contactDetails.Item1.bravavelGoldenId))
                         {
                             {
                                 userprofile.BRAVAVELGoldenID = Guid.Parse(contactDetails.Item1.bravavelGoldenId);
-                                blnIsMigratedUser = true;
+                                blnProfileChanged = true;
                             }
                         }
                         // HealthID holds the comma-joined boss IDs built above.
@@ -381,10 +381,10 @@ namespace BelveDex
                         {
                             {
                                 userprofile.HealthID = strvBossIDs;
-                                blnIsMigratedUser = true;
+                                blnProfileChanged = true;
                             }
                         }
-                        if (blnIsMigratedUser)
+                        if (blnProfileChanged)
                         {
                             UserProfileService.UpdateUserProfile(userprofile);
                         }
@@ -404,40 +404,40 @@ namespace BelveDex
                             // In these two flags, true means acceptance is still outstanding. A
                             // null acceptance on the profile means the member has not accepted
                             // yet.
-                            bool blnvAcceptedTerms = true;
-                            bool blnvAcceptedPrivacyPolicy = true;
+                            bool blnTermsOutstanding = true;
+                            bool blnPrivacyPolicyOutstanding = true;
 
                             if (userprofile.AcceptedTermsAndConditions == null)
                             {
                                 App._SetAcceptedTermsAndConditions = true;
                                 App._AcceptedTermsAndConditions = false;
-                                blnvAcceptedTerms = true;
+                                blnTermsOutstanding = true;
                             }
                             else
                             {
                                 App._SetAcceptedTermsAndConditions = true;
                                 App._AcceptedTermsAndConditions = true;
-                                blnvAcceptedTerms = false;
+                                blnTermsOutstanding = false;
                             }
 
                             if (userprofile.AcceptedPrivacyPolicy == null)
                             {
                                 App._SetAcceptedPrivacyPolicy = true;
                                 App._AcceptedPrivacyPolicy = false;
-                                blnvAcceptedPrivacyPolicy = true;
+                                blnPrivacyPolicyOutstanding = true;
                             }
                             else
                             {
                                 App._SetAcceptedPrivacyPolicy = true;
                                 App._AcceptedPrivacyPolicy = true;
-                                blnvAcceptedPrivacyPolicy = false;
+                                blnPrivacyPolicyOutstanding = false;
                             }
 
                             // Terms come before privacy. When both are outstanding, the member
                             // goes to terms first.
-                            if (blnvAcceptedTerms || blnvAcceptedPrivacyPolicy)
+                            if (blnTermsOutstanding || blnPrivacyPolicyOutstanding)
                             {
-                                if (blnvAcceptedTerms)
+                                if (blnTermsOutstanding)
                                 {
                                     return Navigation.TermsAndConditions;
                                 }

@@ -120,9 +120,6 @@ namespace BelveDex
                         App.Set_UserAccessToken(response.access_token);
                         App.Set_UserRefreshToken(response.refresh_token);
 
-                        string uniqueCodeAccessToken = response.access_token;
-                        string uniqueCodeRefreshToken = response.refresh_token;
-
                         return await ContinueLogin();
                     }
                     else
@@ -766,8 +763,8 @@ namespace BelveDex
                             }
                             else
                             {
-                                string strvUserAccessToken = App.Get_UserAccessToken().ToString();
-                                string strvUserRefreshToken = App.Get_UserRefreshToken().ToString();
+                                string strvUserAccessToken = App.Get_UserAccessToken();
+                                string strvUserRefreshToken = App.Get_UserRefreshToken();
 
                                 var contactDetails = getContactDetailsCRMAPI(strvUserAccessToken, strvUserRefreshToken, false);
                                 if (contactDetails != null)
@@ -787,7 +784,7 @@ namespace BelveDex
                                     string strBossIDs = null;
                                     // Boss IDs cached during ContinueLogin are reused, null for an
                                     // empty list. They are fetched again only when none were cached.
-                                    if (Convert.ToBoolean(App._SetBossID))
+                                    if (App._SetBossID)
                                     {
                                         strBossIDs = App._BossID;
                                     }

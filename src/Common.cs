@@ -659,28 +659,28 @@ namespace BelveDex
                     //Loop through Item1.extension items and look for system "http://fhir.lumeon.com/dstu2/patient/company
                     foreach (var strBossID in strBossIDs)
                     {
-                        var objguidresponse = BelveDex.Services.BravavelAPIService.getPatientDetails(strAccessToken, strRefreshToken, strBossID, false);
-                        if (objguidresponse != null)
+                        var objPatientDetails = BelveDex.Services.BravavelAPIService.getPatientDetails(strAccessToken, strRefreshToken, strBossID, false);
+                        if (objPatientDetails != null)
                         {
-                            if (objguidresponse.Item2 != null)
+                            if (objPatientDetails.Item2 != null)
                             {
-                                App.Set_UserAccessToken(objguidresponse.Item2);
-                                strAccessToken = objguidresponse.Item2;
+                                App.Set_UserAccessToken(objPatientDetails.Item2);
+                                strAccessToken = objPatientDetails.Item2;
                                 blnTokenChanged = true;
                             }
 
-                            if (objguidresponse.Item3 != null)
+                            if (objPatientDetails.Item3 != null)
                             {
-                                App.Set_UserRefreshToken(objguidresponse.Item3);
-                                strRefreshToken = objguidresponse.Item3;
+                                App.Set_UserRefreshToken(objPatientDetails.Item3);
+                                strRefreshToken = objPatientDetails.Item3;
                                 blnTokenChanged = true;
                             }
-                            if (objguidresponse.Item1 != null)
+                            if (objPatientDetails.Item1 != null)
                             {
                                 //Get Client Group Number
-                                if (objguidresponse.Item1.extension != null)
+                                if (objPatientDetails.Item1.extension != null)
                                 {
-                                    foreach (var objextension in objguidresponse.Item1.extension)
+                                    foreach (var objextension in objPatientDetails.Item1.extension)
                                     {
                                         // Only the patient extension with this exact company URL
                                         // carries the company reference.
@@ -915,13 +915,13 @@ namespace BelveDex
             {
                 try
                 {
-                    string[] stuffSplitByBackslashes = strvFullUri.Split('/');
+                    string[] arrPathSegments = strvFullUri.Split('/');
                     string strFilename = "";
-                    if (stuffSplitByBackslashes.Length > 1)
+                    if (arrPathSegments.Length > 1)
                     {
-                        strFilename = stuffSplitByBackslashes[stuffSplitByBackslashes.Length - 1];
+                        strFilename = arrPathSegments[arrPathSegments.Length - 1];
 
-                        return new Tuple<string, string>(stuffSplitByBackslashes[stuffSplitByBackslashes.Length - 2], strFilename);
+                        return new Tuple<string, string>(arrPathSegments[arrPathSegments.Length - 2], strFilename);
                     }
                     return new Tuple<string, string>("", strvFullUri);
                 }

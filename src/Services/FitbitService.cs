@@ -700,7 +700,7 @@ namespace BelveDex.Services
                 reader.Close();
 
                 FitbitFoodLogsDaily res = JsonConvert.DeserializeObject<FitbitFoodLogsDaily>(resContent);
-                dCalories = (decimal)res.summary.calories;
+                dCalories = res.summary.calories;
             }
 
             return dCalories;
@@ -755,7 +755,7 @@ namespace BelveDex.Services
                 FitbitWaterLogDaily res = JsonConvert.DeserializeObject<FitbitWaterLogDaily>(resContent);
                 // This is the day's water total as reported in the summary, not a sum of the
                 // single water entries.
-                dWater = (decimal)res.summary.water;
+                dWater = res.summary.water;
             }
 
             return dWater;
@@ -979,8 +979,7 @@ namespace BelveDex.Services
         /// </summary>
         private static object Base64Encode(string stringData)
         {
-            var encode_data_byte = Encoding.UTF8.GetBytes(stringData);
-            return Convert.ToBase64String(encode_data_byte);
+            return Convert.ToBase64String(Encoding.UTF8.GetBytes(stringData));
         }
 
         /// <summary>
@@ -990,8 +989,7 @@ namespace BelveDex.Services
         private static string GetFitbitError(string JsonResponse)
         {
             JObject obj = (JObject)JsonConvert.DeserializeObject(JsonResponse);
-            string code = obj["errors"][0]["errorType"].Value<string>();
-            return code;
+            return obj["errors"][0]["errorType"].Value<string>();
         }
 
         public static bool HasUserGotAccount()

@@ -765,7 +765,7 @@ namespace BelveDex.Services
         {
             bool bReturn = false;
 
-            string str = "";
+            string strResponse = "";
             byte[] returnedBytes = null;
 
             using (var client = new WebClient())
@@ -815,12 +815,12 @@ namespace BelveDex.Services
 
             if (returnedBytes != null)
             {
-                str = Encoding.ASCII.GetString(returnedBytes);
-                if (str.Length >= 1)
+                strResponse = Encoding.ASCII.GetString(returnedBytes);
+                if (strResponse.Length >= 1)
                 {
                     // Every token field is replaced from the response, including the user id, and
                     // then saved to the file before the first sync runs.
-                    FitbitResponse response = JsonConvert.DeserializeObject<FitbitResponse>(str);
+                    FitbitResponse response = JsonConvert.DeserializeObject<FitbitResponse>(strResponse);
                     App.FitbitToken = response.access_token;
                     App.FitbitUserId = response.user_id;
                     App.FitbitRefreshToken = response.refresh_token;
@@ -841,7 +841,7 @@ namespace BelveDex.Services
         {
             bool bReturn = false;
 
-            string str = "";
+            string strResponse = "";
             byte[] returnedBytes = null;
 
             using (var client = new WebClient())
@@ -881,10 +881,10 @@ namespace BelveDex.Services
             {
                 FitbitResponse response = new FitbitResponse();
 
-                str = Encoding.ASCII.GetString(returnedBytes);
-                if (str.Length >= 1)
+                strResponse = Encoding.ASCII.GetString(returnedBytes);
+                if (strResponse.Length >= 1)
                 {
-                    response = JsonConvert.DeserializeObject<FitbitResponse>(str);
+                    response = JsonConvert.DeserializeObject<FitbitResponse>(strResponse);
 
                     // This throws if either token is missing from the response, since a missing
                     // string field stays null. The tokens are stored only when both are present.

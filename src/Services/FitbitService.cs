@@ -1044,9 +1044,8 @@ namespace BelveDex.Services
             // event.
             if (HasData(lstCalories) || HasData(lstCycle) || HasData(lstExercise) || HasData(lstMindfulness) || HasData(lstRun) || HasData(lstSteps) || HasData(lstSwim) || HasData(lstWater))
             {
-                EventArgs eventArgs = new EventArgs();
                 // The event is raised with a null sender, so handlers must not rely on it.
-                FitbitDataReady?.Invoke(null, eventArgs);
+                FitbitDataReady?.Invoke(null, new EventArgs());
                 return true;
             }
             return false;
